@@ -1,0 +1,47 @@
+using System.Collections;
+namespace Autodesk.AutoCAD.Customization
+{
+	/// <summary>
+	/// Provides an access to LSP file names stored in the main customization
+	/// file. Its owner is a MenuGroup.
+	/// </summary>
+	public class LspFileCollection : CuiFileCollectionBase
+	{
+		// accessors needed for Xml Serialization
+		internal LspFileCollection(){ }
+
+		/// <summary>
+		/// The owner is assigned straight to the field, bypassing the type check in the Owner
+		/// setter.
+		/// </summary>
+		internal LspFileCollection(MenuGroup owner){	_owner = owner; }
+
+		internal virtual void PostProcessCollection( MenuGroup owner )
+		{
+			_owner = owner;
+		}
+        /// <summary>
+        /// Tnserts a range of LSP files to the collection.
+        /// </summary>
+        /// <param name="startIndex"> is a first position of a range.</param>
+        /// <param name="newItems"> is an array of elements to insert.</param>
+        public void InsertRange(int startIndex, ArrayList newItems)
+		{
+			int idx = startIndex;
+		
+			// Items that are not strings are skipped without taking a slot, and duplicates are
+			// dropped by Insert, yet idx still advances for them. Example: inserting three strings
+			// at 2 where the second already exists puts the others at 2 and 4.
+			for(int i = 0; i < newItems.Count; i++)
+			{
+				string lsp = newItems[i] as string;
+				if(lsp!=null)
+				{
+					this.Insert(idx,lsp);
+					idx++;
+				}
+			}	
+			OnModified();
+		}
+	}
+}

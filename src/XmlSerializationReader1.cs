@@ -1,0 +1,941 @@
+namespace Autodesk.AutoCAD.Customization {
+    using System.Xml.Serialization;
+    internal partial class XmlSerializationReader1 : System.Xml.Serialization.XmlSerializationReader {
+
+        /// <summary>
+        /// Reads one WorkspaceConfig element, starting on its start tag and ending after its end
+        /// tag. Unknown attributes and children go to UnknownNode rather than failing the read.
+        /// </summary>
+        private WorkspaceConfig Read10_WorkspaceConfig(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+
+            System.Xml.XmlQualifiedName xsiType;
+            if (checkType) {
+                xsiType = GetXsiType();
+                // A missing xsi:type is accepted and a different one throws. Only the type's local
+                // name is compared, so its namespace is not checked.
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id48_WorkspaceConfig))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            WorkspaceConfig o = new WorkspaceConfig();
+            // Each paramsRead slot marks one attribute or element as already taken. A repeat of
+            // that attribute or element falls through to UnknownNode instead of overwriting. Slots
+            // are shared by the attribute loop and the element loop, so a new member needs an
+            // index no other member uses, and the array length must cover it.
+            bool[] paramsRead = new bool[5];
+            while (Reader.MoveToNextAttribute())
+            {
+                // Names are compared by reference, not by string value. This only matches when
+                // each id field holds the same string instance that the reader's name table hands
+                // out for LocalName and NamespaceURI. A string with equal text from anywhere else
+                // would never match. Attributes must also be in the id54_Item namespace to be
+                // taken.
+                if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id73_Display)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    // XmlConvert.ToBoolean accepts only true, false, 1 and 0, with surrounding
+                    // whitespace. Anything else, "True" included, throws FormatException and stops
+                    // the whole read.
+                    o.Display = System.Xml.XmlConvert.ToBoolean(Reader.Value);
+                    paramsRead[2] = true;
+                }
+                else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id74_myWorkspace)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.myWorkspace = System.Xml.XmlConvert.ToBoolean(Reader.Value);
+                    paramsRead[3] = true;
+                }
+                else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ElementID = Reader.Value;
+                    paramsRead[4] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+
+            // The empty-element test must be made on the element node, not on the last attribute
+            // the loop above stopped on.
+            Reader.MoveToElement();
+            // A self-closing element has no content and no end tag. Skip moves past it, and the
+            // object keeps only what its attributes set. Going on to ReadStartElement and
+            // ReadEndElement here would walk into the siblings and consume the parent's end tag.
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return o;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            // Child elements are matched on local name only, with no namespace test, unlike
+            // attributes. MoveToContent at the end of each pass skips comments, processing
+            // instructions and whitespace, so this loop only ever sees elements, text and the
+            // closing tag.
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                        FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
+                        // CUIParser.currentFileVersion is static and is read each time a Revision
+                        // element is met. It has to hold its value before this reader starts,
+                        // because a change during the read would route later Revision elements to
+                        // the other property.
+                        if (CUIParser.currentFileVersion < fileVersion)
+                        {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                        else
+                        {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id75_Name))) {
+                        o.SerializedName = Read11_XlateString(false, true);
+                        paramsRead[1] = true;
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+            return o;
+        }
+
+        /// <summary>
+        /// Reads a translatable string: xlate and UID come from attributes, and Text comes from the
+        /// element's text content.
+        /// </summary>
+        private XlateString Read11_XlateString(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+
+            System.Xml.XmlQualifiedName xsiType;
+            if (checkType) {
+                xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id62_XlateString))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            XlateString o = new XlateString();
+            bool[] paramsRead = new bool[3];
+            while (Reader.MoveToNextAttribute())
+            {
+                if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id76_xlate)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.xlate = System.Xml.XmlConvert.ToBoolean(Reader.Value);
+                    paramsRead[0] = true;
+                }
+                else if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.UID = Reader.Value;
+                    paramsRead[2] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                // An empty <Name/> returns with Text never assigned, so Text keeps the value a new
+                // XlateString starts with.
+                return o;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                // s5 is reset on every pass, so text after a child element replaces earlier text
+                // instead of joining it. Example: <Name>ab<x/>cd</Name> gives Text "cd".
+                string s5 = null;
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    // Child elements inside a translatable string are not part of Text; they go to
+                    // UnknownNode.
+                    UnknownNode((object)o);
+                }
+                else if ((((this.Reader.NodeType == System.Xml.XmlNodeType.Text) || (this.Reader.NodeType == System.Xml.XmlNodeType.CDATA)) || (this.Reader.NodeType == System.Xml.XmlNodeType.Whitespace)) || (this.Reader.NodeType == System.Xml.XmlNodeType.SignificantWhitespace)) {
+                    s5 = ReadString(s5);
+                    o.Text = s5;
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+            return o;
+        }
+        
+        /// <summary>
+        /// Reads one Workspace element: display toggles from attributes, then name, description and
+        /// the pop menu, toolbar, dockable window and panel collections from children. Collections
+        /// are read into the ones the new Workspace already holds, not replaced.
+        /// </summary>
+        private Workspace Read12_Workspace(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+
+            System.Xml.XmlQualifiedName xsiType;
+            if (checkType) {
+                xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id47_Workspace))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            Workspace o = new Workspace();
+            // Slots 0 to 5 and 11 are child elements; 6 to 10 and 12 to 15 are attributes.
+            bool[] paramsRead = new bool[16];
+            while (Reader.MoveToNextAttribute())
+            {
+                if (!paramsRead[6] && ((object)((object)Reader.LocalName) == (object)((object)this.id77_ScrollBars)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ScrollBars = Read22_OnOffIgnoreToggle(Reader.Value);
+                    paramsRead[6] = true;
+                }
+                else if (!paramsRead[7] && ((object)((object)Reader.LocalName) == (object)((object)this.id78_ScreenMenus)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ScreenMenus = Read22_OnOffIgnoreToggle(Reader.Value);
+                    paramsRead[7] = true;
+                }
+                else if (!paramsRead[8] && ((object)((object)Reader.LocalName) == (object)((object)this.id79_LayoutModelTabs)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.LayoutModelTabs = Read22_OnOffIgnoreToggle(Reader.Value);
+                    paramsRead[8] = true;
+                }
+                else if (!paramsRead[9] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ElementID = Reader.Value;
+                    paramsRead[9] = true;
+                }
+                else if (!paramsRead[10] && ((object)((object)Reader.LocalName) == (object)((object)this.id177_ModelLayoutIgnoreToggle)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.StartOn = Read64_ModelLayoutIgnoreToggle(Reader.Value);
+                    paramsRead[10] = true;
+                }
+                else if (!paramsRead[12] && ((object)((object)Reader.LocalName) == (object)((object)this.id_WSDefaultWorkspace)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    // Only a true value sets SerializedDefaultWorkspace. "false" leaves the value
+                    // the new Workspace starts with, yet still marks the attribute as taken.
+                    if (System.Xml.XmlConvert.ToBoolean(Reader.Value)){
+                        o.SerializedDefaultWorkspace = true;
+                    }
+                    paramsRead[12] = true;
+                }
+                else if (!paramsRead[13] && ((object)((object)Reader.LocalName) == (object)((object)this.id_Script)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.Script = Reader.Value;
+                    paramsRead[13] = true;
+                }
+                else if (!paramsRead[14] && ((object)((object)Reader.LocalName) == (object)((object)this.id_StatusBar)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.StatusBar = Read_ApplicationAndDrawingStatusBarsToggle(Reader.Value);
+                    paramsRead[14] = true;
+                }
+                else if (!paramsRead[15] && ((object)((object)Reader.LocalName) == (object)((object)this.id_MenuBar)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.MenuBar = Read_MenuBarToggle(Reader.Value);
+                    paramsRead[15] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return o;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement))
+            {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                        FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < fileVersion)
+                        {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                        else
+                        {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id75_Name))) {
+                        o.SerializedName = Read11_XlateString(false, true);
+                        paramsRead[1] = true;
+                    }
+                    else if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id80_Description))) {
+                        o.SerializedDescription = Read11_XlateString(false, true);
+                        paramsRead[2] = true;
+                    }
+                    else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id46_WSPopRoot))) {
+                        // The pop menu collection belongs to the new Workspace and is filled in
+                        // place. Because paramsRead[3] is set, a second WSPopRoot falls to
+                        // UnknownNode and adds nothing.
+                        Read13_WSPopRoot(o.WorkspacePopMenus, false, true);
+                        paramsRead[3] = true;
+                    }
+                    else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id44_WSToolbarRoot))) {
+                        Read15_WSToolbarRoot(o.WorkspaceToolbars, false, true);
+                        paramsRead[4] = true;
+                    }
+                    else if (!paramsRead[5] && ((object)((object)Reader.LocalName) == (object)((object)this.id42_WSESWRoot))) {
+                        Read18_WSESWRoot(o.DockableWindows, false, true);
+                        paramsRead[5] = true;
+                    }
+                    else if (!paramsRead[11] && ((object)((object)Reader.LocalName) == (object)((object)this.id_WSPanelRoot))) {
+                        Read_WSPanelRoot(o.WorkspacePanels, false, true);
+                        paramsRead[11] = true;
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+            return o;
+        }
+
+        /// <summary>
+        /// Fills wpmc with the compatible pop menus under WSPopRoot. It returns nothing; an empty
+        /// root leaves the collection as it was.
+        /// </summary>
+        private void Read13_WSPopRoot(WorkspacePopMenuCollection wpmc, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+
+            if (checkType)
+            {
+                System.Xml.XmlQualifiedName xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id46_WSPopRoot))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            // The root has no attributes of its own; any attribute other than a namespace
+            // declaration goes to UnknownNode.
+            while ((Reader.MoveToNextAttribute()))
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)wpmc);
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((Reader.NodeType != System.Xml.XmlNodeType.EndElement))
+            {
+                if ((Reader.NodeType == System.Xml.XmlNodeType.Element))
+                {
+                    if (((object)((object)Reader.LocalName) == (object)((object)this.id45_WSPop))) {
+                        // Children are read with isNullable false, so Read14_WSPop cannot return
+                        // null here and obj needs no null check. Passing true would let an xsi:nil
+                        // element yield null.
+                        WorkspacePopMenu obj = Read14_WSPop(false, true);
+                        // The pop menu is read in full before IsCompatible is tested, so the
+                        // reader moves past it either way. Incompatible entries are dropped and
+                        // leave nothing in the collection.
+                        if (obj.IsCompatible) wpmc.Add(obj);
+                    }
+                    else {
+                        UnknownNode((object)wpmc);
+                    }
+                }
+                else {
+                    UnknownNode((object)wpmc); 
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+        }
+        
+        /// <summary>
+        /// Reads one pop menu reference: menu group, pUID, revision label, Display and UID from
+        /// attributes, and revision data from children.
+        /// </summary>
+        private WorkspacePopMenu Read14_WSPop(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+
+            System.Xml.XmlQualifiedName xsiType;
+            if (checkType)
+            {
+                xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id45_WSPop))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            WorkspacePopMenu o = new WorkspacePopMenu();
+            bool[] paramsRead = new bool[6];
+            while (Reader.MoveToNextAttribute())
+            {
+                if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id5_MenuGroup)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.MenuGroup = Reader.Value;
+                    paramsRead[1] = true;
+                }
+                else if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id81_pUID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.PopMenuID = Reader.Value;
+                    paramsRead[2] = true;
+                }
+                else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id82_RevisionLabel)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.RevisionLabel = Reader.Value;
+                    paramsRead[3] = true;
+                }
+                else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id73_Display)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    // Display is an integer here. WorkspaceConfig reads the same attribute as a
+                    // boolean and dockable windows read it as YesNoIgnoreToggle, so its type
+                    // depends on the element, not on the attribute name. XmlConvert.ToInt32 throws
+                    // FormatException on non-numeric text and OverflowException outside the Int32
+                    // range.
+                    o.Display = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[4] = true;
+                }
+                else if (!paramsRead[5] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ElementID = Reader.Value;
+                    paramsRead[5] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return o;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement))
+            {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element))
+                {
+                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                        FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < fileVersion)
+                        {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                        else
+                        {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+            return o;
+        }
+        
+        /// <summary>
+        /// Fills wtc with the compatible toolbars under WSToolbarRoot, following the same rules as
+        /// the pop menu root.
+        /// </summary>
+        private void Read15_WSToolbarRoot(WorkspaceToolbarCollection wtc, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+
+            if (checkType)
+            {
+                System.Xml.XmlQualifiedName xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id44_WSToolbarRoot))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            while ((Reader.MoveToNextAttribute()))
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)wtc);
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((Reader.NodeType != System.Xml.XmlNodeType.EndElement))
+            {
+                if ((Reader.NodeType == System.Xml.XmlNodeType.Element))
+                {
+                    if (((object)((object)Reader.LocalName) == (object)((object)this.id43_WSToolbar))) {
+                        WorkspaceToolbar obj = Read16_WSToolbar(false, true);
+                        if (obj.IsCompatible) wtc.Add(obj);
+                    }
+                    else {
+                        UnknownNode((object)wtc);
+                    }
+                }
+                else {
+                    UnknownNode((object)wtc);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+        }
+        
+        /// <summary>
+        /// Reads one toolbar's placement: orientation, position, row count and dock slot from
+        /// attributes, and revision data from children.
+        /// </summary>
+        private WorkspaceToolbar Read16_WSToolbar(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+
+            System.Xml.XmlQualifiedName xsiType;
+            if (checkType)
+            {
+                xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id43_WSToolbar))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            WorkspaceToolbar o = new WorkspaceToolbar();
+            bool[] paramsRead = new bool[12];
+            while (Reader.MoveToNextAttribute())
+            {
+                if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id5_MenuGroup)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.MenuGroup = Reader.Value;
+                    paramsRead[1] = true;
+                }
+                else if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id81_pUID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ToolbarId = Reader.Value;
+                    paramsRead[2] = true;
+                }
+                else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id82_RevisionLabel)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.RevisionLabel = Reader.Value;
+                    paramsRead[3] = true;
+                }
+                else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id73_Display)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.Display = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[4] = true;
+                }
+                else if (!paramsRead[5] && ((object)((object)Reader.LocalName) == (object)((object)this.id63_ToolbarOrient)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ToolbarOrient = Read17_ToolbarOrient(Reader.Value);
+                    paramsRead[5] = true;
+                }
+                else if (!paramsRead[6] && ((object)((object)Reader.LocalName) == (object)((object)this.id83_xval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    // Coordinates go through XmlConvert.ToInt32, so a leading minus sign is
+                    // accepted, while fractions and values past the Int32 range throw.
+                    o.XCoordinate = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[6] = true;
+                }
+                else if (!paramsRead[7] && ((object)((object)Reader.LocalName) == (object)((object)this.id84_yval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.YCoordinate = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[7] = true;
+                }
+                else if (!paramsRead[8] && ((object)((object)Reader.LocalName) == (object)((object)this.id85_rows)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.Rows = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[8] = true;
+                }
+                else if (!paramsRead[9] && ((object)((object)Reader.LocalName) == (object)((object)this.id86_dockrow)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.DockRow = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[9] = true;
+                }
+                else if (!paramsRead[10] && ((object)((object)Reader.LocalName) == (object)((object)this.id87_dockcolumn)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.DockColumn = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[10] = true;
+                }
+                else if (!paramsRead[11] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ElementID = Reader.Value;
+                    paramsRead[11] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return o;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement))
+            {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element))
+                {
+                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                        FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < fileVersion)
+                        {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                        else
+                        {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+            return o;
+        }
+        
+        private Autodesk.AutoCAD.Customization.ToolbarOrient Read17_ToolbarOrient(string s) {
+#pragma warning disable 162
+            switch (s) {
+                case @"floating":
+                    return Autodesk.AutoCAD.Customization.ToolbarOrient.floating;
+                case @"top":
+                    return Autodesk.AutoCAD.Customization.ToolbarOrient.top;
+                case @"bottom":
+                    return Autodesk.AutoCAD.Customization.ToolbarOrient.bottom;
+                case @"left":
+                    return Autodesk.AutoCAD.Customization.ToolbarOrient.left;
+                case @"right":
+                    return Autodesk.AutoCAD.Customization.ToolbarOrient.right;
+                default:
+                    // Matching is exact and case-sensitive. Any other text, including "Top" or
+                    // "ignore", throws and ends the whole read, not just this toolbar.
+                    throw CreateUnknownConstantException(s, typeof(Autodesk.AutoCAD.Customization.ToolbarOrient));
+            }
+#pragma warning restore 162
+        }
+
+        private Autodesk.AutoCAD.Customization.DockableWindowOrient Read17_ESWOrient(string s) {
+#pragma warning disable 162
+            switch (s) {
+                case @"floating":
+                    return Autodesk.AutoCAD.Customization.DockableWindowOrient.floating;
+                case @"top":
+                    return Autodesk.AutoCAD.Customization.DockableWindowOrient.top;
+                case @"bottom":
+                    return Autodesk.AutoCAD.Customization.DockableWindowOrient.bottom;
+                case @"left":
+                    return Autodesk.AutoCAD.Customization.DockableWindowOrient.left;
+                case @"right":
+                    return Autodesk.AutoCAD.Customization.DockableWindowOrient.right;
+                // "ignore" is accepted here for dockable windows; the toolbar orientation reader
+                // rejects it.
+                case @"ignore":
+                    return Autodesk.AutoCAD.Customization.DockableWindowOrient.ignore;
+                default:
+                    throw CreateUnknownConstantException(s, typeof(Autodesk.AutoCAD.Customization.DockableWindowOrient));
+            }
+#pragma warning restore 162
+        }
+        
+        /// <summary>
+        /// Fills wdwc with the compatible dockable windows. Unlike the other roots, it accepts a
+        /// Name attribute.
+        /// </summary>
+        private void Read18_WSESWRoot(WorkspaceDockableWindowCollection wdwc, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+
+            if (checkType)
+            {
+                System.Xml.XmlQualifiedName xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id42_WSESWRoot))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            bool[] paramsRead = new bool[4];
+            while (Reader.MoveToNextAttribute())
+            {
+                if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id75_Name)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    // This Name attribute is stored on the collection itself, not on any window in
+                    // it.
+                    wdwc.Name = Reader.Value;
+                    paramsRead[2] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)wdwc);
+            }
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((Reader.NodeType != System.Xml.XmlNodeType.EndElement))
+            {
+                if ((Reader.NodeType == System.Xml.XmlNodeType.Element))
+                {
+                    if (((object)((object)Reader.LocalName) == (object)((object)this.id41_WSESW))) {
+                        WorkspaceDockableWindow obj = Read19_WSESW(false, true);
+                        if (obj.IsCompatible) wdwc.Add(obj);
+                    }
+                    else {
+                        UnknownNode((object)wdwc);
+                    }
+                }
+                else {
+                    UnknownNode((object)wdwc);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+        }
+        
+        /// <summary>
+        /// Reads one dockable window's state: visibility, docking, transparency, floating and
+        /// docked sizes, and command data, mostly from attributes.
+        /// </summary>
+        private WorkspaceDockableWindow Read19_WSESW(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+
+            System.Xml.XmlQualifiedName xsiType;
+            if (checkType)
+            {
+                xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id41_WSESW))) {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            WorkspaceDockableWindow o = new WorkspaceDockableWindow();
+            // Slots 0 and 1 cover the Revision and Name elements; 2 to 21 cover the attributes.
+            bool[] paramsRead = new bool[22];
+            while (Reader.MoveToNextAttribute())
+            {
+                if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id73_Display)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.Display = Read21_YesNoIgnoreToggle(Reader.Value);
+                    paramsRead[2] = true;
+                }
+                else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id88_DockFloat)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.DockFloat = Read20_DockedFloatingIgnoreToggle(Reader.Value);
+                    paramsRead[3] = true;
+                }
+                else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id89_Orientation)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.Orientation = Read17_ESWOrient(Reader.Value);
+                    paramsRead[4] = true;
+                }
+                else if (!paramsRead[5] && ((object)((object)Reader.LocalName) == (object)((object)this.id90_AllowDock)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.AllowDock = Read21_YesNoIgnoreToggle(Reader.Value);
+                    paramsRead[5] = true;
+                }
+                else if (!paramsRead[6] && ((object)((object)Reader.LocalName) == (object)((object)this.id91_AutoHide)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.AutoHide = Read22_OnOffIgnoreToggle(Reader.Value);
+                    paramsRead[6] = true;
+                }
+                else if (!paramsRead[7] && ((object)((object)Reader.LocalName) == (object)((object)this.id92_UseTransparency)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.UseTransparency = Read21_YesNoIgnoreToggle(Reader.Value);
+                    paramsRead[7] = true;
+                }
+                else if (!paramsRead[8] && ((object)((object)Reader.LocalName) == (object)((object)this.id93_TransparencyAmount)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.TransparencyAmount = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[8] = true;
+                }
+                else if (!paramsRead[9] && ((object)((object)Reader.LocalName) == (object)((object)this.id83_xval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.XCoordinate = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[9] = true;
+                }
+                else if (!paramsRead[10] && ((object)((object)Reader.LocalName) == (object)((object)this.id84_yval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.YCoordinate = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[10] = true;
+                }
+                else if (!paramsRead[11] && ((object)((object)Reader.LocalName) == (object)((object)this.id94_Height)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.Height = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[11] = true;
+                }
+                else if (!paramsRead[12] && ((object)((object)Reader.LocalName) == (object)((object)this.id95_Width)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.Width = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[12] = true;
+                }
+                else if (!paramsRead[13] && ((object)((object)Reader.LocalName) == (object)((object)this.id96_dockxval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    // For dockable windows the column comes from dockxval and the row from
+                    // dockyval. Toolbars use the dockcolumn and dockrow attributes for the same
+                    // properties.
+                    o.DockColumn = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[13] = true;
+                }
+                else if (!paramsRead[14] && ((object)((object)Reader.LocalName) == (object)((object)this.id97_dockyval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.DockRow = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[14] = true;
+                }
+                else if (!paramsRead[15] && ((object)((object)Reader.LocalName) == (object)((object)this.id98_dockwidth)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.DockWidth = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[15] = true;
+                }
+                else if (!paramsRead[16] && ((object)((object)Reader.LocalName) == (object)((object)this.id99_dockheight)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.DockHeight = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[16] = true;
+                }
+                else if (!paramsRead[17] && ((object)((object)Reader.LocalName) == (object)((object)this.id100_DefaultGroup)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.DefaultGroup = Reader.Value;
+                    paramsRead[17] = true;
+                }
+                else if (!paramsRead[18] && ((object)((object)Reader.LocalName) == (object)((object)this.id101_ClassName)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ClassName = Reader.Value;
+                    paramsRead[18] = true;
+                }
+                else if (!paramsRead[19] && ((object)((object)Reader.LocalName) == (object)((object)this.id102_CommandName)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.CommandName = Reader.Value;
+                    paramsRead[19] = true;
+                }
+                else if (!paramsRead[20] && ((object)((object)Reader.LocalName) == (object)((object)this.id103_CommandPosition)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.CommandPosition = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[20] = true;
+                }
+                else if (!paramsRead[21] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                    o.ElementID = Reader.Value;
+                    paramsRead[21] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return o;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement))
+            {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                        FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < fileVersion)
+                        {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                        else
+                        {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id75_Name))) {
+                        o.SerializedName = Read11_XlateString(false, true);
+                        paramsRead[1] = true;
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+            return o;
+        }
+
+        /// <summary>
+        /// Fills wpc with the compatible panels under the panel root, following the same rules as
+        /// the other roots.
+        /// </summary>
+        private void Read_WSPanelRoot(WorkspacePanelCollection wpc, bool isNullable, bool checkType)
+        {
+            if (isNullable && ReadNull()) return;
+
+            if (checkType)
+            {
+                System.Xml.XmlQualifiedName xsiType = GetXsiType();
+                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id_WSPanelRoot)))
+                {
+                }
+                else
+                    throw CreateUnknownTypeException(xsiType);
+            }
+
+            while ((Reader.MoveToNextAttribute()))
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)wpc);
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while ((Reader.NodeType != System.Xml.XmlNodeType.EndElement))
+            {
+                if ((Reader.NodeType == System.Xml.XmlNodeType.Element))
+                {
+                    if (((object)((object)Reader.LocalName) == (object)((object)this.id_WSPanel)))
+                    {
+                        WorkspacePanel obj = Read_WSPanel(false, true);
+                        if (obj.IsCompatible) wpc.Add(obj);
+                    }
+                    else
+                    {
+                        UnknownNode((object)wpc);
+                    }
+                }
+                else
+                {
+                    UnknownNode((object)wpc);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+        }
+    }
+}
