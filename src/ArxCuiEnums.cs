@@ -199,6 +199,8 @@ namespace Autodesk.AutoCAD.Customization
 		ButtonStyleConverter,
 		ControlConverter,
 		DefaultGroupConverter,
+		DockableWindowCommandLineConverter,
+		DockableWindowConverter,
 		EnumDescConverter,
 		EnumDescConverterESWOrientLeftRight,
 		EnumDescConverterKnownControlType,

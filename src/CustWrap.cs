@@ -1284,7 +1284,7 @@ namespace Autodesk.AutoCAD.Customization
                 WorkspaceDockableWindow dashboard = workspace.DockableWindows.FindDockableWindow("dashboard");
                 // Panels are added only to workspaces that already show panels and whose dashboard
                 // window is not hidden.
-                if (dashboard != null && workspace.WorkspacePanels.Count != 0 && dashboard.Display != YesNoIgnoreToggle.No)
+                if (dashboard != null && workspace.WorkspacePanels.Count != 0 && dashboard.Display != YesNoIgnoreToggle.no)
                 {
                     CreateWSPanel(workspace, panel, cui.getMenuGroupName(), null);
                 }

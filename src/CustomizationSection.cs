@@ -553,6 +553,15 @@ namespace Autodesk.AutoCAD.Customization
         }
 
         /// <summary>
+        /// The build environment that edits the OEM and LT support of elements: the same registry
+        /// mode as IsAcadBldEnv.
+        /// </summary>
+        internal static bool IsQuadatorBldEnv()
+        {
+            return IsAcadBldEnv();
+        }
+
+        /// <summary>
         /// Determine if we're in ACADBLD or internal mode.  This pretty much dictates runtime version mismatches
         /// </summary>
         /// <returns>True if the ACADBLD environment, false otherwise</returns>

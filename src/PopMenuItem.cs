@@ -442,7 +442,7 @@ namespace Autodesk.AutoCAD.Customization
                 _nameRef.PostProcess(this);
             }
             // The macro reference is added for separators too, once per PostProcess call.
-            this.CustomizationReference.AddMacroRef(this);
+            CustomizationReference.AddMacroRef(this);
         }
 
 

@@ -402,7 +402,7 @@ namespace Autodesk.AutoCAD.Customization
             // Clone all items to the new toolbar
             foreach (object toolpanelItem in sourceToolbar.ToolbarItems)
             {
-                ToolbarItem item = toolpanelItem as ToolbarItem;
+                ToolbarItemBase item = toolpanelItem as ToolbarItemBase;
                 if (item is ToolbarButton)
                     new ToolbarButton((ToolbarButton)item, clone, -1);
                 if (item is ToolbarFlyout)

@@ -472,7 +472,7 @@ namespace Autodesk.AutoCAD.Customization
             // Clone all items to the new toolbar
             foreach (object toolbarItem in sourceToolbar.ToolbarItems)
             {
-                ToolbarItem item = toolbarItem as ToolbarItem;
+                ToolbarItemBase item = toolbarItem as ToolbarItemBase;
                 if (item is ToolbarButton)
                     new ToolbarButton((ToolbarButton)item, clone, -1);
                 if (item is ToolbarFlyout)

@@ -23,7 +23,7 @@ namespace Autodesk.AutoCAD.Customization {
             // xsi:type is accepted.
             XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
             if (xsiType == null || (object)xsiType.Name == id10_ImageMenuItem) {
-                base.NullStatement();
+                this.NullStatement();
             } else
                 throw base.CreateUnknownTypeException(xsiType);
             ImageMenuItem o = new ImageMenuItem();
@@ -105,7 +105,7 @@ namespace Autodesk.AutoCAD.Customization {
                 return;
             XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
             if (xsiType == null || (object)xsiType.Name == id9_TabletMenuRoot) {
-                base.NullStatement();
+                this.NullStatement();
             } else
                 throw base.CreateUnknownTypeException(xsiType);
             while (base.Reader.MoveToNextAttribute())
@@ -150,7 +150,7 @@ namespace Autodesk.AutoCAD.Customization {
                 return null;
             XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
             if (xsiType == null || (object)xsiType.Name == id8_TabletMenu) {
-                base.NullStatement();
+                this.NullStatement();
             } else
                 throw base.CreateUnknownTypeException(xsiType);
             TabletMenu o = new TabletMenu();
@@ -230,7 +230,7 @@ namespace Autodesk.AutoCAD.Customization {
                 return null;
             XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
             if (xsiType == null || (object)xsiType.Name == id7_TabletMenuItem) {
-                base.NullStatement();
+                this.NullStatement();
             } else
                 throw base.CreateUnknownTypeException(xsiType);
             TabletMenuItem o = new TabletMenuItem();
@@ -312,7 +312,7 @@ namespace Autodesk.AutoCAD.Customization {
                 System.Xml.XmlQualifiedName xsiType = base.GetXsiType();
                 if (((xsiType == null) 
                             || ((object)xsiType.Name == (object)id_DoubleClickRoot))) {
-                    base.NullStatement();
+                    this.NullStatement();
                 }
                 else {
                     throw base.CreateUnknownTypeException(xsiType);
@@ -371,7 +371,7 @@ namespace Autodesk.AutoCAD.Customization {
                 System.Xml.XmlQualifiedName xsiType = base.GetXsiType();
                 if (((xsiType == null) 
                             || ((object)xsiType.Name == (object)id_DoubleClickAction))) {
-                    base.NullStatement();
+                    this.NullStatement();
                 }
                 else {
                     throw base.CreateUnknownTypeException(xsiType);

@@ -2,6 +2,511 @@ namespace Autodesk.AutoCAD.Customization {
     using System.Xml.Serialization;
     internal partial class XmlSerializationReader1 : System.Xml.Serialization.XmlSerializationReader {
 
+        // Name-table ids that the reader parts compare element and attribute names against; each
+        // is set in InitIDs (XmlSerializationReader1.4.cs).
+        private string id100_DefaultGroup;
+        private string id101_ClassName;
+        private string id102_CommandName;
+        private string id103_CommandPosition;
+        private string id10_ImageMenuItem;
+        private string id110_ResourceImage;
+        private string id115_accKeys;
+        private string id116_AccelChar;
+        private string id117_VirtualChar;
+        private string id118_bUseVirtual;
+        private string id119_MenuMacroID;
+        private string id11_ImageMenu;
+        private string id120_Key;
+        private string id121_Code;
+        private string id122_KeyState;
+        private string id123_Alias;
+        private string id124_BlankLine;
+        private string id125_hasDiesel;
+        private string id126_mnemonic;
+        private string id127_mnemonicIndex;
+        private string id128_diesel;
+        private string id129_IsSeparator;
+        private string id130_strDiesel;
+        private string id131_Control;
+        private string id132_NameRef;
+        private string id132_UseOwnIcon;
+        private string id133_MenuGrp;
+        private string id134_pTargetAlias;
+        private string id135_FlyoutName;
+        private string id136_StartLine;
+        private string id137_DialogTitle;
+        private string id138_SlideLibrary;
+        private string id139_SlideName;
+        private string id13_ScreenMenuItem;
+        private string id140_TabletArea;
+        private string id141_Rows;
+        private string id142_Columns;
+        private string id144_ToolPanel;
+        private string id14_ScreenMenu;
+        private string id16_ToolbarButton;
+        private string id177_ModelLayoutIgnoreToggle;
+        private string id17_ToolbarFlyout;
+        private string id18_ToolbarControl;
+        private string id19_Toolbar;
+        private string id1_CustSection;
+        private string id21_PopMenuRef;
+        private string id22_PopMenuItem;
+        private string id22_XlateStringRef;
+        private string id23_PopMenu;
+        private string id25_ButtonItem;
+        private string id26_ButtonGroup;
+        private string id27_ButtonRoot;
+        private string id28_OverrideItem;
+        private string id29_OverrideKey;
+        private string id30_Override;
+        private string id32_MacroRef;
+        private string id3_FileVersion;
+        private string id41_WSESW;
+        private string id42_WSESWRoot;
+        private string id43_WSToolbar;
+        private string id44_WSToolbarRoot;
+        private string id45_WSPop;
+        private string id46_WSPopRoot;
+        private string id47_Workspace;
+        private string id48_WorkspaceConfig;
+        private string id49_WorkspaceConfigRoot;
+        private string id4_Header;
+        private string id50_WorkspaceRoot;
+        private string id51_CommonItems;
+        private string id52_CommonConfiguration;
+        private string id53_Time;
+        private string id55_Date;
+        private string id56_MajorVersion;
+        private string id57_IncrementalVersion;
+        private string id57_MinorVersion;
+        private string id58_UserVersion;
+        private string id59_Label;
+        private string id60_AccelKeyCombo;
+        private string id62_XlateString;
+        private string id63_ToolbarOrient;
+        private string id64_DockedFloatingIgnoreToggle;
+        private string id65_YesNoIgnoreToggle;
+        private string id66_OnOffIgnoreToggle;
+        private string id67_MacroType;
+        private string id68_AccelKeys;
+        private string id69_ControlType;
+        private string id6_AcCustElement;
+        private string id70_ToolbarVisible;
+        private string id72_PartialMenuFile;
+        private string id73_Display;
+        private string id74_myWorkspace;
+        private string id76_xlate;
+        private string id77_ScrollBars;
+        private string id78_ScreenMenus;
+        private string id79_LayoutModelTabs;
+        private string id7_TabletMenuItem;
+        private string id80_Description;
+        private string id82_RevisionLabel;
+        private string id83_xval;
+        private string id84_yval;
+        private string id85_rows;
+        private string id86_dockrow;
+        private string id87_dockcolumn;
+        private string id88_DockFloat;
+        private string id89_Orientation;
+        private string id8_TabletMenu;
+        private string id90_AllowDock;
+        private string id91_AutoHide;
+        private string id92_UseTransparency;
+        private string id93_TransparencyAmount;
+        private string id94_Height;
+        private string id95_Width;
+        private string id96_dockxval;
+        private string id97_dockyval;
+        private string id98_dockwidth;
+        private string id99_dockheight;
+        private string id_CategoryId;
+        private string id_CompareByGuid;
+        private string id_CustomType;
+        private string id_Dispid;
+        private string id_DoubleClickAction;
+        private string id_DrawSeparator;
+        private string id_DxfName;
+        private string id_FileRefContentSource;
+        private string id_FileRefContentSources;
+        private string id_FileReferences;
+        private string id_Guid;
+        private string id_HasSubtypes;
+        private string id_IsRowBreak;
+        private string id_Loader;
+        private string id_MenuBar;
+        private string id_Panel;
+        private string id_PanelSet;
+        private string id_QuickClassName;
+        private string id_QuickObjectProperty;
+        private string id_QuickObjectPropertyCategory;
+        private string id_QuickObjectType;
+        private string id_QuickProperties;
+        private string id_RibbonContentRoot;
+        private string id_Script;
+        private string id_StatusBar;
+        private string id_SubtypeGUID;
+        private string id_Subtypes;
+        private string id_ToolPanelRef;
+        private string id_ToolTipFileReferences;
+        private string id_WSDefaultWorkspace;
+        private string id_WSPanelRoot;
+
+        private void NullStatement() {
+        }
+
+        /// <summary>
+        /// Reads the CustSection root: its FileVersion (which sets CUIParser.currentFileVersion
+        /// before anything that depends on it is read), its Header and its MenuGroup, each into
+        /// the objects the section already holds.
+        /// </summary>
+        private void Read1_CustSection(CustomizationSection o, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)xsiType.Name == (object)id1_CustSection)) {
+            }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            bool[] paramsRead = new bool[3];
+            while (Reader.MoveToNextAttribute()) {
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)id3_FileVersion)) {
+                        o.AcFileVersion = Read3_FileVersion(false, true);
+                        CUIParser.currentFileVersion = o.AcFileVersion;
+                        paramsRead[0] = true;
+                    }
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)id4_Header)) {
+                        Read5_Header(o.HeaderSection, false, true);
+                        paramsRead[1] = true;
+                    }
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)id5_MenuGroup)) {
+                        Read23_MenuGroup(o.MenuGroup, false, true);
+                        paramsRead[2] = true;
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
+        /// <summary>Reads a Revision or ModifiedRev element: MajorVersion, MinorVersion, UserVersion.</summary>
+        private Revision Read3_Revision(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            Revision o = new Revision(0, 0, 0);
+            bool[] paramsRead = new bool[3];
+            while (Reader.MoveToNextAttribute()) {
+                if (!paramsRead[0] && ((object)Reader.LocalName == (object)id56_MajorVersion) && ((object)Reader.NamespaceURI == (object)id54_Item)) {
+                    o.SerializedMajorVersion = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[0] = true;
+                }
+                else if (!paramsRead[1] && ((object)Reader.LocalName == (object)id57_MinorVersion) && ((object)Reader.NamespaceURI == (object)id54_Item)) {
+                    o.SerializedMinorVersion = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[1] = true;
+                }
+                else if (!paramsRead[2] && ((object)Reader.LocalName == (object)id58_UserVersion) && ((object)Reader.NamespaceURI == (object)id54_Item)) {
+                    o.SerializedUserVersion = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[2] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            Reader.Skip();
+            return o;
+        }
+
+        /// <summary>Reads the FileVersion element: MajorVersion, MinorVersion, IncrementalVersion, UserVersion.</summary>
+        private FileVersion Read3_FileVersion(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            FileVersion o = new FileVersion();
+            bool[] paramsRead = new bool[4];
+            while (Reader.MoveToNextAttribute()) {
+                if (!paramsRead[0] && ((object)Reader.LocalName == (object)id56_MajorVersion) && ((object)Reader.NamespaceURI == (object)id54_Item)) {
+                    o.SerializedMajorVersion = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[0] = true;
+                }
+                else if (!paramsRead[1] && ((object)Reader.LocalName == (object)id57_MinorVersion) && ((object)Reader.NamespaceURI == (object)id54_Item)) {
+                    o.SerializedMinorVersion = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[1] = true;
+                }
+                else if (!paramsRead[2] && ((object)Reader.LocalName == (object)id57_IncrementalVersion) && ((object)Reader.NamespaceURI == (object)id54_Item)) {
+                    o.SerializedIncrementalVersion = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[2] = true;
+                }
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)id58_UserVersion) && ((object)Reader.NamespaceURI == (object)id54_Item)) {
+                    o.SerializedUserVersion = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[3] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            Reader.Skip();
+            return o;
+        }
+
+        /// <summary>
+        /// Reads the menu-item wrapper that holds a macro reference,
+        /// &lt;MenuItem&gt;&lt;MacroRef MenuMacroID="..."/&gt;&lt;/MenuItem&gt;, and returns the macro id.
+        /// </summary>
+        private string ReadMacroID(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            string macroID = null;
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return null;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element && macroID == null && ((object)Reader.LocalName == (object)id32_MacroRef)) {
+                    macroID = Reader.GetAttribute("MenuMacroID");
+                    Reader.Skip();
+                }
+                else {
+                    UnknownNode(null);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+            return macroID;
+        }
+
+        /// <summary>Reads the Header into the section's HeaderSection: file references, common configuration and workspaces.</summary>
+        private void Read5_Header(HeaderSection o, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+            bool[] paramsRead = new bool[3];
+            while (Reader.MoveToNextAttribute()) {
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)id_FileReferences)) {
+                        o.FileReferences = Read_FileReferences(false, true);
+                        paramsRead[0] = true;
+                    }
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)id52_CommonConfiguration)) {
+                        Read6_CommonConfiguration(o.CommonConfiguration, false, true);
+                        paramsRead[1] = true;
+                    }
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)id50_WorkspaceRoot)) {
+                        Read8_WorkspaceRoot(o.Workspaces, false, true);
+                        paramsRead[2] = true;
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
+        /// <summary>Reads FileReferences with the tool tip content sources it lists.</summary>
+        private FileReferences Read_FileReferences(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            FileReferences o = new FileReferences();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return o;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element && ((object)Reader.LocalName == (object)id_ToolTipFileReferences)) {
+                    Read_ToolTipFileReferences(o.ToolTipFileReferences);
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+            return o;
+        }
+
+        private void Read_ToolTipFileReferences(ToolTipFileReferences o) {
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element && ((object)Reader.LocalName == (object)id_FileRefContentSources)) {
+                    if (Reader.IsEmptyElement) {
+                        Reader.Skip();
+                    }
+                    else {
+                        Reader.ReadStartElement();
+                        Reader.MoveToContent();
+                        while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                            if (Reader.NodeType == System.Xml.XmlNodeType.Element && ((object)Reader.LocalName == (object)id_FileRefContentSource)) {
+                                o.ContentSources.ContentSources.Add(Reader.ReadElementString());
+                            }
+                            else {
+                                UnknownNode((object)o);
+                            }
+                            Reader.MoveToContent();
+                        }
+                        ReadEndElement();
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
+        /// <summary>Reads CommonConfiguration into the header's object.</summary>
+        private void Read6_CommonConfiguration(CommonConfiguration o, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            bool commonItemsRead = false;
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element && !commonItemsRead && ((object)Reader.LocalName == (object)id51_CommonItems)) {
+                    if (o.CommonItems == null) o.CommonItems = new CommonItems();
+                    Read7_CommonItems(o.CommonItems, false, true);
+                    commonItemsRead = true;
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
+        /// <summary>Reads CommonItems: its revisions and the list of partial menu files.</summary>
+        private void Read7_CommonItems(CommonItems o, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+            while (Reader.MoveToNextAttribute()) {
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            bool revisionRead = false;
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!revisionRead && ((object)Reader.LocalName == (object)id3_Revision)) {
+                        if (CUIParser.currentFileVersion < new FileVersion(0, 3, 2, 0))
+                            o.SerializedRevision = Read3_Revision(false, true);
+                        else
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                        revisionRead = true;
+                    }
+                    else if ((object)Reader.LocalName == (object)id3_ModifiedRev) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else if ((object)Reader.LocalName == (object)id72_PartialMenuFile) {
+                        o.PartialMenuFiles.Add(Reader.ReadElementString());
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
+        /// <summary>Reads WorkspaceRoot into the header's collection: its configurations and workspaces.</summary>
+        private void Read8_WorkspaceRoot(WorkspaceCollection o, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            bool configsRead = false;
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!configsRead && ((object)Reader.LocalName == (object)id49_WorkspaceConfigRoot)) {
+                        Read9_WorkspaceConfigRoot(o.WorkspaceConfigurations, false, true);
+                        configsRead = true;
+                    }
+                    else if ((object)Reader.LocalName == (object)id47_Workspace) {
+                        Workspace workspace = Read12_Workspace(false, true);
+                        if (workspace.IsCompatible) {
+                            o.Add(workspace);
+                        }
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
+        private void Read9_WorkspaceConfigRoot(WorkspaceConfigurationCollection o, bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return;
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element && ((object)Reader.LocalName == (object)id48_WorkspaceConfig)) {
+                    o.WorkspaceConfigs.Add(Read10_WorkspaceConfig(false, true));
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
         /// <summary>
         /// Reads one WorkspaceConfig element, starting on its start tag and ending after its end
         /// tag. Unknown attributes and children go to UnknownNode rather than failing the read.

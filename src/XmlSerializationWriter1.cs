@@ -510,7 +510,7 @@ namespace Autodesk.AutoCAD.Customization {
             WriteAttribute(@"MenuGroup", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspacePopMenu)o).MenuGroup));
             WriteAttribute(@"pUID", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspacePopMenu)o).PopMenuID));
             WriteAttribute(@"RevisionLabel", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspacePopMenu)o).RevisionLabel));
-            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString((bool)o.Display));
+            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString((int)o.Display));
             WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
             Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
             Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
@@ -556,7 +556,7 @@ namespace Autodesk.AutoCAD.Customization {
             WriteAttribute(@"MenuGroup", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).MenuGroup));
             WriteAttribute(@"pUID", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).ToolbarId));
             WriteAttribute(@"RevisionLabel", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).RevisionLabel));
-            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString((bool)o.Display));
+            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString((int)o.Display));
             WriteAttribute(@"ToolbarOrient", @"", Write17_ToolbarOrient(((Autodesk.AutoCAD.Customization.ToolbarOrient)o.ToolbarOrient)));
             WriteAttribute(@"xval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).XCoordinate));
             WriteAttribute(@"yval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).YCoordinate));
@@ -989,8 +989,8 @@ namespace Autodesk.AutoCAD.Customization {
             if (needType) WriteXsiType(@"MenuRoot", null);
     Write30_AcceleratorRoot(@"AcceleratorRoot", null, ((Autodesk.AutoCAD.Customization.AcceleratorCollection)(o.Accelerators)), false, false);
     Write37_OverrideRoot(@"OverrideRoot", null, ((Autodesk.AutoCAD.Customization.TemporaryOverrideCollection)(o.TemporaryOverrides)), false, false);
-    Write41_ButtonRoot(@"MouseButtonRoot", null, ((Autodesk.AutoCAD.Customization.MouseButtonCollection)(o.MouseButtons)), false, false);
-    Write41_ButtonRoot(@"DigitizerButtonRoot", null, ((Autodesk.AutoCAD.Customization.DigitizerButtonCollection)(o.DigitizerButtons)), false, false);
+    Write41_ButtonRoot(@"MouseButtonRoot", null, ((Autodesk.AutoCAD.Customization.MouseButtonGroupCollection)(o.MouseButtons)), false, false);
+    Write41_ButtonRoot(@"DigitizerButtonRoot", null, ((Autodesk.AutoCAD.Customization.DigitizerButtonGroupCollection)(o.DigitizerButtons)), false, false);
     Write44_PopMenuRoot(@"PopMenuRoot", null, ((Autodesk.AutoCAD.Customization.PopMenuCollection)(o.PopMenus)), false, false);
     Write48_ToolbarRoot(@"ToolbarRoot", null, ((Autodesk.AutoCAD.Customization.ToolbarCollection)(o.Toolbars)), false, false);
     Write55_ScreenMenuRoot(@"ScreenMenuRoot", null, ((Autodesk.AutoCAD.Customization.ScreenMenuCollection)(o.ScreenMenus)), false, false);

@@ -1,0 +1,7 @@
+namespace Autodesk.AutoCAD.Customization
+{
+   /// <summary>Parameters to the ToolPanelNameChangedEventHandler delegate.</summary>
+   public sealed class ToolPanelNameChangedEventArgs
+   {
+   }
+}
