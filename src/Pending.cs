@@ -1,5 +1,7 @@
 // Placeholders for classes owned by later issues: only the members their callers use, with
-// bodies that throw until each issue moves its classes into real files. Delete with the last.
+// bodies that throw until each issue moves its classes into real files (the reader placeholders
+// skip their element instead, so that a saved file can be opened again meanwhile). Delete with
+// the last.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
@@ -81,8 +83,8 @@ namespace Autodesk.AutoCAD.Customization
 
     internal partial class XmlSerializationReader1
     {
-        private void Read41_ButtonRoot(bool isNullable, bool checkType, ButtonType type, ButtonGroupCollection o) { throw new NotImplementedException(); }
-        private void Read44_PopMenuRoot(bool isNullable, bool checkType, PopMenuCollection o) { throw new NotImplementedException(); }
+        private void Read41_ButtonRoot(bool isNullable, bool checkType, ButtonType type, ButtonGroupCollection o) { Reader.Skip(); }
+        private void Read44_PopMenuRoot(bool isNullable, bool checkType, PopMenuCollection o) { Reader.Skip(); }
     }
 
     // ---- issue 4: toolbars and dashboard panels ----
@@ -159,13 +161,6 @@ namespace Autodesk.AutoCAD.Customization
         public string Loader { get { throw new NotImplementedException(); } set { throw new NotImplementedException(); } }
     }
 
-    public class PanelSet : CustomizationElement
-    {
-        public PanelSet(MenuGroup parent) : base(parent) { throw new NotImplementedException(); }
-        public PanelSet(MenuGroup parent, PanelSet source, int index) : base(parent) { throw new NotImplementedException(); }
-        public PanelCollection Panels { get { throw new NotImplementedException(); } }
-    }
-
     public class Panel : CustomizationElement
     {
         public Panel(PanelSet parent, Panel source, int index) : base(parent) { throw new NotImplementedException(); }
@@ -190,9 +185,9 @@ namespace Autodesk.AutoCAD.Customization
 
     internal partial class XmlSerializationReader1
     {
-        private void Read48_ToolbarRoot(bool isNullable, bool checkType, ToolbarCollection o) { throw new NotImplementedException(); }
-        private void Read_ToolPanelRoot(bool isNullable, bool checkType, ToolPanelCollection o) { throw new NotImplementedException(); }
-        private void Read_PanelSetRoot(bool isNullable, bool checkType, PanelSetCollection o) { throw new NotImplementedException(); }
+        private void Read48_ToolbarRoot(bool isNullable, bool checkType, ToolbarCollection o) { Reader.Skip(); }
+        private void Read_ToolPanelRoot(bool isNullable, bool checkType, ToolPanelCollection o) { Reader.Skip(); }
+        private void Read_PanelSetRoot(bool isNullable, bool checkType, PanelSetCollection o) { Reader.Skip(); }
     }
 
     // ---- issue 5: shortcuts, overrides, double-click actions, quick properties ----
@@ -291,16 +286,16 @@ namespace Autodesk.AutoCAD.Customization
 
     internal partial class XmlSerializationReader1
     {
-        private AcceleratorKeyCombo Read33_AccelKeyCombo(bool isNullable, bool checkType) { throw new NotImplementedException(); }
-        private void Read37_OverrideRoot(bool isNullable, bool checkType, TemporaryOverrideCollection o) { throw new NotImplementedException(); }
-        private void Read_QuickPropertiesRoot(bool isNullable, bool checkType, ObjectTypeCollection o) { throw new NotImplementedException(); }
+        private AcceleratorKeyCombo Read33_AccelKeyCombo(bool isNullable, bool checkType) { Reader.Skip(); return null; }
+        private void Read37_OverrideRoot(bool isNullable, bool checkType, TemporaryOverrideCollection o) { Reader.Skip(); }
+        private void Read_QuickPropertiesRoot(bool isNullable, bool checkType, ObjectTypeCollection o) { Reader.Skip(); }
     }
 
     // ---- issue 6: ribbon content ----
 
     internal partial class XmlSerializationReader1
     {
-        private void Read_RibbonRoot(bool isNullable, bool checkType, MenuGroup o) { throw new NotImplementedException(); }
+        private void Read_RibbonRoot(bool isNullable, bool checkType, MenuGroup o) { Reader.Skip(); }
     }
 
     // ---- issue 8: OEM/LT modification files ----
