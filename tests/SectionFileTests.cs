@@ -43,6 +43,19 @@ namespace Customization.Tests
         }
 
         [Fact]
+        public void HeaderKeepsPartialFilesAndWorkspaces()
+        {
+            CustomizationSection cs = BuildSample();
+            cs.PartialCuiFiles.Add("Extra.cui");
+            new Workspace(cs, "Drafting");
+
+            CustomizationSection reopened = SaveAndReopen(cs, "header.cui");
+
+            Assert.Equal("extra.cui", reopened.PartialCuiFiles[0]);
+            Assert.Equal(0, reopened.Workspaces.IndexOfWorkspaceName("Drafting"));
+        }
+
+        [Fact]
         public void PathWithoutExtensionOpensTheCuiFile()
         {
             BuildSample().SaveAs(PathOf("noext.cui"));
