@@ -291,13 +291,6 @@ namespace Autodesk.AutoCAD.Customization
         private void Read_QuickPropertiesRoot(bool isNullable, bool checkType, ObjectTypeCollection o) { Reader.Skip(); }
     }
 
-    // ---- issue 6: ribbon content ----
-
-    internal partial class XmlSerializationReader1
-    {
-        private void Read_RibbonRoot(bool isNullable, bool checkType, MenuGroup o) { Reader.Skip(); }
-    }
-
     // ---- issue 8: OEM/LT modification files ----
 
     internal class CustomizationModification

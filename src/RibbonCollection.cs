@@ -36,9 +36,13 @@ namespace Autodesk.AutoCAD.Customization
         /// </summary>
         public RibbonContent RibbonContents
         {
-            // Reading this does not load the content from the stored XML node; it returns null
-            // until the content has been materialized or set.
-            get { return (RibbonContent)this._ribboncontent; }
+            // Content still held as an XML node is materialized on first read.
+            get
+            {
+                if (_ribboncontent == null && _ribbonContentsNode != null)
+                    MaterializeRibbonContent();
+                return (RibbonContent)this._ribboncontent;
+            }
             set { _ribboncontent = value; }
         }  
 

@@ -1442,5 +1442,55 @@ namespace Autodesk.AutoCAD.Customization {
 
             ReadEndElement();
         }
+
+        /// <summary>
+        /// Keeps the RibbonContent element under the Ribbon element as the group's ribbon content
+        /// node; it is loaded into ribbon content only when someone materializes it.
+        /// </summary>
+        private void Read_RibbonRoot(bool isNullable, bool checkType, MenuGroup o)
+        {
+            if (isNullable && ReadNull()) return;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id_RibbonRoot)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            bool[] paramsRead = new bool[1];
+            while (Reader.MoveToNextAttribute())
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement)
+            {
+                Reader.Skip();
+                return;
+            }
+
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement)
+            {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element)
+                {
+                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id_RibbonContentRoot)))
+                    {
+                        o.RibbonCollection.RibbonContentsNode = ReadXmlNode(false);
+                        paramsRead[0] = true;
+                    }
+                    else
+                    {
+                        UnknownNode((object)o);
+                    }
+                }
+                else
+                {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+
+            ReadEndElement();
+        }
     }
 }

@@ -54,7 +54,7 @@ namespace Autodesk.AutoCAD.Ribbon
             });
         }
 
-        public string MenuGroupName { get; set; }
+        public string MenuGroupName { get; private set; }
         public Collection<RibbonTabSource> TabSources { get { return _tabSources; } }
         public Collection<RibbonWorkspace> Workspaces { get { return _workspaces; } }
 

@@ -16,15 +16,11 @@ namespace Autodesk.AutoCAD.Ribbon
     {
         public MenuGroupData(MenuGroupTypeEnum type, string name, string fileName, Dictionary<string, HostMacro> menuMacros)
         {
-            Type = type;
             Name = name;
-            FileName = fileName;
             MenuMacros = menuMacros ?? new Dictionary<string, HostMacro>();
         }
 
-        public MenuGroupTypeEnum Type { get; private set; }
         public string Name { get; private set; }
-        public string FileName { get; private set; }
         public Dictionary<string, HostMacro> MenuMacros { get; private set; }
     }
 

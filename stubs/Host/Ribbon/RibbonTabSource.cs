@@ -48,7 +48,6 @@ namespace Autodesk.AutoCAD.Ribbon
             copy.Alias = Alias;
             copy.Image = Image;
             ResourceImage.SetImageResourceId(copy, ResourceImage.GetImageResourceId(this));
-            ResourceImage.SetLargeImageResourceId(copy, ResourceImage.GetLargeImageResourceId(this));
             foreach (RibbonItem item in _items)
                 copy._items.Add(item == null ? null : item.Clone());
             copy._kept = RibbonXml.CopyKept(_kept);
@@ -77,7 +76,6 @@ namespace Autodesk.AutoCAD.Ribbon
             tab.Description = RibbonXml.Get(e, "Description");
             tab.Alias = RibbonXml.Get(e, "Alias");
             ResourceImage.SetImageResourceId(tab, RibbonXml.Get(e, "ImageResourceId"));
-            ResourceImage.SetLargeImageResourceId(tab, RibbonXml.Get(e, "LargeImageResourceId"));
             foreach (XmlElement child in RibbonXml.Children(e))
             {
                 RibbonItem item = ItemFromXml(child);
@@ -98,7 +96,6 @@ namespace Autodesk.AutoCAD.Ribbon
             RibbonXml.Set(e, "Description", Description);
             RibbonXml.Set(e, "Alias", Alias);
             RibbonXml.Set(e, "ImageResourceId", ResourceImage.GetImageResourceId(this));
-            RibbonXml.Set(e, "LargeImageResourceId", ResourceImage.GetLargeImageResourceId(this));
             foreach (RibbonItem item in _items)
                 if (item != null)
                     e.AppendChild(ItemToXml(doc, item));
@@ -119,7 +116,6 @@ namespace Autodesk.AutoCAD.Ribbon
                 item = new RibbonItem();
             else
                 return null;
-            item.Id = RibbonXml.Get(e, "Id");
             item.Name = RibbonXml.Get(e, "Name");
             item.Text = RibbonXml.Get(e, "Text");
             item.Description = RibbonXml.Get(e, "Description");
@@ -133,7 +129,6 @@ namespace Autodesk.AutoCAD.Ribbon
         private static XmlElement ItemToXml(XmlDocument doc, RibbonItem item)
         {
             XmlElement e = doc.CreateElement(item.GetType().Name);
-            RibbonXml.Set(e, "Id", item.Id);
             RibbonXml.Set(e, "Name", item.Name);
             RibbonXml.Set(e, "Text", item.Text);
             RibbonXml.Set(e, "Description", item.Description);

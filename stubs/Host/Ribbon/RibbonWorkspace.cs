@@ -167,7 +167,7 @@ namespace Autodesk.AutoCAD.Ribbon
         /// The menu group of the tab source: that of its content once linked, else the name read from
         /// the XML (null meaning the workspace's own menu group).
         /// </summary>
-        public string MenuGroupName
+        internal string MenuGroupName
         {
             get
             {

@@ -40,7 +40,6 @@ namespace Autodesk.Windows
             ShowText = true;
         }
 
-        public string Id { get; set; }
         public string Name { get; set; }
         public string Text { get; set; }
         public string Description { get; set; }
@@ -73,7 +72,6 @@ namespace Autodesk.Windows
 
         internal virtual void CopyTo(RibbonItem target)
         {
-            target.Id = Id;
             target.Name = Name;
             target.Text = Text;
             target.Description = Description;
