@@ -23,7 +23,7 @@ namespace Autodesk.AutoCAD.Ribbon
             Id = "ID_" + Guid.NewGuid().ToString("N");
         }
 
-        public string Id { get; set; }
+        public string Id { get; private set; }
         public string Name { get; set; }
         public string Title { get; set; }
         public string Description { get; set; }
