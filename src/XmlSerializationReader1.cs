@@ -1445,7 +1445,7 @@ namespace Autodesk.AutoCAD.Customization {
 
         /// <summary>
         /// Keeps the RibbonContent element under the Ribbon element as the group's ribbon content
-        /// node; it is loaded into ribbon content only when someone materializes it.
+        /// node; it is loaded into ribbon content when first read (RibbonCollection.RibbonContents).
         /// </summary>
         private void Read_RibbonRoot(bool isNullable, bool checkType, MenuGroup o)
         {
