@@ -1111,5 +1111,511 @@ namespace Autodesk.AutoCAD.Customization {
             }
             ReadEndElement();
         }
+
+        /// <summary>
+        /// Reads a MouseButtonRoot or DigitizerButtonRoot into the group's collection; the caller
+        /// passes the collection that matches the root, so both kinds are read alike.
+        /// </summary>
+        private void Read41_ButtonRoot(bool isNullable, bool checkType, ButtonType type, ButtonGroupCollection o) {
+            if (isNullable && ReadNull()) return;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id27_ButtonRoot)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            while (Reader.MoveToNextAttribute()) {
+                if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (((object)((object)(Reader.LocalName)) == (object)(this.id26_ButtonGroup))) {
+                        if ((object)(o) == null) Reader.Skip();
+                        else {
+                            ButtonGroup group = Read42_ButtonGroup(false, true);
+                            // Incompatible groups are read in full, to advance the reader, and
+                            // then dropped.
+                            if (group.IsCompatible) {
+                                o.Add(group);
+                            }
+                        }
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
+        /// <summary>Reads a ButtonGroup: its UID, the revision pair, its aliases and its items.</summary>
+        private ButtonGroup Read42_ButtonGroup(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id26_ButtonGroup)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            ButtonGroup o = new ButtonGroup();
+            bool[] paramsRead = new bool[2];
+            while (Reader.MoveToNextAttribute()) {
+                if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.ElementID = (System.String)Reader.Value;
+                    paramsRead[1] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return o;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                        // Before FileVersion(0, 3, 2, 0) Revision holds the element's own
+                        // revision.
+                        FileVersion f = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < f) {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        } else {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id123_Alias))) {
+                        o.Aliases.Add(Reader.ReadElementString());
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id25_ButtonItem))) {
+                        ButtonItem item = Read43_ButtonItem(false, true);
+                        if (item.IsCompatible) {
+                            o.ButtonItems.Add(item);
+                        }
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+            return o;
+        }
+
+        /// <summary>
+        /// Reads a ButtonItem: its UID, the revision pair and the macro reference. BlankLine is
+        /// derived from the macro reference, so its attribute is passed over.
+        /// </summary>
+        private ButtonItem Read43_ButtonItem(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id25_ButtonItem)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            ButtonItem o = new ButtonItem();
+            bool[] paramsRead = new bool[4];
+            while (Reader.MoveToNextAttribute()) {
+                if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id124_BlankLine)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    paramsRead[2] = true;
+                }
+                else if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.ElementID = (System.String)Reader.Value;
+                    paramsRead[3] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return o;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                        FileVersion f = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < f) {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        } else {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id33_MenuItem))) {
+                        o.MacroID = ReadMacroID(false, true);
+                        paramsRead[1] = true;
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+            return o;
+        }
+
+        /// <summary>Reads the PopMenuRoot into the group's pull-down and shortcut menus.</summary>
+        private void Read44_PopMenuRoot(bool isNullable, bool checkType, PopMenuCollection o) {
+            if (isNullable && ReadNull()) return;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id24_PopMenuRoot)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            while (Reader.MoveToNextAttribute()) {
+                if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (((object)((object)(Reader.LocalName)) == (object)(this.id23_PopMenu))) {
+                        if ((object)(o) == null) Reader.Skip();
+                        else {
+                            PopMenu menu = Read45_PopMenu(false, true);
+                            if (menu.IsCompatible) {
+                                o.Add(menu);
+                            }
+                        }
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+        }
+
+        /// <summary>
+        /// Reads a PopMenu: its UID, the revision pair, its aliases, Name and Description, and its
+        /// items and submenu references in document order. hasDiesel is derived from the name, so
+        /// its attribute is passed over.
+        /// </summary>
+        private PopMenu Read45_PopMenu(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id23_PopMenu)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            PopMenu o = new PopMenu();
+            bool[] paramsRead = new bool[5];
+            while (Reader.MoveToNextAttribute()) {
+                if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id125_hasDiesel)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    paramsRead[3] = true;
+                }
+                else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.ElementID = (System.String)Reader.Value;
+                    paramsRead[4] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return o;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                        FileVersion f = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < f) {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        } else {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id123_Alias))) {
+                        o.Aliases.Add(Reader.ReadElementString());
+                    }
+                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id75_Name))) {
+                        o.SerializedName = Read11_XlateString(false, true);
+                        paramsRead[1] = true;
+                    }
+                    else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id80_Description))) {
+                        o.SerializedDescription = Read11_XlateString(false, true);
+                        paramsRead[2] = true;
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id22_PopMenuItem))) {
+                        PopMenuItem item = Read46_PopMenuItem(false, true);
+                        if (item.IsCompatible) {
+                            o.PopMenuItems.Add(item);
+                        }
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id21_PopMenuRef))) {
+                        PopMenuRef menuRef = Read47_PopMenuRef(false, true);
+                        if (menuRef.IsCompatible) {
+                            o.PopMenuItems.Add(menuRef);
+                        }
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+            return o;
+        }
+
+        /// <summary>
+        /// Reads a PopMenuItem: UID, Loader, the revision pair, its NameRef and the macro reference.
+        /// IsSeparator and hasDiesel are derived, so their attributes are passed over. Older files
+        /// have no NameRef and carry the mnemonic and diesel prefix as attributes instead;
+        /// PopMenuItem.PostProcess builds the name from those and the macro's name.
+        /// </summary>
+        private PopMenuItem Read46_PopMenuItem(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id22_PopMenuItem)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            PopMenuItem o = new PopMenuItem();
+            bool[] paramsRead = new bool[10];
+            while (Reader.MoveToNextAttribute()) {
+                if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id129_IsSeparator)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    paramsRead[3] = true;
+                }
+                else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id125_hasDiesel)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    paramsRead[4] = true;
+                }
+                else if (!paramsRead[5] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.ElementID = (System.String)Reader.Value;
+                    paramsRead[5] = true;
+                }
+                else if (!paramsRead[6] && ((object)((object)(Reader.LocalName)) == (object)(this.id_Loader)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.Loader = (System.String)Reader.Value;
+                    paramsRead[6] = true;
+                }
+                else if (!paramsRead[7] && ((object)((object)(Reader.LocalName)) == (object)(this.id126_mnemonic)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.OldMnemonic = (System.String)Reader.Value;
+                    paramsRead[7] = true;
+                }
+                else if (!paramsRead[8] && ((object)((object)(Reader.LocalName)) == (object)(this.id127_mnemonicIndex)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.OldMnemonicIndex = System.Xml.XmlConvert.ToInt32(Reader.Value);
+                    paramsRead[8] = true;
+                }
+                else if (!paramsRead[9] && ((object)((object)(Reader.LocalName)) == (object)(this.id130_strDiesel)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.OldDieselString = (System.String)Reader.Value;
+                    paramsRead[9] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return o;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                        FileVersion f = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < f) {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        } else {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id132_NameRef))) {
+                        o.SerializedNameRef = ReadMM_XlateStringRef(false, true);
+                        paramsRead[1] = true;
+                    }
+                    else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id33_MenuItem))) {
+                        o.MacroID = ReadMacroID(false, true);
+                        paramsRead[2] = true;
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+            return o;
+        }
+
+        /// <summary>
+        /// Reads the name of a menu item: xlate and UID from attributes, Text from the element's
+        /// text content.
+        /// </summary>
+        private XlateStringRef ReadMM_XlateStringRef(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id22_XlateStringRef)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            XlateStringRef o = new XlateStringRef();
+            bool[] paramsRead = new bool[2];
+            while (Reader.MoveToNextAttribute()) {
+                if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.UID = (System.String)Reader.Value;
+                    paramsRead[0] = true;
+                }
+                else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id76_xlate)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.xlate = System.Xml.XmlConvert.ToBoolean(Reader.Value);
+                    paramsRead[1] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return o;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Text || Reader.NodeType == System.Xml.XmlNodeType.CDATA
+                        || Reader.NodeType == System.Xml.XmlNodeType.Whitespace || Reader.NodeType == System.Xml.XmlNodeType.SignificantWhitespace) {
+                    o.Text = ReadString(null);
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+            return o;
+        }
+
+        /// <summary>Reads a PopMenuRef: the UID of the submenu it shows (pUID), its own UID and the revision pair.</summary>
+        private PopMenuRef Read47_PopMenuRef(bool isNullable, bool checkType) {
+            if (isNullable && ReadNull()) return null;
+            System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
+            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id21_PopMenuRef)))
+            { }
+            else
+                throw CreateUnknownTypeException(xsiType);
+            PopMenuRef o = new PopMenuRef();
+            bool[] paramsRead = new bool[3];
+            while (Reader.MoveToNextAttribute()) {
+                if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id81_pUID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.MenuReference = (System.String)Reader.Value;
+                    paramsRead[1] = true;
+                }
+                else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                    o.ElementID = (System.String)Reader.Value;
+                    paramsRead[2] = true;
+                }
+                else if (!IsXmlnsAttribute(Reader.Name)) {
+                    UnknownNode((object)o);
+                }
+            }
+            Reader.MoveToElement();
+            if (Reader.IsEmptyElement) {
+                Reader.Skip();
+                return o;
+            }
+            Reader.ReadStartElement();
+            Reader.MoveToContent();
+
+            while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
+                if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
+                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                        FileVersion f = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < f) {
+                            o.SerializedRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        } else {
+                            o.CompatibilityRevision = Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    }
+                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                        o.SerializedRevision = Read3_Revision(false, true);
+                    }
+                    else {
+                        UnknownNode((object)o);
+                    }
+                }
+                else {
+                    UnknownNode((object)o);
+                }
+                Reader.MoveToContent();
+            }
+            ReadEndElement();
+            return o;
+        }
     }
 }
