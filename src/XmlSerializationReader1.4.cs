@@ -456,6 +456,518 @@ namespace Autodesk.AutoCAD.Customization {
             return o;
         }
         /// <summary>
+        /// Reads a KeyCombo: the modifier keys (accKeys), the character (AccelChar) or virtual key
+        /// (VirtualChar) and the bUseVirtual flag that tells which of the two applies.
+        /// </summary>
+        private AcceleratorKeyCombo Read33_AccelKeyCombo(bool isNullable, bool checkType) {
+            if (isNullable && base.ReadNull())
+                return null;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id60_AccelKeyCombo) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            AcceleratorKeyCombo o = new AcceleratorKeyCombo();
+            bool[] paramsRead = new bool[4];
+            while (base.Reader.MoveToNextAttribute()) {
+                if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id115_accKeys && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.ModifierKey = this.Read34_AccelKeys(base.Reader.Value);
+                    paramsRead[0] = true;
+                } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id116_AccelChar && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.AcceleratorCharacter = base.Reader.Value;
+                    paramsRead[1] = true;
+                } else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id117_VirtualChar && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.VirtualCharacter = base.Reader.Value;
+                    paramsRead[2] = true;
+                } else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id118_bUseVirtual && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.bUseVirtual = System.Xml.XmlConvert.ToBoolean(base.Reader.Value);
+                    paramsRead[3] = true;
+                } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return o;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+            return o;
+        }
+        /// <summary>
+        /// Maps the accKeys text back to the modifier keys. Matching is case-sensitive, and any
+        /// other text throws.
+        /// </summary>
+        private AcceleratorKey Read34_AccelKeys(string s) {
+            switch (s) {
+                case @"NONE": return AcceleratorKey.NONE;
+                case @"SHIFT": return AcceleratorKey.SHIFT;
+                case @"CTRL": return AcceleratorKey.CTRL;
+                case @"ALT": return AcceleratorKey.ALT;
+                case @"SHIFT+CTRL": return AcceleratorKey.SHIFTCTRL;
+                case @"SHIFT+ALT": return AcceleratorKey.SHIFTALT;
+                case @"CTRL+ALT": return AcceleratorKey.CTRLALT;
+                case @"SHIFT+CTRL+ALT": return AcceleratorKey.SHIFTCTRLALT;
+                default: throw base.CreateUnknownConstantException(s, typeof(AcceleratorKey));
+            }
+        }
+        /// <summary>
+        /// Fills the caller's TemporaryOverrideCollection. Overrides are skipped when o is null, and
+        /// those whose IsCompatible is false are read and dropped.
+        /// </summary>
+        private void Read37_OverrideRoot(bool isNullable, bool checkType, TemporaryOverrideCollection o) {
+            if (isNullable && base.ReadNull())
+                return;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id31_OverrideRoot) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            while (base.Reader.MoveToNextAttribute())
+                if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element) {
+                    if ((object)base.Reader.LocalName == (object)id30_Override) {
+                        if (o == null) {
+                            base.Reader.Skip();
+                        } else {
+                            TemporaryOverride tempOverride = this.Read38_Override(false, true);
+                            if (tempOverride.IsCompatible)
+                                o.Add(tempOverride);
+                        }
+                    } else
+                        base.UnknownNode(o);
+                }
+                else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+        }
+        /// <summary>
+        /// Reads an Override: the UID attribute, the revision pair, the Key, Name and Description
+        /// once each, and the OverrideItem children, each stored as the down or the up half by its
+        /// KeyState.
+        /// </summary>
+        private TemporaryOverride Read38_Override(bool isNullable, bool checkType) {
+            if (isNullable && base.ReadNull())
+                return null;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id30_Override) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            TemporaryOverride o = new TemporaryOverride();
+            bool[] paramsRead = new bool[5];
+            while (base.Reader.MoveToNextAttribute()) {
+                if (!paramsRead[4] && (object)base.Reader.LocalName == (object)id71_UID && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.ElementID = base.Reader.Value;
+                    paramsRead[4] = true;
+                } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return o;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element) {
+                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_Revision) {
+                        FileVersion currentFileVersion = new FileVersion(0, 3, 2, 0);
+                        if (CUIParser.currentFileVersion < currentFileVersion) {
+                            o.SerializedRevision = this.Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        } else {
+                            o.CompatibilityRevision = this.Read3_Revision(false, true);
+                            paramsRead[0] = true;
+                        }
+                    } else if ((object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                        o.SerializedRevision = this.Read3_Revision(false, true);
+                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id120_Key) {
+                        o.Key = this.Read39_OverrideKey(false, true);
+                        paramsRead[1] = true;
+                    } else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id75_Name) {
+                        o.SerializedName = this.Read11_XlateString(false, true);
+                        paramsRead[2] = true;
+                    } else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id80_Description) {
+                        o.SerializedDescription = this.Read11_XlateString(false, true);
+                        paramsRead[3] = true;
+                    } else if ((object)base.Reader.LocalName == (object)id28_OverrideItem) {
+                        o.AddOverrideItem(this.Read40_OverrideItem(false, true));
+                    } else
+                        base.UnknownNode(o);
+                }
+                else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+            return o;
+        }
+        /// <summary>Reads the Key of an override: its Code attribute.</summary>
+        private OverrideKey Read39_OverrideKey(bool isNullable, bool checkType) {
+            if (isNullable && base.ReadNull())
+                return null;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id29_OverrideKey) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            OverrideKey o = new OverrideKey();
+            bool[] paramsRead = new bool[1];
+            while (base.Reader.MoveToNextAttribute()) {
+                if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id121_Code && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.Code = base.Reader.Value;
+                    paramsRead[0] = true;
+                } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return o;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+            return o;
+        }
+        /// <summary>
+        /// Reads an OverrideItem: the KeyState attribute (Down or Up) and one MenuItem macro
+        /// reference.
+        /// </summary>
+        private OverrideItem Read40_OverrideItem(bool isNullable, bool checkType) {
+            if (isNullable && base.ReadNull())
+                return null;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id28_OverrideItem) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            OverrideItem o = new OverrideItem();
+            bool[] paramsRead = new bool[2];
+            while (base.Reader.MoveToNextAttribute()) {
+                if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id122_KeyState && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.SerializedKeyState = base.Reader.Value;
+                    paramsRead[1] = true;
+                } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return o;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element) {
+                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id33_MenuItem) {
+                        o.MacroID = this.ReadMacroID(false, true);
+                        paramsRead[0] = true;
+                    } else
+                        base.UnknownNode(o);
+                }
+                else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+            return o;
+        }
+        /// <summary>
+        /// Fills the caller's ObjectTypeCollection; the quick properties root and the rollover tool
+        /// tip root share this reader and differ only in the collection they are given.
+        /// </summary>
+        private void Read_QuickPropertiesRoot(bool isNullable, bool checkType, ObjectTypeCollection o) {
+            if (isNullable && base.ReadNull())
+                return;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id_QuickPropertiesRoot) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            while (base.Reader.MoveToNextAttribute())
+                if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element) {
+                    if ((object)base.Reader.LocalName == (object)id_QuickObjectType) {
+                        if (o == null) {
+                            base.Reader.Skip();
+                        } else {
+                            o.Add(this.Read_ObjectType(false, true, false));
+                        }
+                    } else
+                        base.UnknownNode(o);
+                }
+                else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+        }
+        /// <summary>
+        /// Reads a QuickObjectType, as an ObjectSubtype when isSubtype is set (inside Subtypes).
+        /// SubtypeGUID is taken only for a subtype; HasSubtypes is passed over, since the Subtypes
+        /// child itself carries them. CustomType="Yes" marks a type that is not an entity type.
+        /// </summary>
+        private ObjectType Read_ObjectType(bool isNullable, bool checkType, bool isSubtype) {
+            if (isNullable && base.ReadNull())
+                return null;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id_QuickObjectType) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            ObjectType o = isSubtype ? new ObjectSubtype() : new ObjectType();
+            bool[] paramsRead = new bool[8];
+            while (base.Reader.MoveToNextAttribute()) {
+                if (!paramsRead[5] && isSubtype && (object)base.Reader.LocalName == (object)id_SubtypeGUID && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    ((ObjectSubtype)o).GUID = base.Reader.Value;
+                    paramsRead[5] = true;
+                } else if (!paramsRead[6] && (object)base.Reader.LocalName == (object)id_HasSubtypes && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    paramsRead[6] = true;
+                } else if (!paramsRead[7] && (object)base.Reader.LocalName == (object)id_CustomType && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.IsEntityType = !Util.IsEqualNoCase(base.Reader.Value, "Yes");
+                    paramsRead[7] = true;
+                } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return o;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element) {
+                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                        o.Revision = this.Read3_Revision(false, true);
+                        paramsRead[0] = true;
+                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id75_Name) {
+                        o.DisplayName = base.Reader.ReadElementString();
+                        paramsRead[1] = true;
+                    } else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id_QuickClassName) {
+                        o.ClassName = base.Reader.ReadElementString();
+                        paramsRead[2] = true;
+                    } else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id_QuickProperties) {
+                        o._propCollection = new PropertyCollection();
+                        this.Read_PropertyCollection(o._propCollection, false, true);
+                        paramsRead[3] = true;
+                    } else if (!paramsRead[4] && !isSubtype && (object)base.Reader.LocalName == (object)id_Subtypes) {
+                        this.Read_Subtypes(o);
+                        paramsRead[4] = true;
+                    } else
+                        base.UnknownNode(o);
+                }
+                else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+            return o;
+        }
+        /// <summary>Reads the Subtypes of an object type into its SubtypeList.</summary>
+        private void Read_Subtypes(ObjectType o) {
+            while (base.Reader.MoveToNextAttribute())
+                if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element && (object)base.Reader.LocalName == (object)id_QuickObjectType) {
+                    o.SubtypeList.Add(this.Read_ObjectType(false, true, true));
+                } else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+        }
+        /// <summary>
+        /// Reads QuickProperties into the caller's collection: properties and categories, in file
+        /// order.
+        /// </summary>
+        private void Read_PropertyCollection(PropertyCollection o, bool isNullable, bool checkType) {
+            if (isNullable && base.ReadNull())
+                return;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id_QuickProperties) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            while (base.Reader.MoveToNextAttribute())
+                if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element) {
+                    if ((object)base.Reader.LocalName == (object)id_QuickObjectProperty) {
+                        o.Add(this.Read_ObjectProperty(false, true));
+                    } else if ((object)base.Reader.LocalName == (object)id_QuickObjectPropertyCategory) {
+                        o.Add(this.Read_ObjectPropertyCategory(false, true));
+                    } else
+                        base.UnknownNode(o);
+                }
+                else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+        }
+        /// <summary>
+        /// Reads a QuickObjectProperty: Dispid, Guid and CompareByGuid attributes, ModifiedRev and
+        /// Name. Only properties in use are saved, so each one read is in use.
+        /// </summary>
+        private ObjectProperty Read_ObjectProperty(bool isNullable, bool checkType) {
+            if (isNullable && base.ReadNull())
+                return null;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id_QuickObjectProperty) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            ObjectProperty o = new ObjectProperty();
+            o.state = ePropertyState.Use;
+            bool[] paramsRead = new bool[5];
+            while (base.Reader.MoveToNextAttribute()) {
+                if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id_Dispid && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.dispid = System.Xml.XmlConvert.ToInt32(base.Reader.Value);
+                    paramsRead[2] = true;
+                } else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id_Guid && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.guid = base.Reader.Value;
+                    paramsRead[3] = true;
+                } else if (!paramsRead[4] && (object)base.Reader.LocalName == (object)id_CompareByGuid && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.compareByGuid = System.Xml.XmlConvert.ToBoolean(base.Reader.Value);
+                    paramsRead[4] = true;
+                } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return o;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element) {
+                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                        o.Revision = this.Read3_Revision(false, true);
+                        paramsRead[0] = true;
+                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id75_Name) {
+                        o.SerializedName = this.Read11_XlateString(false, true);
+                        paramsRead[1] = true;
+                    } else
+                        base.UnknownNode(o);
+                }
+                else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+            return o;
+        }
+        /// <summary>
+        /// Reads a QuickObjectPropertyCategory: the CategoryId attribute, ModifiedRev, Name and the
+        /// properties it groups.
+        /// </summary>
+        private ObjectPropertyCategory Read_ObjectPropertyCategory(bool isNullable, bool checkType) {
+            if (isNullable && base.ReadNull())
+                return null;
+            XmlQualifiedName xsiType = checkType ? base.GetXsiType() : null;
+            if (xsiType == null || (object)xsiType.Name == (object)id_QuickObjectPropertyCategory) {
+                this.NullStatement();
+            } else
+                throw base.CreateUnknownTypeException(xsiType);
+            ObjectPropertyCategory o = new ObjectPropertyCategory();
+            bool[] paramsRead = new bool[4];
+            while (base.Reader.MoveToNextAttribute()) {
+                if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id_CategoryId && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                    o.categoryId = System.Xml.XmlConvert.ToInt32(base.Reader.Value);
+                    paramsRead[3] = true;
+                } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
+                    base.UnknownNode(o);
+                }
+            }
+            base.Reader.MoveToElement();
+            if (base.Reader.IsEmptyElement) {
+                base.Reader.Skip();
+                return o;
+            }
+            base.Reader.ReadStartElement();
+            base.Reader.MoveToContent();
+            while (base.Reader.NodeType != XmlNodeType.EndElement) {
+                if (base.Reader.NodeType == XmlNodeType.Element) {
+                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                        o.Revision = this.Read3_Revision(false, true);
+                        paramsRead[0] = true;
+                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id75_Name) {
+                        o.SerializedName = this.Read11_XlateString(false, true);
+                        paramsRead[1] = true;
+                    } else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id_QuickProperties) {
+                        this.Read_PropertyCollection(o.PropertyList, false, true);
+                        paramsRead[2] = true;
+                    } else
+                        base.UnknownNode(o);
+                }
+                else
+                    base.UnknownNode(o);
+                base.Reader.MoveToContent();
+            }
+            base.ReadEndElement();
+            return o;
+        }
+        /// <summary>
         /// This must run before any Read method. Each Add returns the NameTable's single instance
         /// for its string, and the readers compare names against those instances by reference.
         /// </summary>
