@@ -7,7 +7,7 @@ namespace Autodesk.AutoCAD.Customization
    /// Key combination of a keyboard shortcut: the modifier keys plus either a character or, when
    /// bUseVirtual is set, a virtual key name such as F1 or INSERT.
    /// </summary>
-   [XmlType("AccelKeyCombo")]
+   [XmlType]
    public class AcceleratorKeyCombo
    {
       AcceleratorKey m_modifierKey;

@@ -5,7 +5,7 @@ namespace Autodesk.AutoCAD.Customization
    /// <summary>
    /// A property of an object type, known by its dispatch id or by its GUID (compareByGuid).
    /// </summary>
-   [XmlType("QuickObjectProperty")]
+   [XmlType]
    public class ObjectProperty : ObjectPropertyBase
    {
       /// <summary>-23 is not written, so a property read without a Dispid gets -23.</summary>

@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 namespace Autodesk.AutoCAD.Customization
 {
    /// <summary>A named category that groups properties of an object type.</summary>
-   [XmlType("QuickObjectPropertyCategory")]
+   [XmlType]
    public class ObjectPropertyCategory : ObjectPropertyBase
    {
       public int categoryId;

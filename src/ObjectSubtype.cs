@@ -3,7 +3,7 @@ using System.Xml.Serialization;
 namespace Autodesk.AutoCAD.Customization
 {
    /// <summary>A subtype of an ObjectType, known by its GUID, with properties of its own.</summary>
-   [XmlType("QuickObjectType")]
+   [XmlType]
    public class ObjectSubtype : ObjectType
    {
       string m_guid;

@@ -9,7 +9,7 @@ namespace Autodesk.AutoCAD.Customization
    /// (IHostServices.GeneratePropertyCollection); a type with subtypes keeps its properties per
    /// subtype instead.
    /// </summary>
-   [XmlType("QuickObjectType")]
+   [XmlType]
    public class ObjectType
    {
       string m_className;

@@ -41,7 +41,7 @@ namespace Autodesk.AutoCAD.Customization
       public string MacroID
       {
          get { return m_macroID; }
-         set { m_macroID = value; }
+         internal set { m_macroID = value; }
       }
    }
 }

@@ -12,7 +12,7 @@ namespace Autodesk.AutoCAD.Customization
       {
       }
 
-      public OverrideKey(string code)
+      internal OverrideKey(string code)
       {
          m_code = code;
       }

@@ -7,7 +7,7 @@ namespace Autodesk.AutoCAD.Customization
    /// Temporary override of a menu group: while its key is held down one macro is in effect, and
    /// another runs when the key comes up.
    /// </summary>
-   [XmlType("Override")]
+   [XmlType]
    public class TemporaryOverride : CustomizationElement, IShortcutKeyCombo
    {
       XlateString m_name;
@@ -91,14 +91,12 @@ namespace Autodesk.AutoCAD.Customization
       }
 
       /// <summary>The macro in effect while the key is down.</summary>
-      [XmlIgnore]
       public OverrideItem DownOverride
       {
          get { return m_downOverride; }
       }
 
       /// <summary>The macro that runs when the key comes up.</summary>
-      [XmlIgnore]
       public OverrideItem UpOverride
       {
          get { return m_upOverride; }
