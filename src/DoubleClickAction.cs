@@ -238,6 +238,7 @@ namespace Autodesk.AutoCAD.Customization {
 			}
 			set {
 				if ( _doubleclickCmd != value ) {
+					DoubleClickCmd	oldCmd = _doubleclickCmd;
 					string		oldref = (_doubleclickCmd == null ? null : _doubleclickCmd. MacroID);
 					_doubleclickCmd = value;
 					// While parsing, macro references are not updated, since the CUI may not be
@@ -246,7 +247,11 @@ namespace Autodesk.AutoCAD.Customization {
 						string		newref = null;
 						if ( _doubleclickCmd != null ) 
 							newref = _doubleclickCmd.MacroID;
-						GetCUI().UpdateMacroRef(oldref,newref,this);
+						// The commands, not the action, are the references to the macro.
+						if ( oldCmd != null )
+							GetCUI().RemoveMacroRef(oldref,oldCmd);
+						if ( _doubleclickCmd != null )
+							GetCUI().UpdateMacroRef(null,newref,_doubleclickCmd);
 					}
 					UpdateRevision();
 				}
