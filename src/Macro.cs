@@ -246,6 +246,17 @@ namespace Autodesk.AutoCAD.Customization
       internal override void PostProcess(ElementBase parent)
       {
          base.PostProcess(parent);
+         // A converted menu source hands its help strings to the macros through their tags,
+         // as PopMenu does for its description.
+         CustWrap cui = GetCUI();
+         if (cui != null && cui.IsMigratingHelpStrings() && Parent != null && Util.IsEmpty(HelpString))
+         {
+            XlateString help = cui.LookupMigratedHelpString(Parent.ElementID);
+            if (help != null)
+            {
+               m_helpString = help;
+            }
+         }
          CustomizationSection section = CustomizationSection;
          if (section != null)
          {
