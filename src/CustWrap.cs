@@ -908,7 +908,7 @@ namespace Autodesk.AutoCAD.Customization
         {
             WorkspaceConfig config = new WorkspaceConfig(customizationSection.HeaderSection, name, display, myWSFlag);
             // The configuration acts as its own comparer. A negative index means no match, and the
-            // new entry is then added at the end.
+            // new entry is then inserted where it keeps the list in name order for BinarySearch.
             int index = customizationSection.HeaderSection.Workspaces.WorkspaceConfigurations.WorkspaceConfigs.BinarySearch(config, config);
             if (index >= 0)
             {
@@ -918,7 +918,7 @@ namespace Autodesk.AutoCAD.Customization
             }
             else
             {
-                customizationSection.HeaderSection.Workspaces.WorkspaceConfigurations.WorkspaceConfigs.Add(config);
+                customizationSection.HeaderSection.Workspaces.WorkspaceConfigurations.WorkspaceConfigs.Insert(~index, config);
             }
             customizationSection.MakeDirty();
             return true;
@@ -952,6 +952,8 @@ namespace Autodesk.AutoCAD.Customization
             {
                 config = customizationSection.HeaderSection.Workspaces.WorkspaceConfigurations.WorkspaceConfigs[index] as WorkspaceConfig;
                 config.Name = newName;
+                // The new name can belong elsewhere in the name order that BinarySearch needs.
+                customizationSection.HeaderSection.Workspaces.WorkspaceConfigurations.WorkspaceConfigs.Sort(config);
                 customizationSection.MakeDirty();
             }
         }

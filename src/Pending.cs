@@ -297,22 +297,4 @@ namespace Autodesk.AutoCAD.Customization
     {
         private void Read_RibbonRoot(bool isNullable, bool checkType, MenuGroup o) { Reader.Skip(); }
     }
-
-    // ---- issue 8: OEM/LT modification files ----
-
-    internal class CustomizationModification
-    {
-        public CustomizationModification(string fileName, CustomizationSection section, RelativeFileType type) { throw new NotImplementedException(); }
-        public StringCollection Removes { get { throw new NotImplementedException(); } }
-        public bool IsParsing { get { throw new NotImplementedException(); } }
-        public bool isModified { get { throw new NotImplementedException(); } }
-        public void AddItem(ModificationItem item) { throw new NotImplementedException(); }
-        public void DeleteItem(string id) { throw new NotImplementedException(); }
-        public void Save() { throw new NotImplementedException(); }
-    }
-
-    internal class ModificationItem
-    {
-        public ModificationItem(MODIFICATIONACTION action, string id) { throw new NotImplementedException(); }
-    }
 }
