@@ -2509,8 +2509,9 @@ namespace Autodesk.AutoCAD.Customization
             else
             {
                 ParentCUI.updateDependentMenuGroup(oldName, newName);
-                mPartialCUIs.Remove(oldName);
-                mPartialCUIs[newName] = this;
+                // The parent's table is keyed by the upper-case group name, as addPartialCUI keys it.
+                ParentCUI.mPartialCUIs.Remove(oldName);
+                ParentCUI.mPartialCUIs[getMenuGroupName()] = this;
                 customizationSection.MakeDirty();
             }
         }
