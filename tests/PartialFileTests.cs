@@ -225,7 +225,7 @@ namespace Customization.Tests
             Assert.Same(reopened.FindMenuMacro("ID_Line2"), reopened.LookupElement("ID_Line2"));
         }
 
-        [Fact(Skip = "needs issue 3")]
+        [Fact]
         public void AReopenedFileKnowsTheUsersOfItsMacros()
         {
             MenuMacro line;

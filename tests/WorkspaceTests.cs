@@ -140,7 +140,7 @@ namespace Customization.Tests
             Assert.Equal(copied.ElementID, SaveAndReopen(dest, "dest.cui").getWorkspace("Drafting").WorkspaceToolbars[0].ToolbarId);
         }
 
-        [Fact(Skip = "needs issue 3")]
+        [Fact]
         public void ADefaultDrawingGetsTheLegacyButtonsAndTablets()
         {
             CustomizationSection cs = NewSection("MAIN");
