@@ -1444,5 +1444,576 @@ namespace Autodesk.AutoCAD.Customization {
             this.ReadEndElement();
             return result;
         }
+        
+        /// <summary>
+        /// Reads a ToolbarRoot straight into the caller's collection. The root carries no
+        /// attributes of its own; each Toolbar child is read in full and added when compatible.
+        /// </summary>
+        private void Read48_ToolbarRoot(bool isNullable, bool checkType, Autodesk.AutoCAD.Customization.ToolbarCollection toolbars) {
+            System.Xml.XmlQualifiedName xsiType;
+            if ((isNullable && this.ReadNull())) {
+                return;
+            }
+            if (checkType) {
+                xsiType = this.GetXsiType();
+                if (((xsiType == null) 
+                            || ((object)(xsiType.Name) == (object)(this.id20_ToolbarRoot)))) {
+                    this.NullStatement();
+                }
+                else {
+                    throw this.CreateUnknownTypeException(xsiType);
+                }
+            }
+            while (this.Reader.MoveToNextAttribute()) {
+                if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
+                    this.UnknownNode(toolbars);
+                }
+            }
+            this.Reader.MoveToElement();
+            if (this.Reader.IsEmptyElement) {
+                this.Reader.Skip();
+                return;
+            }
+            this.Reader.ReadStartElement();
+            this.Reader.MoveToContent();
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if (((object)(this.Reader.LocalName) == (object)(this.id19_Toolbar))) {
+                        if ((toolbars == null)) {
+                            this.Reader.Skip();
+                        }
+                        else {
+                            Autodesk.AutoCAD.Customization.Toolbar toolbar = this.Read49_Toolbar(false, true);
+                            if ((toolbar.IsCompatible == true)) {
+                                toolbars.Add(toolbar);
+                            }
+                        }
+                    }
+                    else {
+                        this.UnknownNode(toolbars);
+                    }
+                }
+                else {
+                    this.UnknownNode(toolbars);
+                }
+                this.Reader.MoveToContent();
+            }
+            this.ReadEndElement();
+        }
+        
+        /// <summary>
+        /// Reads a ToolPanelRoot straight into the caller's collection, adding each compatible
+        /// ToolPanel.
+        /// </summary>
+        private void Read_ToolPanelRoot(bool isNullable, bool checkType, Autodesk.AutoCAD.Customization.ToolPanelCollection toolPanels) {
+            System.Xml.XmlQualifiedName xsiType;
+            if ((isNullable && this.ReadNull())) {
+                return;
+            }
+            if (checkType) {
+                xsiType = this.GetXsiType();
+                if (((xsiType == null) 
+                            || ((object)(xsiType.Name) == (object)(this.id_ToolPanelRoot)))) {
+                    this.NullStatement();
+                }
+                else {
+                    throw this.CreateUnknownTypeException(xsiType);
+                }
+            }
+            while (this.Reader.MoveToNextAttribute()) {
+                if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
+                    this.UnknownNode(toolPanels);
+                }
+            }
+            this.Reader.MoveToElement();
+            if (this.Reader.IsEmptyElement) {
+                this.Reader.Skip();
+                return;
+            }
+            this.Reader.ReadStartElement();
+            this.Reader.MoveToContent();
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if (((object)(this.Reader.LocalName) == (object)(this.id144_ToolPanel))) {
+                        if ((toolPanels == null)) {
+                            this.Reader.Skip();
+                        }
+                        else {
+                            Autodesk.AutoCAD.Customization.ToolPanel toolPanel = this.Read_ToolPanel(false, true);
+                            if ((toolPanel.IsCompatible == true)) {
+                                toolPanels.Add(toolPanel);
+                            }
+                        }
+                    }
+                    else {
+                        this.UnknownNode(toolPanels);
+                    }
+                }
+                else {
+                    this.UnknownNode(toolPanels);
+                }
+                this.Reader.MoveToContent();
+            }
+            this.ReadEndElement();
+        }
+        
+        /// <summary>
+        /// Reads one ToolPanel element, as Write_ToolPanel writes it: the UID attribute, then
+        /// revisions, aliases, description, name and the items. Controls are read with the tool
+        /// panel list of control names.
+        /// </summary>
+        private Autodesk.AutoCAD.Customization.ToolPanel Read_ToolPanel(bool isNullable, bool checkType) {
+            global::Autodesk.AutoCAD.Customization.ToolPanel result;
+            System.Xml.XmlQualifiedName xsiType;
+            if ((isNullable && this.ReadNull())) {
+                return null;
+            }
+            if (checkType) {
+                xsiType = this.GetXsiType();
+                if (((xsiType == null) 
+                            || ((object)(xsiType.Name) == (object)(this.id144_ToolPanel)))) {
+                    this.NullStatement();
+                }
+                else {
+                    throw this.CreateUnknownTypeException(xsiType);
+                }
+            }
+            result = new global::Autodesk.AutoCAD.Customization.ToolPanel();
+            Autodesk.AutoCAD.Customization.ToolbarItemCollection toolbarItems = result.ToolbarItems;
+            // Indices 0, 2 and 3 are child elements, and 4 is the UID attribute.
+            bool[] paramsRead = new bool[5];
+            while (this.Reader.MoveToNextAttribute()) {
+                if (((!paramsRead[4] 
+                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
+                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                    result.ElementID = this.Reader.Value;
+                    paramsRead[4] = true;
+                }
+                else {
+                    if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
+                        this.UnknownNode(result);
+                    }
+                }
+            }
+            this.Reader.MoveToElement();
+            if (this.Reader.IsEmptyElement) {
+                this.Reader.Skip();
+                return result;
+            }
+            this.Reader.ReadStartElement();
+            this.Reader.MoveToContent();
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if ((!paramsRead[0] 
+                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                        Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
+						if (CUIParser.currentFileVersion < compatibleVersion)
+                        {
+							result.SerializedRevision = this.Read3_Revision(false, true);
+							paramsRead[0] = true;
+						}
+                        else
+                        {
+							result.CompatibilityRevision = this.Read3_Revision(false, true);
+							paramsRead[0] = true;
+						}
+                    }
+                    else {
+                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                            result.SerializedRevision = this.Read3_Revision(false, true);
+                        }
+                        else {
+                            if (((object)(this.Reader.LocalName) == (object)(this.id123_Alias))) {
+                                result.Aliases.Add(this.Reader.ReadElementString());
+                            }
+                            else {
+                                if (((!paramsRead[2] 
+                                            && ((object)(this.Reader.LocalName) == (object)(this.id80_Description))))) {
+                                    result.SerializedDescription = this.Read11_XlateString(false, true);
+                                    paramsRead[2] = true;
+                                }
+                                else {
+                                    if (((!paramsRead[3] 
+                                                && ((object)(this.Reader.LocalName) == (object)(this.id75_Name))))) {
+                                        result.SerializedName = this.Read11_XlateString(false, true);
+                                        paramsRead[3] = true;
+                                    }
+                                    else {
+                                        if (((object)(this.Reader.LocalName) == (object)(this.id17_ToolbarFlyout))) {
+                                            if ((toolbarItems == null)) {
+                                                this.Reader.Skip();
+                                            }
+                                            else {
+                                                Autodesk.AutoCAD.Customization.ToolbarItemBase flyout = this.Read52_ToolbarFlyout(false, true);
+                                                if ((flyout.IsCompatible == true)) {
+                                                    toolbarItems.Add(flyout);
+                                                }
+                                            }
+                                        }
+                                        else {
+                                            if (((object)(this.Reader.LocalName) == (object)(this.id16_ToolbarButton))) {
+                                                if ((toolbarItems == null)) {
+                                                    this.Reader.Skip();
+                                                }
+                                                else {
+                                                    Autodesk.AutoCAD.Customization.ToolbarItemBase button = this.Read53_ToolbarButton(false, true);
+                                                    if ((button.IsCompatible == true)) {
+                                                        toolbarItems.Add(button);
+                                                    }
+                                                }
+                                            }
+                                            else {
+                                                if (((object)(this.Reader.LocalName) == (object)(this.id18_ToolbarControl))) {
+                                                    if ((toolbarItems == null)) {
+                                                        this.Reader.Skip();
+                                                    }
+                                                    else {
+                                                        // Tool panels pass isToolPanel true, so the
+                                                        // panel-only control names are recognised too.
+                                                        Autodesk.AutoCAD.Customization.ToolbarItemBase control = this.Read50_ToolbarControl(false, true, true);
+                                                        if ((control.IsCompatible == true)) {
+                                                            toolbarItems.Add(control);
+                                                        }
+                                                    }
+                                                }
+                                                else {
+                                                    this.UnknownNode(result);
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                else {
+                    this.UnknownNode(result);
+                }
+                this.Reader.MoveToContent();
+            }
+            this.ReadEndElement();
+            return result;
+        }
+        
+        /// <summary>
+        /// Reads a PanelSetRoot straight into the caller's collection, adding each compatible
+        /// PanelSet after the sets already there.
+        /// </summary>
+        private void Read_PanelSetRoot(bool isNullable, bool checkType, Autodesk.AutoCAD.Customization.PanelSetCollection panelSets) {
+            System.Xml.XmlQualifiedName xsiType;
+            if ((isNullable && this.ReadNull())) {
+                return;
+            }
+            if (checkType) {
+                xsiType = this.GetXsiType();
+                if (((xsiType == null) 
+                            || ((object)(xsiType.Name) == (object)(this.id143_PanelSetRoot)))) {
+                    this.NullStatement();
+                }
+                else {
+                    throw this.CreateUnknownTypeException(xsiType);
+                }
+            }
+            while (this.Reader.MoveToNextAttribute()) {
+                if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
+                    this.UnknownNode(panelSets);
+                }
+            }
+            this.Reader.MoveToElement();
+            if (this.Reader.IsEmptyElement) {
+                this.Reader.Skip();
+                return;
+            }
+            this.Reader.ReadStartElement();
+            this.Reader.MoveToContent();
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if (((object)(this.Reader.LocalName) == (object)(this.id_PanelSet))) {
+                        if ((panelSets == null)) {
+                            this.Reader.Skip();
+                        }
+                        else {
+                            Autodesk.AutoCAD.Customization.PanelSet panelSet = this.Read_PanelSet(false, true);
+                            if ((panelSet.IsCompatible == true)) {
+                                panelSets.Add(panelSet);
+                            }
+                        }
+                    }
+                    else {
+                        this.UnknownNode(panelSets);
+                    }
+                }
+                else {
+                    this.UnknownNode(panelSets);
+                }
+                this.Reader.MoveToContent();
+            }
+            this.ReadEndElement();
+        }
+        
+        /// <summary>
+        /// Reads one PanelSet element: its UID attribute and its Panel children, each added to
+        /// the set when compatible.
+        /// </summary>
+        private Autodesk.AutoCAD.Customization.PanelSet Read_PanelSet(bool isNullable, bool checkType) {
+            global::Autodesk.AutoCAD.Customization.PanelSet result;
+            System.Xml.XmlQualifiedName xsiType;
+            if ((isNullable && this.ReadNull())) {
+                return null;
+            }
+            if (checkType) {
+                xsiType = this.GetXsiType();
+                if (((xsiType == null) 
+                            || ((object)(xsiType.Name) == (object)(this.id_PanelSet)))) {
+                    this.NullStatement();
+                }
+                else {
+                    throw this.CreateUnknownTypeException(xsiType);
+                }
+            }
+            result = new global::Autodesk.AutoCAD.Customization.PanelSet();
+            // Index 0 is the UID attribute.
+            bool[] paramsRead = new bool[1];
+            while (this.Reader.MoveToNextAttribute()) {
+                if (((!paramsRead[0] 
+                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
+                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                    result.ElementID = this.Reader.Value;
+                    paramsRead[0] = true;
+                }
+                else {
+                    if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
+                        this.UnknownNode(result);
+                    }
+                }
+            }
+            this.Reader.MoveToElement();
+            if (this.Reader.IsEmptyElement) {
+                this.Reader.Skip();
+                return result;
+            }
+            this.Reader.ReadStartElement();
+            this.Reader.MoveToContent();
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if (((object)(this.Reader.LocalName) == (object)(this.id_Panel))) {
+                        Autodesk.AutoCAD.Customization.Panel panel = this.Read_Panel(false, true);
+                        if ((panel.IsCompatible == true)) {
+                            result.Panels.Add(panel);
+                        }
+                    }
+                    else {
+                        this.UnknownNode(result);
+                    }
+                }
+                else {
+                    this.UnknownNode(result);
+                }
+                this.Reader.MoveToContent();
+            }
+            this.ReadEndElement();
+            return result;
+        }
+        
+        /// <summary>
+        /// Reads one Panel element, as Write_Panel writes it. Of the PanelItemRef children the
+        /// first is the upper tool panel and the second the lower one; any further one is unknown.
+        /// </summary>
+        private Autodesk.AutoCAD.Customization.Panel Read_Panel(bool isNullable, bool checkType) {
+            global::Autodesk.AutoCAD.Customization.Panel result;
+            System.Xml.XmlQualifiedName xsiType;
+            if ((isNullable && this.ReadNull())) {
+                return null;
+            }
+            if (checkType) {
+                xsiType = this.GetXsiType();
+                if (((xsiType == null) 
+                            || ((object)(xsiType.Name) == (object)(this.id_Panel)))) {
+                    this.NullStatement();
+                }
+                else {
+                    throw this.CreateUnknownTypeException(xsiType);
+                }
+            }
+            result = new global::Autodesk.AutoCAD.Customization.Panel();
+            // Indices 0 to 6 are child elements, and 7 is the UID attribute.
+            bool[] paramsRead = new bool[8];
+            while (this.Reader.MoveToNextAttribute()) {
+                if (((!paramsRead[7] 
+                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
+                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                    result.ElementID = this.Reader.Value;
+                    paramsRead[7] = true;
+                }
+                else {
+                    if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
+                        this.UnknownNode(result);
+                    }
+                }
+            }
+            this.Reader.MoveToElement();
+            if (this.Reader.IsEmptyElement) {
+                this.Reader.Skip();
+                return result;
+            }
+            this.Reader.ReadStartElement();
+            this.Reader.MoveToContent();
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if ((!paramsRead[0] 
+                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                        Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
+						if (CUIParser.currentFileVersion < compatibleVersion)
+                        {
+							result.SerializedRevision = this.Read3_Revision(false, true);
+							paramsRead[0] = true;
+						}
+                        else
+                        {
+							result.CompatibilityRevision = this.Read3_Revision(false, true);
+							paramsRead[0] = true;
+						}
+                    }
+                    else {
+                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                            result.SerializedRevision = this.Read3_Revision(false, true);
+                        }
+                        else {
+                            if (((!paramsRead[1] 
+                                        && ((object)(this.Reader.LocalName) == (object)(this.id75_Name))))) {
+                                result.SerializedName = this.Read11_XlateString(false, true);
+                                paramsRead[1] = true;
+                            }
+                            else {
+                                if (((!paramsRead[2] 
+                                            && ((object)(this.Reader.LocalName) == (object)(this.id80_Description))))) {
+                                    result.SerializedDescription = this.Read11_XlateString(false, true);
+                                    paramsRead[2] = true;
+                                }
+                                else {
+                                    if (((object)(this.Reader.LocalName) == (object)(this.id123_Alias))) {
+                                        result.Aliases.Add(this.Reader.ReadElementString());
+                                    }
+                                    else {
+                                        if (((!paramsRead[3] 
+                                                    && ((object)(this.Reader.LocalName) == (object)(this.id108_SmallImage))))) {
+                                            result.SmallImage = this.ReadImage(false, true);
+                                            paramsRead[3] = true;
+                                        }
+                                        else {
+                                            if (((!paramsRead[4] 
+                                                        && ((object)(this.Reader.LocalName) == (object)(this.id109_LargeImage))))) {
+                                                result.LargeImage = this.ReadImage(false, true);
+                                                paramsRead[4] = true;
+                                            }
+                                            else {
+                                                if (((!paramsRead[5] 
+                                                            && ((object)(this.Reader.LocalName) == (object)(this.id_ToolPanelRef))))) {
+                                                    result.UpperPanel = this.Read_ToolPanelRef(false, true);
+                                                    paramsRead[5] = true;
+                                                }
+                                                else {
+                                                    if (((!paramsRead[6] 
+                                                                && ((object)(this.Reader.LocalName) == (object)(this.id_ToolPanelRef))))) {
+                                                        result.LowerPanel = this.Read_ToolPanelRef(false, true);
+                                                        paramsRead[6] = true;
+                                                    }
+                                                    else {
+                                                        this.UnknownNode(result);
+                                                    }
+                                                }
+                                            }
+                                        }
+                                    }
+                                }
+                            }
+                        }
+                    }
+                }
+                else {
+                    this.UnknownNode(result);
+                }
+                this.Reader.MoveToContent();
+            }
+            this.ReadEndElement();
+            return result;
+        }
+        
+        /// <summary>
+        /// Reads one PanelItemRef element: the UID attribute names the tool panel.
+        /// </summary>
+        private Autodesk.AutoCAD.Customization.ToolPanelRef Read_ToolPanelRef(bool isNullable, bool checkType) {
+            global::Autodesk.AutoCAD.Customization.ToolPanelRef result;
+            System.Xml.XmlQualifiedName xsiType;
+            if ((isNullable && this.ReadNull())) {
+                return null;
+            }
+            if (checkType) {
+                xsiType = this.GetXsiType();
+                if (((xsiType == null) 
+                            || ((object)(xsiType.Name) == (object)(this.id_ToolPanelRef)))) {
+                    this.NullStatement();
+                }
+                else {
+                    throw this.CreateUnknownTypeException(xsiType);
+                }
+            }
+            result = new global::Autodesk.AutoCAD.Customization.ToolPanelRef();
+            // Index 0 is the Revision child element, and 1 the UID attribute.
+            bool[] paramsRead = new bool[2];
+            while (this.Reader.MoveToNextAttribute()) {
+                if (((!paramsRead[1] 
+                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
+                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                    result.PanelReference = this.Reader.Value;
+                    paramsRead[1] = true;
+                }
+                else {
+                    if ((this.IsXmlnsAttribute(this.Reader.Name) == false)) {
+                        this.UnknownNode(result);
+                    }
+                }
+            }
+            this.Reader.MoveToElement();
+            if (this.Reader.IsEmptyElement) {
+                this.Reader.Skip();
+                return result;
+            }
+            this.Reader.ReadStartElement();
+            this.Reader.MoveToContent();
+            while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
+                if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
+                    if ((!paramsRead[0] 
+                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                        Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
+						if (CUIParser.currentFileVersion < compatibleVersion)
+                        {
+							result.SerializedRevision = this.Read3_Revision(false, true);
+							paramsRead[0] = true;
+						}
+                        else
+                        {
+							result.CompatibilityRevision = this.Read3_Revision(false, true);
+							paramsRead[0] = true;
+						}
+                    }
+                    else {
+                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                            result.SerializedRevision = this.Read3_Revision(false, true);
+                        }
+                        else {
+                            this.UnknownNode(result);
+                        }
+                    }
+                }
+                else {
+                    this.UnknownNode(result);
+                }
+                this.Reader.MoveToContent();
+            }
+            this.ReadEndElement();
+            return result;
+        }
     }
 }
