@@ -145,7 +145,7 @@ namespace Customization.Tests
         }
 
         [Fact]
-        public void DuplicateAndBlankToolbarNamesAreCaught()
+        public void ToolbarNamesStayUniqueAndNotBlank()
         {
             CustomizationSection cs = NewSection("SAMPLE");
             Toolbar draw = new Toolbar("Draw", cs.MenuGroup, -1);
