@@ -71,7 +71,7 @@ namespace Customization.Tests
             }
         }
 
-        [Fact(Skip = "needs issue 4")]
+        [Fact]
         public void AnAddedPartialFileShowsItsShownToolbarsInEveryWorkspace()
         {
             CustomizationSection main = NewSection("MAIN");

@@ -123,7 +123,7 @@ namespace Customization.Tests
             Assert.Equal(new[] { "Drafting" }, ConfigNamesIn("dest.cui"));
         }
 
-        [Fact(Skip = "needs issue 4")]
+        [Fact]
         public void ACopiedWorkspaceTakesItsShownToolbarsAlong()
         {
             CustomizationSection src = NewSection("SRC");
