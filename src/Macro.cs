@@ -60,14 +60,17 @@ namespace Autodesk.AutoCAD.Customization
          m_toolTip = new ToolTip(source.m_toolTip, this);
       }
 
+      /// <summary>
+      /// A new macro; a labelID (a converted menu source gives one) becomes the string ID of the
+      /// name, otherwise the section's table issues one.
+      /// </summary>
       public Macro(string name, string command, string helpString, MacroType macroType,
-                   string smallImage, string largeImage, string cliCommand, MenuMacro parent)
+                   string smallImage, string largeImage, string labelID, MenuMacro parent)
          : base(parent, (Revision) null)
       {
          type = macroType;
-         m_name = XlateString.Assign(this, null, name);
+         m_name = (Util.IsEmpty(labelID) || name == null) ? XlateString.Assign(this, null, name) : new XlateString(name, labelID);
          m_helpString = XlateString.Assign(this, null, helpString);
-         m_cliCommand = XlateString.Assign(this, null, cliCommand);
          m_command = command;
          m_smallImage = smallImage;
          m_largeImage = largeImage;

@@ -73,6 +73,10 @@ namespace Customization.Tests
             // Shortcuts with modifiers, with a virtual key, and by tag.
             Assert.Equal(3, group.Accelerators.Count);
 
+            // A label id in the source becomes the string id of the macro's name.
+            Assert.Equal("Close", cs.FindMenuMacro("ID_Close").macro.Name);
+            Assert.Contains("UID=\"LBL_Close\">Close</Name>", File.ReadAllText(PathOf("sample.cui")));
+
             CustomizationSection reopened = new CustomizationSection(PathOf("sample.cui"));
             Assert.Equal("SAMPLE", reopened.MenuGroup.Name);
             Assert.Equal(group.PopMenus.Count, reopened.MenuGroup.PopMenus.Count);
