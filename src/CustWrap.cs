@@ -1244,7 +1244,7 @@ namespace Autodesk.AutoCAD.Customization
             }
             foreach (WorkspacePanel wsPanel in ws.WorkspacePanels)
             {
-                if (wsPanel.PanelID == panel.ElementID && wsPanel.MenuGroup == menuGroup)
+                if (wsPanel.PanelID == panel.ElementID && Util.IsEqualNoCase(wsPanel.MenuGroup, menuGroup))
                 {
                     return wsPanel;
                 }
@@ -1344,7 +1344,7 @@ namespace Autodesk.AutoCAD.Customization
             }
             foreach (WorkspacePopMenu wsPop in ws.WorkspacePopMenus)
             {
-                if (wsPop.PopMenuID == popmenu.ElementID && wsPop.MenuGroup == menuGroup)
+                if (wsPop.PopMenuID == popmenu.ElementID && Util.IsEqualNoCase(wsPop.MenuGroup, menuGroup))
                 {
                     return wsPop;
                 }
@@ -1556,7 +1556,7 @@ namespace Autodesk.AutoCAD.Customization
             }
             foreach (WorkspaceToolbar wsToolbar in ws.WorkspaceToolbars)
             {
-                if (wsToolbar.ToolbarId == toolbar.ElementID && wsToolbar.MenuGroup == menuGroup)
+                if (wsToolbar.ToolbarId == toolbar.ElementID && Util.IsEqualNoCase(wsToolbar.MenuGroup, menuGroup))
                 {
                     return wsToolbar;
                 }

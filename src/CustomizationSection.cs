@@ -1058,6 +1058,11 @@ namespace Autodesk.AutoCAD.Customization
             mImpl.BlankTabletMenuItem(tbi);
         }
 
+        public void BlankImageMenuItem(ImageMenuItem imi)
+        {
+            mImpl.BlankImageMenuItem(imi);
+        }
+
         public MenuMacro CreateNewMenuMacro()
         {
             return mImpl.CreateNewMenuMacro();

@@ -301,7 +301,7 @@ namespace Autodesk.AutoCAD.Customization
                         }
 
                         // note here how "POP0" is considered to be a shortcut alias.
-                        if ((num > 499 && num < 999) || num == 0)
+                        if ((num > 499 && num < 1000) || num == 0)
                         {
                             alias = aliasStr;
                             break;

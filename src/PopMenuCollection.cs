@@ -56,8 +56,6 @@ namespace Autodesk.AutoCAD.Customization
 			// IF ANY MENU ANYWHERE HAS THAT NAME RETURN FALSE
 			foreach(PopMenu pm in this.List)
 			{
-				// Names are compared ignoring case here, but FindPopWithName compares exactly, so
-				// the two can disagree.
 				if(Util.IsEqualNoCase(pm.Name,pmName))
 					return false;
 			}
@@ -73,8 +71,8 @@ namespace Autodesk.AutoCAD.Customization
 		{
 			foreach( PopMenu pm in this.List )
 			{
-				// The comparison is exact and case-sensitive, and the first match wins.
-				if(pm.Name==pmName)return pm;
+				// The comparison ignores case, as IsNameFree does, and the first match wins.
+				if(Util.IsEqualNoCase(pm.Name,pmName))return pm;
 			}
 			return null;
 		}
@@ -281,8 +279,7 @@ namespace Autodesk.AutoCAD.Customization
 					break;
 					case ContainerCloneAction.Replace:
 					{
-						// Replace reuses the existing menu found by exact name. The name check
-						// ignores case, so a match by case alone can give null and throw.
+						// Replace reuses the existing menu of that name, found ignoring case.
 						pm = FindPopWithName(tempName);
 						if(pm == null)
 							throw new ArgumentNullException();

@@ -140,9 +140,9 @@ namespace Autodesk.AutoCAD.Customization
         // throw not supported exception within their constructors.
         public override void Replace(CustomizationElement element)
         {
-            // Replacing with another element type throws InvalidCastException, so mixing element
-            // kinds fails loudly instead of doing nothing.
-            ToolPanel tp = element as ToolPanel;
+            // Replacing with an element that is not a toolbar or panel throws InvalidCastException,
+            // so mixing element kinds fails loudly instead of doing nothing.
+            Toolbar tp = element as Toolbar;
             if (tp == null)
                 throw new InvalidCastException(LocalAPIResources.GetString("API_Invalid_Type"));
 
@@ -168,12 +168,12 @@ namespace Autodesk.AutoCAD.Customization
             foreach (CustomizationElement ce in ToolbarItems)
                 ce.PostProcess(this);
 
-            // A panel read without aliases gets one. It keeps its own name when that name is free,
-            // and otherwise takes the collection's next name, so every panel ends up with at least
-            // one alias.
+            // A panel read without aliases gets one. It keeps its own name when no panel before it
+            // has that name, and otherwise takes the collection's next name, so every panel ends up
+            // with at least one alias.
             if (this.Aliases.Count <= 0)
             {
-                if (this.Name != null && this.Parent.ToolPanels.IsNameFree(this.Name))
+                if (this.Name != null && this.Parent.ToolPanels.FindToolPanelWithName(this.Name) == this)
                 {
                     this.Aliases.Add(Name);
                 }

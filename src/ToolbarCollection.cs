@@ -315,9 +315,10 @@ namespace Autodesk.AutoCAD.Customization
                             ToolbarButton button = new ToolbarButton(existingToolbar);
                             if (button != null && !mi.IsSeparator)
                             {
-                                // On Replace the buttons reuse the menu item's macro ID; the clone
-                                // path further down copies the macro instead.
-                                button.MacroID = mi.MacroID;
+                                // As on the clone path further down, each button gets its own copy
+                                // of the menu item's macro.
+                                MenuMacro macro = button.CustomizationSection.CloneMenuMacro((MenuMacro)mi.MenuMacroReference, false);
+                                button.MacroID = macro.ElementID;
                                 button.Name = mi.DisplayName;
                             }
                         }

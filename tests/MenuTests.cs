@@ -106,6 +106,44 @@ namespace Customization.Tests
         }
 
         [Fact]
+        public void ReplaceFindsTheMenuWhoseNameDiffersInCase()
+        {
+            CustomizationSection cs = NewSection("MENUS");
+            PopMenu target = cs.CreatePopMenu(true);
+            target.Name = "&DRAW";
+            PopMenu source = NewSection("OTHER").CreatePopMenu(true);
+            source.Name = "&Draw";
+
+            ContainerCloneAction replace = ContainerCloneAction.Replace;
+            Assert.Same(target, cs.MenuGroup.PopMenus.Clone(source, null, ref replace));
+            Assert.Equal("&Draw", target.Name);
+            Assert.Single(cs.MenuGroup.PopMenus);
+        }
+
+        [Fact]
+        public void AMenuWithAliasPOP999IsAShortcutMenu()
+        {
+            CustomizationSection cs = NewSection("MENUS");
+            PopMenu shortcut = new PopMenu("Last", Aliases("POP999"), null, cs.MenuGroup);
+
+            Assert.True(shortcut.IsShortcut);
+            Assert.Null(shortcut.PopAlias);
+        }
+
+        [Fact]
+        public void WorkspaceMenuEntriesAreFoundByGroupNameInAnyCase()
+        {
+            CustomizationSection cs = NewSection("MAIN");
+            PopMenu draw = cs.CreatePopMenu(true);
+            Workspace ws = new Workspace(cs, "Drafting");
+            WorkspacePopMenu entry = cs.CreateWSPop(ws, draw, "Main");
+
+            Assert.Same(entry, cs.FindWSPop(ws, draw, "MAIN"));
+            cs.RemoveWSPopFromAllWorkspaces(draw, cs);
+            Assert.Empty(ws.WorkspacePopMenus);
+        }
+
+        [Fact]
         public void SavingRepairsBrokenAndEmptyMenus()
         {
             CustomizationSection cs = NewSection("REPAIR");
@@ -192,7 +230,7 @@ namespace Customization.Tests
 
             ImageMenu image = new ImageMenu(group, "Pick a shape", Aliases("IMAGE_SHAPES"));
             new ImageMenuItem(image, circle, "circle", "shapes");
-            new ImageMenuItem(image, line, "line", null).MacroID = null;
+            cs.BlankImageMenuItem(new ImageMenuItem(image, line, "line", null));
 
             TabletMenu tablet = new TabletMenu(group, Aliases("TABLET1"), 2, 3);
             new TabletMenuItem(tablet, line);

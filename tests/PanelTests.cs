@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.Xml.Linq;
 using Autodesk.AutoCAD.Customization;
 using Xunit;
 
@@ -116,6 +117,37 @@ namespace Customization.Tests
         }
 
         [Fact]
+        public void AToolPanelReadWithoutAnAliasKeepsItsNameUnlessAnEarlierPanelHasIt()
+        {
+            CustomizationSection cs = NewSection("SAMPLE");
+            ToolPanel upper = new ToolPanel("Draw", cs.MenuGroup);
+            ToolPanel lower = new ToolPanel("DRAW", cs.MenuGroup);
+            NewPanel(new PanelSet(cs.MenuGroup), "Both", upper.ElementID, lower.ElementID);
+            Assert.True(cs.SaveAs(PathOf("noalias.cui")));
+            XDocument doc = XDocument.Load(PathOf("noalias.cui"));
+            doc.Descendants("ToolPanel").Elements("Alias").Remove();
+            doc.Save(PathOf("noalias.cui"));
+
+            ToolPanelCollection panels = new CustomizationSection(PathOf("noalias.cui")).MenuGroup.ToolPanels;
+            Assert.Equal(new[] { "Draw", "TOOL_PANEL_1" }, new[] { panels[0].Name, panels[1].Name });
+            Assert.Equal(new[] { "Draw" }, ToolbarTests.Strings(panels[0].Aliases));
+        }
+
+        [Fact]
+        public void AToolPanelIsReplacedFromAToolbar()
+        {
+            CustomizationSection cs = NewSection("SAMPLE");
+            ToolPanel draw = new ToolPanel("Draw", cs.MenuGroup);
+            Toolbar source = new Toolbar("Draw", NewSection("SOURCE").MenuGroup, -1);
+            source.Description = "Drawing tools";
+
+            ContainerCloneAction replace = ContainerCloneAction.Replace;
+            Assert.Same(draw, cs.MenuGroup.ToolPanels.Clone(source, null, ref replace));
+            Assert.Equal("Drawing tools", draw.Description);
+            Assert.Equal(source.ElementID, draw.ElementID);
+        }
+
+        [Fact]
         public void WorkspacesKeepTheirPanelEntries()
         {
             CustomizationSection cs = NewSection("SAMPLE");
@@ -140,7 +172,8 @@ namespace Customization.Tests
             Panel reSecond = reopened.getPanel(second.ElementID);
             WorkspacePanel entry = reopened.FindWSPanel(reShowing, reFirst, "SAMPLE");
             Assert.NotNull(entry);
-            Assert.NotNull(reopened.FindWSPanel(reShowing, reSecond, "SAMPLE"));
+            // The menu group is matched without case.
+            Assert.NotNull(reopened.FindWSPanel(reShowing, reSecond, "Sample"));
 
             reopened.RemoveWSPanel(reShowing, entry);
             Assert.Null(reopened.FindWSPanel(reShowing, reFirst, "SAMPLE"));

@@ -179,6 +179,22 @@ namespace Customization.Tests
         }
 
         [Fact]
+        public void AToolbarReplacedFromAMenuOfAnotherFileGetsItsMacros()
+        {
+            CustomizationSection cs = NewSection("SAMPLE");
+            Toolbar draw = new Toolbar("Draw", cs.MenuGroup, -1);
+            CustomizationSection other = NewSection("OTHER");
+            MenuMacro line = new MacroGroup("OtherMacros", other.MenuGroup).CreateMenuMacro("Line", "^C^C_line", "ID_Line");
+            PopMenu menu = other.CreatePopMenu(true);
+            menu.Name = "Draw";
+            new PopMenuItem(line, "Line", menu, -1);
+
+            ContainerCloneAction replace = ContainerCloneAction.Replace;
+            Assert.Same(draw, cs.MenuGroup.Toolbars.Clone(menu, null, ref replace));
+            Assert.Equal("^C^C_line", cs.getMacroForToolbarButton((ToolbarButton)draw.ToolbarItems[0]).Command);
+        }
+
+        [Fact]
         public void WorkspacesKeepTheirToolbarEntries()
         {
             CustomizationSection cs = NewSection("SAMPLE");
@@ -200,7 +216,8 @@ namespace Customization.Tests
             Assert.Equal(1, entry.Display);
             Assert.Equal(ToolbarOrient.right, entry.ToolbarOrient);
             Assert.Equal(3, entry.Rows);
-            Assert.NotNull(reopened.FindWSToolbar(reSecond, reDraw, "SAMPLE"));
+            // The menu group is matched without case.
+            Assert.NotNull(reopened.FindWSToolbar(reSecond, reDraw, "Sample"));
             Assert.NotNull(reopened.FindWSToolbar(reFirst, reopened.getToolbar(modify.ElementID), "SAMPLE"));
 
             reopened.RemoveWSToolbarFromAllWorkspaces(reDraw, reopened);
