@@ -678,6 +678,7 @@ namespace Autodesk.AutoCAD.Customization
             {
                 return null;
             }
+            menuGroup = menuGroup.ToUpper();
             if (mPartialCUIs.ContainsKey(menuGroup))
             {
                 return mPartialCUIs[menuGroup] as CustWrap;
@@ -1017,7 +1018,10 @@ namespace Autodesk.AutoCAD.Customization
             {
                 workspace.MenuBar = (MenuBarToggle)menuBarConverter.ConvertFromInvariantString(menuBar);
             }
-            workspace.Script = script;
+            if (script != null)
+            {
+                workspace.Script = script;
+            }
             if (existing)
             {
                 workspace.DockableWindows.Clear();
@@ -1069,7 +1073,7 @@ namespace Autodesk.AutoCAD.Customization
                 return;
             }
             customizationSection.HeaderSection.Workspaces.Remove(workspace);
-            deleteWorkspaceConfig(wsName);
+            deleteWorkspaceConfig(workspace.Name);
             customizationSection.MakeDirty();
         }
 
@@ -1080,8 +1084,8 @@ namespace Autodesk.AutoCAD.Customization
             {
                 return;
             }
+            renameWorkspaceConfig(workspace.Name, newName);
             workspace.Name = newName;
-            renameWorkspaceConfig(wsName, newName);
             customizationSection.MakeDirty();
         }
 
@@ -1133,6 +1137,7 @@ namespace Autodesk.AutoCAD.Customization
             {
                 window.UseTransparency = (YesNoIgnoreToggle)yesNoConverter.ConvertFromInvariantString(useTransparency);
             }
+            window.TransparencyAmount = transparencyAmount;
             // Orientation is always converted, unlike the optional settings above, so a null
             // orientation string reaches the converter.
             window.Orientation = (DockableWindowOrient)TypeDescriptor.GetConverter(window.Orientation).ConvertFromInvariantString(orientation);

@@ -131,7 +131,7 @@ namespace Autodesk.AutoCAD.Customization
 				// set owner
 
                 if (ce != null)
-                    ce.Parent = this.Owner;
+                    ce.Parent = this.Owner is HeaderSection ? this.Owner.Parent : this.Owner;
 				// test on dup. unique element id or not
 				if(ce!=null)
 				{

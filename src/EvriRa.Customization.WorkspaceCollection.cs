@@ -205,7 +205,7 @@ namespace Autodesk.AutoCAD.Customization
                         foreach (Workspace tmpWorkspace in List)
                         {
                             // overwrite the destination workspace
-                            if (tmpWorkspaceName == tmpWorkspace.Name)
+                            if (Util.IsEqualNoCase(tmpWorkspaceName, tmpWorkspace.Name))
                             {
                                 workspace = tmpWorkspace;
                                 break;
@@ -224,6 +224,8 @@ namespace Autodesk.AutoCAD.Customization
 
             if (index > -1)
             {
+                if (IndexOf(workspace) < index)
+                    index--;
                 Remove(workspace);
                 Insert(index, workspace);
             }
@@ -396,8 +398,7 @@ namespace Autodesk.AutoCAD.Customization
                     }
                     if (newToolbar != null)
                     {
-                        cui.CreateWSToolbar(workspace, newToolbar, cui);
-                        tmpToolbar.Display = 1;
+                        cui.CreateWSToolbar(workspace, newToolbar, cui).Display = 1;
                         Toolbar sourceToolbar = tmpToolbar.CustomizationSection.getToolbar(tmpToolbar.ToolbarId);
                         if (sourceToolbar != null)
                         {

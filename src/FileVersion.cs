@@ -85,14 +85,14 @@ namespace Autodesk.AutoCAD.Customization
          }
 
 			FileVersion rev = (FileVersion) obj;
-			return this.MajorVersion == rev.MajorVersion && this.MinorVersion == rev.MinorVersion && this.UserVersion == rev.UserVersion;
+			return this.MajorVersion == rev.MajorVersion && this.MinorVersion == rev.MinorVersion && this.IncrementalVersion == rev.IncrementalVersion && this.UserVersion == rev.UserVersion;
       }
 
       public override int GetHashCode( )
       {
-         // The hash XORs the same three fields Equals compares, so equal versions hash alike.
+         // The hash XORs the same four fields Equals compares, so equal versions hash alike.
          // Values such as 1.2 and 2.1 collide.
-         return MajorVersion ^ MinorVersion ^ UserVersion;
+         return MajorVersion ^ MinorVersion ^ IncrementalVersion ^ UserVersion;
       }
 
       public static bool operator == (FileVersion rev1, FileVersion rev2)

@@ -29,13 +29,11 @@ namespace Autodesk.AutoCAD.Customization
 		{
 			int idx = startIndex;
 		
-			// Items that are not strings are skipped without taking a slot, and duplicates are
-			// dropped by Insert, yet idx still advances for them. Example: inserting three strings
-			// at 2 where the second already exists puts the others at 2 and 4.
+			// Items that are not strings and names already listed are skipped without taking a slot.
 			for(int i = 0; i < newItems.Count; i++)
 			{
 				string lsp = newItems[i] as string;
-				if(lsp!=null)
+				if(lsp!=null && this.IndexOf(lsp)<0)
 				{
 					this.Insert(idx,lsp);
 					idx++;

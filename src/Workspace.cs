@@ -48,14 +48,14 @@ namespace Autodesk.AutoCAD.Customization {
 			// ConstructorGuts gets Parent, which base(parent) has just set, so this is the same
 			// section that was passed in.
 			ConstructorGuts(Parent);
-			// A taken name gets digits appended and the name keeps growing on each retry: "Plan"
-			// becomes "Plan1", then "Plan12", then "Plan123", rather than counting up from the
-			// base.
+			// A taken name gets the first free number appended: "Plan" becomes "Plan1", then
+			// "Plan2", then "Plan3".
 			if (parent.Workspaces.IndexOfWorkspaceName(name) >= 0) {
+				string baseName = name;
 				bool bValidName = false;
 				int	index = 1;
 				while (!bValidName) {
-					name += index.ToString();
+					name = baseName + index.ToString();
 					if (parent.Workspaces.IndexOfWorkspaceName(name) == -1) {
 						bValidName = true;
 					}

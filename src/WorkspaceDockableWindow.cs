@@ -77,6 +77,8 @@ namespace Autodesk.AutoCAD.Customization
     {
       ClassName = className;  
       Name = null;
+      Orientation = DockableWindowOrient.ignore;
+      AutoHide = OnOffIgnoreToggle.ignore;
       
       this.Parent.DockableWindows.Add(this);
     }

@@ -111,7 +111,7 @@ namespace Customization.Tests
             }
             Assert.Equal(new[] { PathOf("gone.cui").ToLower() }, missing);
             CustomizationSection part = (CustomizationSection)Assert.Single(reopened.getPartialCUIs().Cast<object>());
-            Assert.Same(part, reopened.getPartialCUI("PART"));
+            Assert.Same(part, reopened.getPartialCUI("Part"));
             Assert.Same(reopened, part.ParentCUI);
             Assert.Null(reopened.getPartialCUI("GONE"));
 
@@ -149,7 +149,7 @@ namespace Customization.Tests
             LspFileCollection lsp = cs.MenuGroup.LspFiles;
             lsp.Add("main.lsp");
             Assert.Equal(-1, lsp.Add("MAIN.LSP"));
-            lsp.InsertRange(0, new ArrayList { "a.lsp", 7, "b.lsp" });
+            lsp.InsertRange(0, new ArrayList { "a.lsp", 7, "MAIN.LSP", "b.lsp" });
             lsp.Remove("A.LSP");
 
             MenuGroup read = SaveAndReopen(cs, "main.cui").MenuGroup;

@@ -1,6 +1,8 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using Autodesk.AutoCAD.Customization;
 using Xunit;
 
@@ -53,6 +55,21 @@ namespace Customization.Tests
 
             Assert.Equal("extra.cui", reopened.PartialCuiFiles[0]);
             Assert.Equal(0, reopened.Workspaces.IndexOfWorkspaceName("Drafting"));
+        }
+
+        [Fact]
+        public void AnOlderIncrementalFileVersionIsKept()
+        {
+            BuildSample().SaveAs(PathOf("old.cui"));
+            XDocument doc = XDocument.Load(PathOf("old.cui"));
+            doc.Descendants("FileVersion").Single().SetAttributeValue("IncrementalVersion", "0");
+            doc.Save(PathOf("old.cui"));
+
+            FileVersion current = new CustomizationSection().CuiFileVersion;
+            FileVersion read = new CustomizationSection(PathOf("old.cui")).CuiFileVersion;
+            Assert.Equal(new[] { 0, 5, 0 }, new[] { read.MajorVersion, read.MinorVersion, read.IncrementalVersion });
+            Assert.NotEqual(current, read);
+            Assert.NotEqual(current.GetHashCode(), read.GetHashCode());
         }
 
         [Fact]

@@ -41,10 +41,11 @@ namespace Customization.Tests
             cs.UpdateWorkspaceConfig("Modeling", true, true);
             Assert.True(cs.Workspaces.SetDefaultWorkspace(modeling.ElementID));
 
+            Assert.Same(cs, modeling.Parent);
             Assert.Same(modeling, cs.getWorkspace("MODELING"));
             Assert.Equal(1, cs.Workspaces.IndexOfWorkspaceName("modeling"));
-            cs.renameWorkspace("Modeling", "3D Modeling");
-            cs.deleteWorkspace("Drafting");
+            cs.renameWorkspace("modeling", "3D Modeling");
+            cs.deleteWorkspace("drafting");
             Assert.Null(cs.getWorkspace("Drafting"));
 
             CustomizationSection reopened = SaveAndReopen(cs, "ws.cui");
@@ -84,12 +85,41 @@ namespace Customization.Tests
             CustomizationSection cs = NewSection("MAIN");
             Workspace drafting = new Workspace(cs, "Drafting");
             Assert.Equal("drafting1", new Workspace(cs, "drafting").Name);
+            Assert.Equal("drafting2", new Workspace(cs, "drafting").Name);
             Assert.Throws<ArgumentNullException>(() => new Workspace(cs, ""));
 
             ContainerCloneAction check = ContainerCloneAction.Check;
             Assert.Throws<DuplicateContainerException>(() => cs.Workspaces.Clone(drafting, null, ref check));
             ContainerCloneAction rename = ContainerCloneAction.Rename;
             Assert.Equal("Copy of Drafting1", cs.Workspaces.Clone(drafting, null, ref rename).Name);
+        }
+
+        [Fact]
+        public void ACopyReplacesAWorkspaceNamedInAnotherCaseAndGoesBeforeTheGivenOne()
+        {
+            CustomizationSection cs = NewSection("MAIN");
+            foreach (string name in new[] { "A", "B", "C" })
+                new Workspace(cs, name);
+            Workspace source = new Workspace(NewSection("SRC"), "a");
+            source.Description = "Copied";
+            ContainerCloneAction replace = ContainerCloneAction.Replace;
+            Assert.Equal("Copied", cs.Workspaces.Clone(source, cs.getWorkspace("C"), ref replace).Description);
+            Assert.Equal(new[] { "B", "A", "C" }, cs.Workspaces.Cast<Workspace>().Select(w => w.Name));
+        }
+
+        [Fact]
+        public void ACopiedWorkspaceShowsItsOwnQuickAccessToolbar()
+        {
+            CustomizationSection cs = NewSection("MAIN");
+            Workspace ws = new Workspace(cs, "Drafting");
+            Toolbar qat = new Toolbar("QAT", cs.MenuGroup, -1);
+            qat.ElementID = "ID_QAT" + ws.ElementID;
+            qat.ToolbarVisible = ToolbarVisible.hide;
+            WorkspaceToolbar entry = cs.CreateWSToolbar(ws, qat, cs);
+
+            ContainerCloneAction rename = ContainerCloneAction.Rename;
+            Workspace copy = cs.Workspaces.Clone(ws, null, ref rename);
+            Assert.Equal(new[] { 0, 1 }, new[] { entry.Display, copy.WorkspaceToolbars[0].Display });
         }
 
         [Fact]
@@ -168,7 +198,7 @@ namespace Customization.Tests
             cs.UpdateWSToolbar("WST_Draw", "MAIN", "ID_TbDraw", 1, (int)ToolbarOrient.floating, 10, 20, 2, 0, 0);
             cs.UpdateWSPanel("WSPNL_1", "MAIN", "ID_Pnl");
             // The floating size is left at 0: a changed size is checked against the screen.
-            cs.UpdateESW("Properties", "WSE_Props", (int)YesNoIgnoreToggle.yes, "docked", "yes", "off", "no", 0, "left",
+            cs.UpdateESW("Properties", "WSE_Props", (int)YesNoIgnoreToggle.yes, "docked", "yes", "off", "yes", 50, "left",
                 5, 6, 0, 0, 1, 2, 300, 400, "", "{PROPS}", "_PROPERTIES", 2);
             Assert.True(cs.UpdateWorkspaceComplete());
 
@@ -184,17 +214,17 @@ namespace Customization.Tests
             Assert.Equal("ID_Pnl", read.WorkspacePanels[0].PanelID);
             WorkspaceDockableWindow props = read.DockableWindows.FindDockableWindow("properties");
             Assert.Equal(new object[] { "WSE_Props", YesNoIgnoreToggle.yes, DockedFloatingIgnoreToggle.docked, DockableWindowOrient.left,
-                    OnOffIgnoreToggle.off, 5, 1, 2, 300, 400 },
-                new object[] { props.ElementID, props.Display, props.DockFloat, props.Orientation, props.AutoHide,
+                    OnOffIgnoreToggle.off, 50, 5, 1, 2, 300, 400 },
+                new object[] { props.ElementID, props.Display, props.DockFloat, props.Orientation, props.AutoHide, props.TransparencyAmount,
                     props.XCoordinate, props.DockColumn, props.DockRow, props.DockWidth, props.DockHeight });
 
-            // A second session on the same workspace starts from empty lists.
+            // A second session on the same workspace starts from empty lists and keeps the settings given as null.
             Assert.Same(ws, cs.UpdateWorkspace("drafting", null, null, null, null, null, null, null, null));
             cs.UpdateWSPop(null, "MAIN", "ID_View", 0);
             Assert.True(cs.UpdateWorkspaceComplete());
             read = new CustomizationSection(PathOf("session.cui")).getWorkspace("Drafting");
-            Assert.Equal(new object[] { 1, "ID_View", 0, 0, 0 }, new object[] { read.WorkspacePopMenus.Count,
-                read.WorkspacePopMenus[0].PopMenuID, read.WorkspaceToolbars.Count, read.DockableWindows.Count, read.WorkspacePanels.Count });
+            Assert.Equal(new object[] { 1, "ID_View", 0, 0, 0, "start.scr" }, new object[] { read.WorkspacePopMenus.Count,
+                read.WorkspacePopMenus[0].PopMenuID, read.WorkspaceToolbars.Count, read.DockableWindows.Count, read.WorkspacePanels.Count, read.Script });
         }
 
         [Fact]
@@ -253,6 +283,16 @@ namespace Customization.Tests
             {
                 Registry.LocalMachine.DeleteSubKeyTree(toolsKey);
             }
+        }
+
+        [Fact]
+        public void AWindowMadeFromItsClassNameIsSavedAndReadBack()
+        {
+            CustomizationSection cs = NewSection("MAIN");
+            new WorkspaceDockableWindow(new Workspace(cs, "Drafting"), "{TOOLS}");
+            WorkspaceDockableWindow read = SaveAndReopen(cs, "dock.cui").getWorkspace("Drafting").DockableWindows[0];
+            Assert.Equal(new object[] { "{TOOLS}", DockableWindowOrient.ignore, OnOffIgnoreToggle.ignore },
+                new object[] { read.ClassName, read.Orientation, read.AutoHide });
         }
 
         /// <summary>Records what FillPropertyBag lists: member name to current value and read-only flag.</summary>
