@@ -249,7 +249,7 @@ namespace Autodesk.AutoCAD.Customization
                     }
                     else
                     {
-                        messages.WriteMessage(LocalAPIResources.GetString("CSTW_Conv_FailureTitle"));
+                        messages.WriteMessage(message + "\n");
                     }
                     return null;
                 }
@@ -1800,7 +1800,7 @@ namespace Autodesk.AutoCAD.Customization
             }
             else
             {
-                messages.WriteMessage(message);
+                messages.WriteMessage(message + "\n");
             }
         }
 
@@ -1815,7 +1815,7 @@ namespace Autodesk.AutoCAD.Customization
             switch (token)
             {
                 case MenuSection.MENUGROUP_SECTION:
-                    if (mcurrent.pLabel_string == null)
+                    if (Util.IsEmpty(mcurrent.pLabel_string))
                     {
                         ShowConversionWarning(mcurrent.nFileLine, "CSTW_Conv_Warning_NoMenuGroupName");
                         errors++;
@@ -1879,6 +1879,7 @@ namespace Autodesk.AutoCAD.Customization
                     else
                     {
                         aliasList.Add(mcurrent.pLabel_string);
+                        startLine = 1;
                         bNewSection = true;
                     }
                     break;
@@ -2194,10 +2195,9 @@ namespace Autodesk.AutoCAD.Customization
                                     string mnemonic = mcurrent.pLabel_string[1].ToString();
                                     mcurrent.pLabel_string = mcurrent.pLabel_string.Remove(0, 2);
                                     // After the leading "/" and the mnemonic character are
-                                    // removed, the search starts at index 2 of the remaining label
-                                    // and ignores case. A matching character in the first two
-                                    // positions therefore does not get the "&".
-                                    int mnemonicIndex = mcurrent.pLabel_string.ToUpper().IndexOf(mnemonic.ToUpper(), 2);
+                                    // removed, the "&" goes before the first case-insensitive
+                                    // match in the remaining label.
+                                    int mnemonicIndex = mcurrent.pLabel_string.ToUpper().IndexOf(mnemonic.ToUpper());
                                     if (mnemonicIndex >= 0)
                                     {
                                         mcurrent.pLabel_string = mcurrent.pLabel_string.Insert(mnemonicIndex, "&");
@@ -2219,7 +2219,8 @@ namespace Autodesk.AutoCAD.Customization
                                 if (bNewSection)
                                 {
                                     currPopMenu = new PopMenu(mcurrent.pLabel_string, aliasList, mcurrent.pTag_string, customizationSection.MenuGroup);
-                                    EnumDescConverter.GetEnumValue(typeof(MacroType), mcurrent.pLabel_string, MacroType.Any);
+                                    AddToMigrateMap(currPopMenu.ElementID, mcurrent.pTag_string);
+                                    currType = (MacroType)EnumDescConverter.GetEnumValue(typeof(MacroType), mcurrent.pLabel_string, MacroType.Any);
                                     aliasList.Clear();
                                     bNewSection = false;
                                 }
@@ -2239,6 +2240,7 @@ namespace Autodesk.AutoCAD.Customization
                                         mcurrent.pLabel_string = mcurrent.pLabel_string.Insert(0, "! ");
                                     }
                                     currPopMenu = new PopMenu(mcurrent.pLabel_string, (StringCollection)null, mcurrent.pTag_string, customizationSection.MenuGroup);
+                                    AddToMigrateMap(currPopMenu.ElementID, mcurrent.pTag_string);
                                 }
                                 else
                                 {
@@ -2302,7 +2304,7 @@ namespace Autodesk.AutoCAD.Customization
                 }
                 else
                 {
-                    messages.WriteMessage(message);
+                    messages.WriteMessage(message + "\n");
                 }
             }
             return errors;

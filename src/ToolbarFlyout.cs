@@ -249,6 +249,14 @@ namespace Autodesk.AutoCAD.Customization
         internal override void PostProcess(ElementBase toolbar)
         {
             base.PostProcess((Toolbar)toolbar);
+            CustWrap cui = GetCUI();
+            if (cui.IsMigratingHelpStrings() && this.ElementID != null && Util.IsEmpty(this.Description))
+            {
+                // try to find migrated help string by UID
+                XlateString xlstr = cui.LookupMigratedHelpString(this.ElementID);
+                if (xlstr != null)
+                    this.SerializedDescription = xlstr;
+            }
             this.CustomizationSection.UIDTable.PostProcessXlateString(m_description);
             this.CustomizationSection.UIDTable.PostProcessXlateString(_name);
         }

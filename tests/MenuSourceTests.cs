@@ -94,10 +94,51 @@ namespace Customization.Tests
         }
 
         [Fact]
+        public void ConvertedMenusTakeTheirMnemonicsMacroTypeStartLinesAndHelpStrings()
+        {
+            MenuGroup group = new CustomizationSection(WriteSource("conv.mnu",
+                "***MENUGROUP=CONV",
+                "***POP1",
+                "**P",
+                "ID_MnDraw [Draw]",
+                "ID_Line   [/LLine]^C^C_line",
+                "ID_MnArc  [->/AArc]",
+                "          [<-/SSave As]^C^C_saveas",
+                "***TOOLBARS",
+                "**TB",
+                "[_Toolbar(\"Zoom\", _Floating, _Show, 0, 0, 1)]",
+                "ID_Fly [_Flyout(\"Zoom\", Z16, Z32, _OtherIcon, CONV.TB)]",
+                "***SCREEN",
+                "**SHOPS 3",
+                "[A]^C^C_a",
+                "**SHOPS2",
+                "[B]^C^C_b",
+                "***HELPSTRINGS",
+                "ID_MnDraw [The draw menu]",
+                "ID_MnArc  [The arc menu]",
+                "ID_Fly    [Zooms]")).MenuGroup;
+
+            // "/x" marks the first x of the label; a menu named after a macro type gives its items that type.
+            PopMenu draw = (PopMenu)group.PopMenus[0];
+            PopMenu arc = (PopMenu)group.PopMenus[1];
+            PopMenuItem line = (PopMenuItem)draw.PopMenuItems[0];
+            Assert.Equal("&Line", line.Name);
+            Assert.Equal("&Arc", arc.Name);
+            Assert.Equal("&Save As", ((PopMenuItem)arc.PopMenuItems[0]).Name);
+            Assert.Equal(MacroType.Draw, line.MenuMacroReference.macro.type);
+
+            // Help strings reach menus and flyouts through their tags; a screen submenu without a start line starts at 1.
+            Assert.Equal("The draw menu", draw.Description);
+            Assert.Equal("The arc menu", arc.Description);
+            Assert.Equal("Zooms", ((ToolbarFlyout)group.Toolbars.FindToolbarWithName("Zoom").ToolbarItems[0]).Description);
+            Assert.Equal(1, ((ScreenMenu)group.ScreenMenus[1]).StartLine);
+        }
+
+        [Fact]
         public void ConversionWarningsNameTheirLine()
         {
             new CustomizationSection(WriteSource("warn.mnu",
-                "***MENUGROUP=WARN",
+                "***MENUGROUP=",
                 "***TOOLBARS",
                 "**TB",
                 "[_Button(\"Line\", \"a\", \"b\")]^C^C_line",
@@ -109,7 +150,13 @@ namespace Customization.Tests
                 "[]^C^C_nolabel",
                 "***MENUGROUP=AGAIN"));
 
+            // A conversion that fails writes what failed.
+            new CustomizationSection(WriteSource("fail.mnu", "***POP1", "**P", "[--]"));
+
+            Assert.All(Host.Messages, message => Assert.EndsWith("\n", message));
             string messages = string.Join("|", Host.Messages);
+            Assert.Contains("ArgumentOutOfRangeException", messages);
+            Assert.Contains("1", WarningFor(messages, "CSTW_Conv_Warning_NoMenuGroupName"));
             Assert.Contains("4", WarningFor(messages, "CSTW_Conv_Warning_ToolbarDef"));
             Assert.Contains("6", WarningFor(messages, "CSTW_Conv_Warning_NoModifier"));
             Assert.Contains("10", WarningFor(messages, "CSTW_Conv_Warning_NoMenuLabel"));
