@@ -136,12 +136,11 @@ namespace Autodesk.AutoCAD.Customization
                 LocalAPIResources.GetString("PROP_Name_Rows"),
                 typeof(int), Util.PROP_CAT_Appearance,
                 LocalAPIResources.GetString("PROP_DESC_RowsOfPanel"), this.Rows, true);
-            // This row always shows true rather than the current CollapseLargeImages value, and
-            // its description is a fixed English string.
+            // The description of this row is a fixed English string.
             bag.AddProperty(this, "CollapseLargeImages",
                 LocalAPIResources.GetString("PROP_Name_Resize"),
                 typeof(bool), Util.PROP_CAT_Resize,
-                "Automatically collapses large images when resizing the sub-panel", true, "", PropertyConverters.LocalizedBooleanConverter);
+                "Automatically collapses large images when resizing the sub-panel", this.CollapseLargeImages, "", PropertyConverters.LocalizedBooleanConverter);
             // The "Ribbon" name fetched above is reused to fill in the UID description.
             desc = String.Format(LocalAPIResources.GetString("PROP_Description_UID"), name);
             bag.AddProperty(this, "ElementID",

@@ -185,9 +185,7 @@ namespace Autodesk.AutoCAD.Customization
                 BitmapImage tabImage = RibbonTab.Tab.Image as BitmapImage;
                 if (null != tabImage)
                 {
-                    // Uses AbsolutePath, which is URI-escaped, unlike the LocalPath used by the
-                    // tab source.
-                    sImage = tabImage.UriSource.AbsolutePath;
+                    sImage = tabImage.UriSource.LocalPath;
                 }
             }
 

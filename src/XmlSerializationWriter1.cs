@@ -2157,7 +2157,7 @@ namespace Autodesk.AutoCAD.Customization {
             XmlDocument xmlDoc = new XmlDocument();
             if (o.RibbonCollection.HasRibbonContent) {
                 XmlNode node;
-                if (o.RibbonCollection.RibbonContents != null){
+                if (o.RibbonCollection.HasRibbonContentMaterialized){
                     // ribbon accessor
                     string str = o.RibbonCollection.RibbonContents.Save(true);
                     xmlDoc.LoadXml(str);

@@ -51,8 +51,9 @@ namespace Customization.Tests
             const string expected = "RIBMAIN|tab ID_TabHome Home Home Drawing tools HM Line:ID_Line"
                 + "|tab ID_TabInsert Insert Insert   Circle:ID_Circle|ws WS_Draft Drafting True:ID_TabHome";
 
-            // Saved as read, while the content is still the file's XML.
+            // Saved as read, while the content is still the file's XML: that XML is written back as it is.
             CustomizationSection asRead = SaveAndReopen(Open("main.cui"), "asread.cui");
+            Assert.Contains("<RibbonCommandButton Text=\"Line\" MenuMacroId=\"ID_Line\" />", File.ReadAllText(PathOf("asread.cui")));
             Assert.True(asRead.MenuGroup.RibbonCollection.HasRibbonContent);
             Assert.Equal(expected, Describe(ContentOf(asRead)));
 

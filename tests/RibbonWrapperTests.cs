@@ -115,7 +115,7 @@ namespace Customization.Tests
             RibbonRowPanel rowPanel = new RibbonRowPanel { Text = "Sub" };
             rowPanel.Rows.Add(new RibbonRow());
             CUIRibbonRowPanel rowPanelWrapper = new CUIRibbonRowPanel(rowPanel, group);
-            Assert.Equal("Name=Sub Description= Rows=1 CollapseLargeImages=True ElementID=" + rowPanelWrapper.ElementID, Fill(rowPanelWrapper));
+            Assert.Equal("Name=Sub Description= Rows=1 CollapseLargeImages=False ElementID=" + rowPanelWrapper.ElementID, Fill(rowPanelWrapper));
 
             // The coordinates are listed only while the panel floats.
             RibbonPanel panel = new RibbonPanel();
