@@ -249,7 +249,7 @@ namespace Autodesk.AutoCAD.Customization
                     }
                     else
                     {
-                        messages.WriteMessage(LocalAPIResources.GetString("CSTW_Conv_FailureTitle"));
+                        messages.WriteMessage(message + "\n");
                     }
                     return null;
                 }
@@ -1805,7 +1805,7 @@ namespace Autodesk.AutoCAD.Customization
             }
             else
             {
-                messages.WriteMessage(message);
+                messages.WriteMessage(message + "\n");
             }
         }
 
@@ -1820,7 +1820,7 @@ namespace Autodesk.AutoCAD.Customization
             switch (token)
             {
                 case MenuSection.MENUGROUP_SECTION:
-                    if (mcurrent.pLabel_string == null)
+                    if (Util.IsEmpty(mcurrent.pLabel_string))
                     {
                         ShowConversionWarning(mcurrent.nFileLine, "CSTW_Conv_Warning_NoMenuGroupName");
                         errors++;
@@ -1884,6 +1884,7 @@ namespace Autodesk.AutoCAD.Customization
                     else
                     {
                         aliasList.Add(mcurrent.pLabel_string);
+                        startLine = 1;
                         bNewSection = true;
                     }
                     break;
@@ -2199,10 +2200,9 @@ namespace Autodesk.AutoCAD.Customization
                                     string mnemonic = mcurrent.pLabel_string[1].ToString();
                                     mcurrent.pLabel_string = mcurrent.pLabel_string.Remove(0, 2);
                                     // After the leading "/" and the mnemonic character are
-                                    // removed, the search starts at index 2 of the remaining label
-                                    // and ignores case. A matching character in the first two
-                                    // positions therefore does not get the "&".
-                                    int mnemonicIndex = mcurrent.pLabel_string.ToUpper().IndexOf(mnemonic.ToUpper(), 2);
+                                    // removed, the "&" goes before the first case-insensitive
+                                    // match in the remaining label.
+                                    int mnemonicIndex = mcurrent.pLabel_string.ToUpper().IndexOf(mnemonic.ToUpper());
                                     if (mnemonicIndex >= 0)
                                     {
                                         mcurrent.pLabel_string = mcurrent.pLabel_string.Insert(mnemonicIndex, "&");
@@ -2224,7 +2224,8 @@ namespace Autodesk.AutoCAD.Customization
                                 if (bNewSection)
                                 {
                                     currPopMenu = new PopMenu(mcurrent.pLabel_string, aliasList, mcurrent.pTag_string, customizationSection.MenuGroup);
-                                    EnumDescConverter.GetEnumValue(typeof(MacroType), mcurrent.pLabel_string, MacroType.Any);
+                                    AddToMigrateMap(currPopMenu.ElementID, mcurrent.pTag_string);
+                                    currType = (MacroType)EnumDescConverter.GetEnumValue(typeof(MacroType), mcurrent.pLabel_string, MacroType.Any);
                                     aliasList.Clear();
                                     bNewSection = false;
                                 }
@@ -2244,6 +2245,7 @@ namespace Autodesk.AutoCAD.Customization
                                         mcurrent.pLabel_string = mcurrent.pLabel_string.Insert(0, "! ");
                                     }
                                     currPopMenu = new PopMenu(mcurrent.pLabel_string, (StringCollection)null, mcurrent.pTag_string, customizationSection.MenuGroup);
+                                    AddToMigrateMap(currPopMenu.ElementID, mcurrent.pTag_string);
                                 }
                                 else
                                 {
@@ -2307,7 +2309,7 @@ namespace Autodesk.AutoCAD.Customization
                 }
                 else
                 {
-                    messages.WriteMessage(message);
+                    messages.WriteMessage(message + "\n");
                 }
             }
             return errors;
