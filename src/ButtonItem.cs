@@ -48,17 +48,17 @@ namespace Autodesk.AutoCAD.Customization
             if (buttonItem == null)
                 return;
 
+            if (index > -1 && index < this.Parent.ButtonItems.Count)
+                this.Parent.ButtonItems.Insert(index, this);
+            else
+                this.Parent.ButtonItems.Add(this);
+
             if (!buttonItem.BlankLine)
             {
                 // If ButtonItem is pointing at MenuMacro, Clone referenced Macro
                 MenuMacro macro = CustomizationSection.CloneMenuMacro(buttonItem.MenuMacroReference, false);
                 this.MacroID = macro.ElementID;
             }
-
-            if (index > -1 && index < this.Parent.ButtonItems.Count)
-                this.Parent.ButtonItems.Insert(index, this);
-            else
-                this.Parent.ButtonItems.Add(this);
         }
 
         [XmlAttribute()]

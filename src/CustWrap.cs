@@ -2476,7 +2476,7 @@ namespace Autodesk.AutoCAD.Customization
                 {
                     foreach (WorkspacePopMenu wsPop in workspace.WorkspacePopMenus)
                     {
-                        if (wsPop.MenuGroup == oldName)
+                        if (Util.IsEqualNoCase(wsPop.MenuGroup, oldName))
                         {
                             wsPop.MenuGroup = newName;
                             customizationSection.MakeDirty();
@@ -2484,7 +2484,7 @@ namespace Autodesk.AutoCAD.Customization
                     }
                     foreach (WorkspaceToolbar wsToolbar in workspace.WorkspaceToolbars)
                     {
-                        if (wsToolbar.MenuGroup == oldName)
+                        if (Util.IsEqualNoCase(wsToolbar.MenuGroup, oldName))
                         {
                             wsToolbar.MenuGroup = newName;
                             customizationSection.MakeDirty();
@@ -2492,7 +2492,7 @@ namespace Autodesk.AutoCAD.Customization
                     }
                     foreach (WorkspacePanel wsPanel in workspace.WorkspacePanels)
                     {
-                        if (wsPanel.MenuGroup == oldName)
+                        if (Util.IsEqualNoCase(wsPanel.MenuGroup, oldName))
                         {
                             wsPanel.MenuGroup = newName;
                             customizationSection.MakeDirty();
@@ -2535,7 +2535,7 @@ namespace Autodesk.AutoCAD.Customization
                 foreach (object item in toolbar.ToolbarItems)
                 {
                     ToolbarFlyout flyout = item as ToolbarFlyout;
-                    if (flyout != null && flyout.MenuGroup == oldName)
+                    if (flyout != null && Util.IsEqualNoCase(flyout.MenuGroup, oldName))
                     {
                         flyout.MenuGroup = newName;
                         customizationSection.MakeDirty();

@@ -113,7 +113,7 @@ namespace Autodesk.AutoCAD.Customization {
 			DxfName = dxfname;
 			m_bSkipFireDxfNameChange = false;
 			if (menuMacro != null) {
-				_doubleclickCmd = new DoubleClickCmd(this, menuMacro);
+				DoubleClickCmd = new DoubleClickCmd(this, menuMacro);
 			}
 
 			// An index outside 0 to Count-1, including -1, appends to the end.
@@ -151,7 +151,7 @@ namespace Autodesk.AutoCAD.Customization {
 			DxfName = sourceDoubleClickAction.DxfName;
 			m_bSkipFireDxfNameChange = false;
 			if ( sourceDoubleClickAction.DoubleClickCmd != null )
-				_doubleclickCmd = new DoubleClickCmd(this, sourceDoubleClickAction.DoubleClickCmd);
+				DoubleClickCmd = new DoubleClickCmd(this, sourceDoubleClickAction.DoubleClickCmd);
 
 			if(index > -1 && index < Parent.DoubleClickActions.Count) {
 				Parent.DoubleClickActions.Insert(index,this);
@@ -274,6 +274,8 @@ namespace Autodesk.AutoCAD.Customization {
 		}
 		internal override void PostProcess(ElementBase mr) {
 			base.PostProcess((MenuGroup)mr);
+			CustomizationSection.UIDTable.PostProcessXlateString(m_name);
+			CustomizationSection.UIDTable.PostProcessXlateString(m_description);
 			if ( DoubleClickCmd != null ) 
 				DoubleClickCmd.PostProcess ( mr );
 		}

@@ -22,10 +22,12 @@ namespace Autodesk.AutoCAD.Customization
       /// virtual key name such as F1 when useVirtual is set.
       /// </summary>
       public MenuAccelerator(MenuMacro macro, string keys, string key, bool useVirtual, MenuGroup parent)
-         :base(parent, (macro == null) ? null : macro.ElementID)
+         :base(parent, null)
       {
          m_keyCombo = new AcceleratorKeyCombo(keys, key, useVirtual);
          Parent.Accelerators.Add(this);
+         // Set after the insert, so the setter enters the shortcut in the macro-reference index.
+         MacroID = (macro == null) ? null : macro.ElementID;
       }
 
       [XmlElement("KeyCombo")]

@@ -302,12 +302,13 @@ namespace Autodesk.AutoCAD.Customization
             {
                 Macro mac = this.Macros[i];
                 Revision rev = mac.Revision;
-                // This removes revisions at or below the current major and minor version that
-                // carry a user version. With a current version of 2.1, a 2.0 revision with user
-                // version 1 is removed, a 2.0 revision with user version 0 is kept, and a 3.0
-                // revision with user version 1 is kept.
-                if (rev.MajorVersion <= CustomizationSection.CurrMajorVer
-                    && rev.MinorVersion <= CustomizationSection.CurrMinorVer
+                // This removes revisions at or below the current version that carry a user
+                // version. With a current version of 2.1, 2.0 and 1.5 revisions with user version
+                // 1 are removed, a 2.0 revision with user version 0 is kept, and a 3.0 revision
+                // with user version 1 is kept.
+                if ((rev.MajorVersion < CustomizationSection.CurrMajorVer
+                    || (rev.MajorVersion == CustomizationSection.CurrMajorVer
+                    && rev.MinorVersion <= CustomizationSection.CurrMinorVer))
                     && rev.UserVersion != 0)
                 {
                     // The Macro is killed first and then taken out of the list.
@@ -1259,9 +1260,7 @@ namespace Autodesk.AutoCAD.Customization
             }
             set
             {
-                // This compares the raw stored value, so a change of case alone still counts as a
-                // change.
-                if (this._name != value) // If modifying
+                if (!Util.IsEqualNoCase(this._name, value)) // If modifying
                 {
                     // Spaces are rejected only for an attached group, and only outside parsing.
                     if (this.Parent != null &&
@@ -1274,8 +1273,6 @@ namespace Autodesk.AutoCAD.Customization
                     }
                     else
                     {
-                        // oldName comes through the getter, so it is upper case while the new
-                        // value is not.
                         String oldName = Name;
                         this._name = value;
                         // Dependents are updated and the event fires only outside parsing and only
@@ -1286,7 +1283,7 @@ namespace Autodesk.AutoCAD.Customization
                             _name != null)
                         {
                             CustWrap cust = GetCUI();
-                            cust.updateDependentMenuGroup(oldName, _name);
+                            cust.updateDependentMenuGroup(oldName, Name);
                             this.FireMenuGroupNameChanged(oldName);
                         }
                     }
@@ -1391,7 +1388,7 @@ namespace Autodesk.AutoCAD.Customization
         internal override void PostProcess(ElementBase cs)
         {
             base.PostProcess( (CustomizationSection) cs );
-            if (this.MacroGroups == null)
+            if (this.MacroGroups.Count == 0)
             {
                 this._macroGroups = new MacroGroupCollection(this);
                 // When no macro groups were read, a single group named after this menu group is

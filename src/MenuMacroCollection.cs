@@ -120,8 +120,8 @@ namespace Autodesk.AutoCAD.Customization
 			CustomizationElement ce = o as CustomizationElement;
 
 			// Remove from the UIDTable.
-			if(List.Count>0)
-				this[0].CustomizationSection.UIDTable.Remove(ce.ElementID);
+			if(ce.CustomizationSection!=null)
+				ce.CustomizationSection.UIDTable.Remove(ce.ElementID);
 		}
         /// <summary>
         /// Performs actions after inserting of the object into the collection.
@@ -138,12 +138,12 @@ namespace Autodesk.AutoCAD.Customization
 				if(ce!=null)
 				{
 					CustomizationElement ca = null;
-					// The result of this lookup has no effect either way; the method returns with
-					// nothing changed.
+					// A macro inserted again (moved, or removed and added) goes back into the UID
+					// table.
 					if(List.Count>0)
 						ca = this[0].GetCUI().getMenuObj(ce.ElementID) as CustomizationElement;
-					if(ca!=null)
-						return;
+					if(ca==null)
+						this[0].CustomizationSection.UIDTable[ce.ElementID]=ce;
 				}
 
 			}

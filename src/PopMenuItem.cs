@@ -266,7 +266,7 @@ namespace Autodesk.AutoCAD.Customization
 				// The source's macro is cloned, not shared, so editing the copy leaves the
 				// original entry's macro unchanged. A separator copies neither a macro nor a name.
 				MenuMacro macro = CustomizationSection.CloneMenuMacro(source.MenuMacroReference, false);
-				this.MacroID = macro.ElementID;
+				m_macroID = macro.ElementID;
 				this._nameRef = new XlateStringRef(source.Name, this);
 			}
 

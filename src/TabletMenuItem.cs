@@ -52,14 +52,6 @@ namespace Autodesk.AutoCAD.Customization
          {
             return;
          }
-         if (!tabletMenuItem.BlankLine)
-         {
-            // Non-blank rows get their own copy of the macro rather than sharing the source's
-            // macro UID.
-            MenuMacro menuMacro = CustomizationSection.CloneMenuMacro(tabletMenuItem.MenuMacroReference, false);
-            MacroID = menuMacro.ElementID;
-         }
-
          if (index > -1 && index < this.Parent.TabletMenuItems.Count)
          {
             this.Parent.TabletMenuItems.Insert(index, this);
@@ -67,6 +59,14 @@ namespace Autodesk.AutoCAD.Customization
          else
          {
             this.Parent.TabletMenuItems.Add(this);
+         }
+
+         if (!tabletMenuItem.BlankLine)
+         {
+            // Non-blank rows get their own copy of the macro rather than sharing the source's
+            // macro UID.
+            MenuMacro menuMacro = CustomizationSection.CloneMenuMacro(tabletMenuItem.MenuMacroReference, false);
+            MacroID = menuMacro.ElementID;
          }
       }
 

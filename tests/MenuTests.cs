@@ -226,6 +226,30 @@ namespace Customization.Tests
             Assert.Equal(new[] { "ID_Line", null, null }, tablet2.TabletMenuItems.Cast<TabletMenuItem>().Select(i => i.MacroID));
         }
 
+        [Fact]
+        public void CopiedItemsAreUsersOfTheirMacroOnce()
+        {
+            CustomizationSection cs = NewSection("COPIES");
+            Macros(cs);
+            MenuMacro line = cs.FindMenuMacro("ID_Line");
+            PopMenu menu = cs.CreatePopMenu(true);
+            PopMenuItem item = new PopMenuItem(line, "Line", menu, -1);
+            ButtonGroup buttons = new ButtonGroup(cs.MenuGroup, Aliases("ALTERNATE AUX1"), BUTTONPREFIX.AUX);
+            ButtonItem button = new ButtonItem(buttons, line);
+            TabletMenu tablet = new TabletMenu(cs.MenuGroup, Aliases("TABLET1"), 1, 2);
+            TabletMenuItem cell = new TabletMenuItem(tablet, line);
+
+            PopMenuItem itemCopy = new PopMenuItem(item, menu, -1);
+            ButtonItem buttonCopy = new ButtonItem(buttons, button, -1);
+            new TabletMenuItem(tablet, cell, -1);
+            Assert.Equal(6, cs.getListRefMacro("ID_Line").Count);
+
+            menu.PopMenuItems.Remove(itemCopy);
+            buttons.ButtonItems.Remove(buttonCopy);
+            tablet.TabletMenuItems.RemoveAt(1);
+            Assert.Equal(new object[] { item, button, cell }, cs.getListRefMacro("ID_Line").Cast<object>());
+        }
+
         /// <summary>Records the member names a FillPropertyBag call lists.</summary>
         class NameBag : IPropertyBag
         {

@@ -194,6 +194,35 @@ namespace Customization.Tests
             Assert.Throws<ArgumentOutOfRangeException>(() => main.MenuGroup.Name = "NEW MAIN");
         }
 
+        [Fact]
+        public void AMenuGroupNameIsMatchedIgnoringCase()
+        {
+            // A file written by hand names its group in lower case, also in a workspace entry:
+            // opening it changes nothing.
+            CustomizationSection hand = NewSection("HAND");
+            new MacroGroup("HandMacros", hand.MenuGroup).CreateMenuMacro("Copy", "^C^C$M=$(hand.copy)", "ID_Copy");
+            hand.UpdateWorkspace("Drafting", null, null, null, null, null, null, null, null);
+            hand.UpdateWSPop(null, "HAND", "ID_Pop", 1);
+            Assert.True(hand.SaveAs(PathOf("hand.cui")));
+            File.WriteAllText(PathOf("hand.cui"), File.ReadAllText(PathOf("hand.cui")).Replace("\"HAND\"", "\"hand\""));
+            CustomizationSection cs = new CustomizationSection(PathOf("hand.cui"));
+            Assert.False(cs.IsModified);
+            Assert.Equal("^C^C$M=$(hand.copy)", cs.FindMenuMacro("ID_Copy").macro.Command);
+
+            // Renamed twice in mixed case, the workspace entry keeps up with the group's name.
+            cs.MenuGroup.Name = "Grp2";
+            cs.MenuGroup.Name = "Grp3";
+            Assert.Equal("GRP3", cs.getWorkspace("Drafting").WorkspacePopMenus[0].MenuGroup);
+
+            // A converted menu source keeps the group's case in its flyout; a rename reaches it.
+            string source = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "data", "mnu", "sample.mnu");
+            File.WriteAllText(PathOf("sample.mnu"), File.ReadAllText(source).Replace("SAMPLE", "Sample"));
+            CustomizationSection converted = new CustomizationSection(PathOf("sample.mnu"));
+            converted.MenuGroup.Name = "NEWGRP";
+            ToolbarFlyout flyout = (ToolbarFlyout)converted.MenuGroup.Toolbars.FindToolbarWithName("Draw").ToolbarItems[2];
+            Assert.Equal("NEWGRP.TB_ZOOM", flyout.ToolbarReference);
+        }
+
         /// <summary>A menu whose two items run the Line macro.</summary>
         static CustomizationSection WithTwoLineItems(out MenuMacro line, out PopMenuItem[] items)
         {

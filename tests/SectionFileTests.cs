@@ -1,6 +1,9 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
+using System.Xml.Linq;
 using Autodesk.AutoCAD.Customization;
 using Xunit;
 
@@ -139,6 +142,59 @@ namespace Customization.Tests
             Assert.Same(existing, reused);
             CustomizationSection reopened = SaveAndReopen(target, "target.cui");
             Assert.NotNull(reopened.FindMenuMacro(copy.ElementID));
+        }
+
+        [Fact]
+        public void MovedAndRemovedMacrosKeepTheUidTableRight()
+        {
+            CustomizationSection cs = BuildSample();
+            MacroGroup group = cs.MenuGroup.MacroGroups[0];
+            MenuMacro line = cs.FindMenuMacro("ID_Line");
+
+            cs.MoveItems(group.MenuMacros, group.MenuMacros, null, new ArrayList { line });
+            Assert.Same(line, cs.getMenuMacro("ID_Line"));
+
+            // Removing the last macro of the group frees its id too.
+            group.MenuMacros.Remove(cs.FindMenuMacro("ID_Circle"));
+            group.MenuMacros.Remove(line);
+            Assert.Equal("ID_Line", group.CreateMenuMacro("Line", "^C^C_line", "ID_Line").ElementID);
+        }
+
+        [Fact]
+        public void ResetDropsTheUserRevisionOfAnEarlierVersion()
+        {
+            // Installed macros (class A) with an installed and a user revision of version 17.2.
+            Assert.True(BuildSample().SaveAs(PathOf("reset.cui")));
+            XDocument doc = XDocument.Load(PathOf("reset.cui"));
+            doc.Descendants("MacroGroup").Single().SetAttributeValue("Citizen", "A");
+            XElement installed = doc.Descendants("Macro").Last();
+            XElement user = new XElement(installed);
+            installed.AddAfterSelf(user);
+            user.Element("Command").Value = "^C^C_circle _2p";
+            foreach (XElement macro in new[] { installed, user })
+            {
+                XElement rev = macro.Element("ModifiedRev");
+                rev.SetAttributeValue("MajorVersion", 17);
+                rev.SetAttributeValue("MinorVersion", 2);
+                rev.SetAttributeValue("UserVersion", macro == user ? 1 : 0);
+            }
+            doc.Save(PathOf("reset.cui"));
+            MenuMacro circle = new CustomizationSection(PathOf("reset.cui")).FindMenuMacro("ID_Circle");
+            Assert.Equal("^C^C_circle _2p", circle.macro.Command);
+
+            circle.ResetToDefault();
+
+            Assert.Equal("^C^C_circle", circle.macro.Command);
+        }
+
+        [Fact]
+        public void FileWithoutMacroGroupGetsOneNamedAfterItsMenuGroup()
+        {
+            Assert.True(NewSection("BARE").SaveAs(PathOf("bare.cui")));
+
+            CustomizationSection cs = new CustomizationSection(PathOf("bare.cui"));
+
+            Assert.Equal("BARE", cs.MenuGroup.MacroGroups[0].Name);
         }
 
         [Fact]

@@ -1,4 +1,6 @@
 using System.Collections.Generic;
+using System.Linq;
+using System.Xml.Linq;
 using Autodesk.AutoCAD.Customization;
 using Xunit;
 
@@ -89,6 +91,39 @@ namespace Customization.Tests
             // The loaded command is in the macro-reference index, so it follows a new macro UID.
             reopened.FindMenuMacro("ID_Pedit").ElementID = "ID_Pedit2";
             Assert.Equal("ID_Pedit2", read.DoubleClickCmd.MacroID);
+        }
+
+        [Fact]
+        public void ShortcutsAndDoubleClickActionsBuiltInCodeFollowANewMacroId()
+        {
+            CustomizationSection cs = NewSection("REFS");
+            MenuMacro erase = new MacroGroup("RefMacros", cs.MenuGroup).CreateMenuMacro("Erase", "^C^C_erase", "ID_Erase");
+            MenuAccelerator ctrlK = new MenuAccelerator(erase, "CTRL", "K", false, cs.MenuGroup);
+            DoubleClickAction action = new DoubleClickAction(cs.MenuGroup, "Erase", null, "line", erase);
+            DoubleClickAction copied = new DoubleClickAction(cs.MenuGroup, action);
+
+            erase.ElementID = "ID_Erase2";
+
+            Assert.Equal(new[] { "ID_Erase2", "ID_Erase2", "ID_Erase2" },
+                new[] { ctrlK.MacroID, action.DoubleClickCmd.MacroID, copied.DoubleClickCmd.MacroID });
+        }
+
+        [Fact]
+        public void AReopenedDoubleClickActionKeepsItsStringIds()
+        {
+            CustomizationSection cs = NewSection("DBLCLICK");
+            MenuMacro edit = new MacroGroup("ClickMacros", cs.MenuGroup).CreateMenuMacro("Edit", "^C^C_pedit", "ID_Pedit");
+            new DoubleClickAction(cs.MenuGroup, "Polyline", "Edits the polyline", "polyline", edit);
+
+            CustomizationSection reopened = SaveAndReopen(cs, "dblclick.cui");
+            new TemporaryOverride(reopened.MenuGroup, "Ortho", "Ortho while held", "SHIFT", reopened.FindMenuMacro("ID_Pedit"), null);
+            Assert.True(reopened.Save());
+
+            // The macro's name, the action's name and description, the override's name and description.
+            string[] ids = XDocument.Load(PathOf("dblclick.cui")).Descendants()
+                .Select(e => (string)e.Attribute("UID")).Where(id => id != null && id.StartsWith("XLS_")).ToArray();
+            Assert.Equal(5, ids.Distinct().Count());
+            Assert.Equal(5, ids.Length);
         }
     }
 }
