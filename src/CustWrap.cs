@@ -219,9 +219,6 @@ namespace Autodesk.AutoCAD.Customization
                     {
                         TerminateAllOpenSubMenus();
                     }
-                    // After conversion, the file name points at a ".cui" next to the source file,
-                    // so a later Save writes XML and never overwrites the source.
-                    _CustomizationSection.CUIFileName = Path.ChangeExtension(_CustomizationSection.CUIFileName, EXTENSION_XML);
                     CustomizationSection.IsParsing = false;
                 }
                 catch (FileSaveException)
@@ -257,6 +254,9 @@ namespace Autodesk.AutoCAD.Customization
             finally
             {
                 CustomizationSection.IsParsing = false;
+                // Whatever the conversion's outcome, the file name then points at a ".cui" next
+                // to the source file, so a later Save writes XML and never overwrites the source.
+                _CustomizationSection.CUIFileName = Path.ChangeExtension(_CustomizationSection.CUIFileName, EXTENSION_XML);
             }
             return _CustomizationSection.CUIFileName;
         }

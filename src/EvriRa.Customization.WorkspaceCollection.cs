@@ -425,7 +425,7 @@ namespace Autodesk.AutoCAD.Customization
             workspace.Description = sourceWorkspace.Description;
             workspace.Script = sourceWorkspace.Script;
 
-            this.Owner.GetCUI().UpdateWorkspaceConfig(tmpWorkspaceName, true, false);
+            this.Owner.GetCUI().UpdateWorkspaceConfig(workspace.Name, true, false);
             this.Owner.CustomizationSection.MakeDirty();
             return workspace;
         }

@@ -44,12 +44,21 @@ namespace Autodesk.AutoCAD.Customization
 		}
         /// <summary>
         /// This method is invoked by OnRemoveComplete() and OnClear() and 
-        /// removes the UID table entry of the removed object.
+        /// removes the macro reference and the UID table entry of the removed object.
         /// </summary>
         /// <param name="o"> object being removed</param>
         protected virtual void RemoveReferences(object o)
 		{
+			IReference reference = o as IReference;
 			CustomizationElement ce = o as CustomizationElement;
+			// A double-click action's reference to the macro is its command.
+			DoubleClickAction action = o as DoubleClickAction;
+
+			// remove macro reference
+			if(reference!=null && ce!=null)
+				ce.GetCUI().RemoveMacroRef(reference.MacroID, ce);
+			if(action!=null && action.DoubleClickCmd!=null)
+				action.GetCUI().RemoveMacroRef(action.DoubleClickCmd.MacroID, action.DoubleClickCmd);
 
 			// Remove from the UIDTable.
 			if(_owner!=null && ce!=null)

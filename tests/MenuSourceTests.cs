@@ -150,8 +150,9 @@ namespace Customization.Tests
                 "[]^C^C_nolabel",
                 "***MENUGROUP=AGAIN"));
 
-            // A conversion that fails writes what failed.
+            // A conversion that fails writes what failed, and leaves its source as it was.
             new CustomizationSection(WriteSource("fail.mnu", "***POP1", "**P", "[--]"));
+            Assert.Equal(new[] { "***POP1", "**P", "[--]" }, File.ReadAllLines(PathOf("fail.mnu")));
 
             Assert.All(Host.Messages, message => Assert.EndsWith("\n", message));
             string messages = string.Join("|", Host.Messages);

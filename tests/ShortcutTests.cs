@@ -109,6 +109,21 @@ namespace Customization.Tests
         }
 
         [Fact]
+        public void RemovedShortcutsAndDoubleClickActionsLeaveTheMacroReferences()
+        {
+            CustomizationSection cs = NewSection("REFS");
+            MenuMacro erase = new MacroGroup("RefMacros", cs.MenuGroup).CreateMenuMacro("Erase", "^C^C_erase", "ID_Erase");
+            new MenuAccelerator(erase, "CTRL", "K", false, cs.MenuGroup);
+            DoubleClickAction action = new DoubleClickAction(cs.MenuGroup, "Erase", null, "line", erase);
+            Assert.Equal(2, cs.getListRefMacro("ID_Erase").Count);
+
+            cs.MenuGroup.Accelerators.RemoveAt(0);
+            Assert.Equal(new object[] { action.DoubleClickCmd }, cs.getListRefMacro("ID_Erase").Cast<object>());
+            cs.MenuGroup.DoubleClickActions.RemoveAt(0);
+            Assert.Empty(cs.getListRefMacro("ID_Erase"));
+        }
+
+        [Fact]
         public void AReopenedDoubleClickActionKeepsItsStringIds()
         {
             CustomizationSection cs = NewSection("DBLCLICK");

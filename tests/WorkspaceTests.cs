@@ -102,9 +102,14 @@ namespace Customization.Tests
                 new Workspace(cs, name);
             Workspace source = new Workspace(NewSection("SRC"), "a");
             source.Description = "Copied";
+            cs.UpdateWorkspaceConfig("A", false, false);
             ContainerCloneAction replace = ContainerCloneAction.Replace;
             Assert.Equal("Copied", cs.Workspaces.Clone(source, cs.getWorkspace("C"), ref replace).Description);
             Assert.Equal(new[] { "B", "A", "C" }, cs.Workspaces.Cast<Workspace>().Select(w => w.Name));
+            // The replaced workspace's own configuration is the one shown.
+            Assert.True(cs.SaveAs(PathOf("replace.cui")));
+            Assert.Equal(new[] { "A" }, ConfigNamesIn("replace.cui"));
+            Assert.Equal("true", XDocument.Load(PathOf("replace.cui")).Descendants("WorkspaceConfig").Single().Attribute("Display").Value);
         }
 
         [Fact]
