@@ -33,7 +33,7 @@ namespace Autodesk.AutoCAD.Customization
                 if (Util.IsEmpty(value))
                 {
                     string strError = string.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(strError);
+                    throw new ArgumentOutOfRangeException("Name", strError);
                 }
 
                 if (DisplayText != value)
@@ -62,7 +62,7 @@ namespace Autodesk.AutoCAD.Customization
                 if (Util.IsEmpty(value))
                 {
                     string strError = string.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(strError);
+                    throw new ArgumentOutOfRangeException("Name", strError);
                 }
 
                 if (Name != value)
@@ -165,7 +165,7 @@ namespace Autodesk.AutoCAD.Customization
                 if (Util.IsEmpty(value))
                 {
                     string strError = string.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(strError);
+                    throw new ArgumentOutOfRangeException("Name", strError);
                 }
 
                 if (Name != value)
@@ -456,7 +456,7 @@ namespace Autodesk.AutoCAD.Customization
                 if (Util.IsEmpty(value))
                 {
                     string strError = string.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(strError);
+                    throw new ArgumentOutOfRangeException("Name", strError);
                 }
                 
                 if (Name != value)
@@ -717,7 +717,7 @@ namespace Autodesk.AutoCAD.Customization
                 if (Util.IsEmpty(value))
                 {
                     string strError = string.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(strError);
+                    throw new ArgumentOutOfRangeException("Name", strError);
                 }
 
                 if (Name != value)
@@ -898,7 +898,7 @@ namespace Autodesk.AutoCAD.Customization
                 if (Util.IsEmpty(value))
                 {
                     string strError = string.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(strError);
+                    throw new ArgumentOutOfRangeException("Name", strError);
                 }
 
                 if (Name != value)

@@ -47,7 +47,7 @@ namespace Autodesk.AutoCAD.Customization
                 {
                     string template = LocalAPIResources.GetString("ERROR_value_cannot_be_blank");
                     string message = string.Format(template, "Name");
-                    throw new ArgumentOutOfRangeException(message);
+                    throw new ArgumentOutOfRangeException("Name", message);
                 }
 
                 // The revision is bumped only on a real change, so assigning the same value leaves

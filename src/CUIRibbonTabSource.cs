@@ -63,7 +63,7 @@ namespace Autodesk.AutoCAD.Customization
                 {
                     string template = LocalAPIResources.GetString("ERROR_value_cannot_be_blank");
                     string message = string.Format(template, "Name");
-                    throw new ArgumentOutOfRangeException(message);
+                    throw new ArgumentOutOfRangeException("Name", message);
                 }
 
                 // Only a real change updates the tab and bumps the revision.
@@ -93,7 +93,7 @@ namespace Autodesk.AutoCAD.Customization
                 {
                     string template = LocalAPIResources.GetString("ERROR_value_cannot_be_blank");
                     string message = string.Format(template, "Title");
-                    throw new ArgumentOutOfRangeException(message);
+                    throw new ArgumentOutOfRangeException("Title", message);
                 }
 
                 if (Title != value)

@@ -192,6 +192,14 @@ namespace Autodesk.AutoCAD.Customization
                 }
                 return null;
             }
+            finally
+            {
+                // The file is closed on every way out, also when a read or access error is thrown on.
+                if (stream != null)
+                {
+                    stream.Close();
+                }
+            }
             return _CustomizationSection.CUIFileName;
         }
 
@@ -600,10 +608,12 @@ namespace Autodesk.AutoCAD.Customization
             customizationSection.UpdateFileVersion();
             try
             {
-                FileStream stream = new FileStream(_CustomizationSection.CUIFileName, FileMode.Create, FileAccess.Write, FileShare.Read);
-                XmlSerializer serializer = new CUIParser(customizationSection);
-                serializer.Serialize(stream, customizationSection);
-                stream.Close();
+                using (FileStream stream = new FileStream(_CustomizationSection.CUIFileName, FileMode.Create, FileAccess.Write, FileShare.Read))
+                {
+                    XmlSerializer serializer = new CUIParser(customizationSection);
+                    serializer.Serialize(stream, customizationSection);
+                    stream.Close();
+                }
                 // The section is marked clean only after the stream was written and closed.
                 customizationSection.makeClean();
             }

@@ -66,6 +66,16 @@ namespace Autodesk.AutoCAD.Customization
 			base.OnClear();
 		}
 		/// <summary>
+		/// Performs actions after removing all objects from the collection.
+		/// </summary>
+		protected override void OnClearComplete()
+		{
+			if( ! _beginUpdate && ! CustomizationSection.IsParsing )
+			{
+				OnModified();
+			}
+		}
+		/// <summary>
 		/// Performs actions after removing object from the collection.
 		/// </summary>
 		/// <param name="idx">Index of removed object</param>
@@ -152,10 +162,13 @@ namespace Autodesk.AutoCAD.Customization
 		/// <param name="newObject">New property value</param>
 		protected override void OnSetComplete(int idx, object oldObject, object newObject)
 		{
-			if( ! _beginUpdate && ! CustomizationSection.IsParsing )
+			// The old element's references go as on a remove; the new element is taken in as on
+			// an insert, which also notifies the change.
+			if( ! CustomizationSection.IsParsing )
 			{
- 				OnModified();
+				RemoveReferences(oldObject);
 			}
+			OnInsertComplete(idx, newObject);
 		}
 		/// <summary>
 		/// Performs procedures when any propery in the collection was changed.

@@ -537,6 +537,7 @@ namespace Autodesk.AutoCAD.Customization
 
             // ... retrieve the value if it's there
             string envValue = (string)subKey.GetValue("environment");
+            subKey.Close();
             if (envValue == null || envValue.Length == 0)
             {
                 return false;
@@ -601,6 +602,7 @@ namespace Autodesk.AutoCAD.Customization
 
             // ... retrieve the value if it's there
             string envValue = (string)subKey.GetValue("environment");
+            subKey.Close();
             if (envValue == null || envValue.Length == 0)
             {
                 return false;
@@ -1321,6 +1323,12 @@ namespace Autodesk.AutoCAD.Customization
             if (insertBefore != null && target.IndexOf(insertBefore) < 0)
             {
                 return;
+            }
+            // An insertBefore that is itself moved gives way to the first item after it that stays.
+            while (insertBefore != null && movedItems.Contains(insertBefore))
+            {
+                int next = target.IndexOf(insertBefore) + 1;
+                insertBefore = (next < target.Count) ? target[next] : null;
             }
 
             foreach (object item in movedItems)

@@ -31,6 +31,16 @@ namespace Autodesk.AutoCAD.Customization
 			base.OnClear();
 		}
         /// <summary>
+        /// Performs actions after removing all objects from the collection.
+        /// </summary>
+        protected override void OnClearComplete()
+		{
+			if(!CustomizationSection.IsParsing)
+			{
+				OnModified();
+			}
+		}
+        /// <summary>
         /// Performs actions after removing object from the collection.
         /// </summary>
         /// <param name="idx">Index of removed object</param>
@@ -101,10 +111,13 @@ namespace Autodesk.AutoCAD.Customization
         /// <param name="o2">New property value</param>
         protected override void OnSetComplete(int idx, object o, object o2)
 		{
+			// The old item's references go as on a remove; the new item is taken in as on an
+			// insert, which also notifies the change.
 			if(!CustomizationSection.IsParsing)
 			{
-  		            OnModified();
+				RemoveReferences(o);
 			}
+			OnInsertComplete(idx, o2);
 		}
 
         /// <summary>

@@ -82,7 +82,7 @@ namespace Autodesk.AutoCAD.Customization
                 if ((value == null) || (value.Length == 0))
                 {
                     string str = String.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(str);
+                    throw new ArgumentOutOfRangeException("Name", str);
                 }
                 if (Name != value)
                 {

@@ -145,15 +145,14 @@ namespace Autodesk.AutoCAD.Customization
                 insertBeforeIndex = IndexOf(insertBefore);
             }
 
-            PanelSet clone = new PanelSet(Owner, sourcePanelSet, insertBeforeIndex);
+            PanelSet clone = new PanelSet(Owner, null, insertBeforeIndex);
 
             if (clone != null)
             {
-                // Each panel in the new set is cloned with Rename into the set's own Panels, so
-                // name clashes are renamed instead of thrown.
+                // Each panel of the source set is cloned with Rename into the new set's own Panels,
+                // so name clashes are renamed instead of thrown.
                 ContainerCloneAction action = ContainerCloneAction.Rename;
-                // The loop enumerates clone.Panels while Clone adds to that same collection.
-                foreach (Panel panel in clone.Panels)
+                foreach (Panel panel in sourcePanelSet.Panels)
                 {
                     clone.Panels.Clone(panel, null, ref action);
                 }

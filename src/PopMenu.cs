@@ -104,7 +104,7 @@ namespace Autodesk.AutoCAD.Customization
                 if ((value == null) || (value.Length == 0))
                 {
                     string str = String.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(str);
+                    throw new ArgumentOutOfRangeException("Name", str);
                 }
                 if (Name != value)
                 {
@@ -214,8 +214,8 @@ namespace Autodesk.AutoCAD.Customization
             if (pm == null)
                 throw new InvalidCastException(LocalAPIResources.GetString("API_Invalid_Type"));
 
-            // The aliases are replaced first. Name is set last and then the items are emptied, so
-            // the items are never taken from the source.
+            // The aliases are replaced first. Name is set last, then the items are replaced by
+            // copies of the source's items.
             this.Aliases.Clear();
             foreach( string alias in pm.Aliases ) 
                 this.Aliases.Add( alias );
@@ -227,6 +227,8 @@ namespace Autodesk.AutoCAD.Customization
 
             this.Name = pm.Name;
             this.PopMenuItems.Clear();
+            foreach (PopMenuItemBase pmib in pm.PopMenuItems)
+                this.PopMenuItems.Clone(pmib, null);
         }
 
         /// <summary>

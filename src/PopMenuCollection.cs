@@ -318,9 +318,10 @@ namespace Autodesk.AutoCAD.Customization
 			if( sourceMenu.TopLevelMenu && pm.Aliases.Count == 0)
 				pm.Aliases.Add(NextAlias(false)); // NOXLATE
 
-			// clone all children
-			foreach( PopMenuItemBase pmib in sourceMenu.PopMenuItems )
-				pm.PopMenuItems.Clone(pmib, null);
+			// clone all children (Replace has copied them already)
+			if( !nameExists || action != ContainerCloneAction.Replace )
+				foreach( PopMenuItemBase pmib in sourceMenu.PopMenuItems )
+					pm.PopMenuItems.Clone(pmib, null);
 
 			// Force the main file to be dirty.
 			Owner.CustomizationSection.MakeDirty();

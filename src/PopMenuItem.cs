@@ -411,7 +411,9 @@ namespace Autodesk.AutoCAD.Customization
             if (mi == null)
                 throw new InvalidCastException(LocalAPIResources.GetString("API_Invalid_Type"));
 
-            Name    = mi.Name;
+            // A separator has no name to take; its null MacroID makes this entry a separator.
+            if (!mi.IsSeparator)
+                Name    = mi.Name;
             // Name is set before MacroID. Each setter bumps the revision on its own.
             MacroID = mi.MacroID;
 

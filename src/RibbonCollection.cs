@@ -140,10 +140,13 @@ namespace Autodesk.AutoCAD.Customization
                         continue; // The ribbon content will do the mapping for us
                     // Confusing, but easier to destructure names and recreate an anonymous type
                     // Name also serves as the serlist key in this case
-                    MenuGroupData mgd = new MenuGroupData(MenuGroupTypeEnum.Macro, groupname, cs.CUIFileName, new Dictionary<string, Windows.MenuMacro>());
+                    MenuGroupData mgd = new MenuGroupData(MenuGroupTypeEnum.Macro, group.Name, cs.CUIFileName, new Dictionary<string, Windows.MenuMacro>());
                     menugroups.Add(mgd);
                     foreach (Customization.MenuMacro macro in group.MenuMacros)
                     {
+                        // A menu macro with no macro has nothing to map.
+                        if (macro.macro == null)
+                            continue;
                         // flatten this menu macro
                         Windows.MenuMacro mm = new Windows.MenuMacro();
                         mm.Id = macro.ElementID;

@@ -32,10 +32,8 @@ namespace Autodesk.AutoCAD.Customization {
 
 		#region public static Equals
 		/// <summary>
-		/// A null array equals an empty one. The check is by membership and ignores order, but it
-		/// does not count repeats, so {"a","a"} equals {"a","b"} only in the direction from a to b;
-		/// here it returns false, since "b" is missing from a. Yet {"a","b"} against {"a","a"}...
-		/// each a[i] is looked up in b, so ["a","a"] compared with ["a","b"] returns true.
+		/// A null array equals an empty one. The check is by membership both ways and ignores
+		/// order; repeats are not counted.
 		/// </summary>
 		public static bool Equals ( string[] a, string[] b, bool ignoreCase ) {
 
@@ -55,6 +53,8 @@ namespace Autodesk.AutoCAD.Customization {
 				return false;
 			for ( int i = 0; i < a.Length; i++ ) {
 				if ( !Contains ( b, a[i], ignoreCase ) ) 
+					return false;
+				if ( !Contains ( a, b[i], ignoreCase ) ) 
 					return false;
 			}
 				

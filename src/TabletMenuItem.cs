@@ -47,11 +47,6 @@ namespace Autodesk.AutoCAD.Customization
       public TabletMenuItem(TabletMenu parent, TabletMenuItem tabletMenuItem, int index)
          :base(parent)
       {
-         // A null source leaves the item detached: it is never inserted into the parent's list.
-         if (tabletMenuItem == null)
-         {
-            return;
-         }
          if (index > -1 && index < this.Parent.TabletMenuItems.Count)
          {
             this.Parent.TabletMenuItems.Insert(index, this);
@@ -59,6 +54,11 @@ namespace Autodesk.AutoCAD.Customization
          else
          {
             this.Parent.TabletMenuItems.Add(this);
+         }
+         // A null source gives a blank item, inserted like the others.
+         if (tabletMenuItem == null)
+         {
+            return;
          }
 
          if (!tabletMenuItem.BlankLine)

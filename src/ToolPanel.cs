@@ -148,9 +148,11 @@ namespace Autodesk.AutoCAD.Customization
 
             this.Name = tp.Name;
             this.Description = tp.Description;
-            // Replace copies only the name, description and ID. It empties the items here and
-            // never copies the source's items.
+            // Replace copies the name, description and ID, and replaces the items by copies of
+            // the source's items.
             this.ToolbarItems.Clear();
+            foreach (ToolbarItemBase item in tp.ToolbarItems)
+                this.ToolbarItems.Clone(item, null);
 
             if (!Util.IsEqualNoCase(this.ElementID, tp.ElementID))
                 this.ElementID = tp.ElementID;

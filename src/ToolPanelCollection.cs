@@ -399,17 +399,18 @@ namespace Autodesk.AutoCAD.Customization
                 clone = new ToolPanel(sourceToolbar, Owner, insertBeforeIndex);
             }
 
-            // Clone all items to the new toolbar
-            foreach (object toolpanelItem in sourceToolbar.ToolbarItems)
-            {
-                ToolbarItemBase item = toolpanelItem as ToolbarItemBase;
-                if (item is ToolbarButton)
-                    new ToolbarButton((ToolbarButton)item, clone, -1);
-                if (item is ToolbarFlyout)
-                    new ToolbarFlyout((ToolbarFlyout)toolpanelItem, clone, -1);
-                if (item is ToolbarControl)
-                    new ToolbarControl((ToolbarControl)toolpanelItem, clone, -1);
-            }
+            // Clone all items to the new toolbar (Replace has copied them already)
+            if (!hasConflict || action != ContainerCloneAction.Replace)
+                foreach (object toolpanelItem in sourceToolbar.ToolbarItems)
+                {
+                    ToolbarItemBase item = toolpanelItem as ToolbarItemBase;
+                    if (item is ToolbarButton)
+                        new ToolbarButton((ToolbarButton)item, clone, -1);
+                    if (item is ToolbarFlyout)
+                        new ToolbarFlyout((ToolbarFlyout)toolpanelItem, clone, -1);
+                    if (item is ToolbarControl)
+                        new ToolbarControl((ToolbarControl)toolpanelItem, clone, -1);
+                }
 
             // Mark the document as edited
             Owner.CustomizationSection.MakeDirty();

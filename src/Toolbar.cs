@@ -149,7 +149,7 @@ namespace Autodesk.AutoCAD.Customization
                 if ((value == null) || (value.Length == 0))
                 {
                     string str = String.Format(LocalAPIResources.GetString("ERROR_value_cannot_be_blank"), "Name");
-                    throw new ArgumentOutOfRangeException(str);
+                    throw new ArgumentOutOfRangeException("Name", str);
                 }
                 if (Name != value)
                 {
@@ -342,6 +342,8 @@ namespace Autodesk.AutoCAD.Customization
 
             this.Name = tb.Name;
             this.ToolbarItems.Clear();
+            foreach (ToolbarItemBase item in tb.ToolbarItems)
+                this.ToolbarItems.Clone(item, null);
         }
 
         /// <summary>

@@ -470,17 +470,18 @@ namespace Autodesk.AutoCAD.Customization
                 clone = new Toolbar(sourceToolbar, Owner, insertBeforeIndex);
             }
 
-            // Clone all items to the new toolbar
-            foreach (object toolbarItem in sourceToolbar.ToolbarItems)
-            {
-                ToolbarItemBase item = toolbarItem as ToolbarItemBase;
-                if (item is ToolbarButton)
-                    new ToolbarButton((ToolbarButton)item, clone, -1);
-                if (item is ToolbarFlyout)
-                    new ToolbarFlyout((ToolbarFlyout)toolbarItem, clone, -1);
-                if (item is ToolbarControl)
-                    new ToolbarControl((ToolbarControl)toolbarItem, clone, -1);
-            }
+            // Clone all items to the new toolbar (Replace has copied them already)
+            if (!hasConflict || action != ContainerCloneAction.Replace)
+                foreach (object toolbarItem in sourceToolbar.ToolbarItems)
+                {
+                    ToolbarItemBase item = toolbarItem as ToolbarItemBase;
+                    if (item is ToolbarButton)
+                        new ToolbarButton((ToolbarButton)item, clone, -1);
+                    if (item is ToolbarFlyout)
+                        new ToolbarFlyout((ToolbarFlyout)toolbarItem, clone, -1);
+                    if (item is ToolbarControl)
+                        new ToolbarControl((ToolbarControl)toolbarItem, clone, -1);
+                }
 
             // Mark the document as edited
             Owner.CustomizationSection.MakeDirty();

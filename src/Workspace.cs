@@ -13,7 +13,6 @@ namespace Autodesk.AutoCAD.Customization {
 		private WorkspaceDockableWindowCollection _dockableWindows;
 		private WorkspacePanelCollection	  _workspacePanels;
 		
-		[XmlAttribute]
 		private ModelLayoutIgnoreToggle		m_startOn;
 		private OnOffIgnoreToggle			m_scrollbars;
 		private OnOffIgnoreToggle			m_screenMenus;
@@ -203,6 +202,7 @@ namespace Autodesk.AutoCAD.Customization {
 			}
 		}
 		/// <include file='RefGuides\api_topic.xml' path='topic[@id="StartOn"]/*'/>
+		[XmlAttribute]
 		public ModelLayoutIgnoreToggle StartOn {
 			get {
 				return m_startOn;

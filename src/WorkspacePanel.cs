@@ -8,7 +8,6 @@ namespace Autodesk.AutoCAD.Customization
   [XmlRoot(IsNullable = false), XmlType]
   public class WorkspacePanel : CustomizationElement
   {
-    [XmlAttribute]
     private string _menuGroupName;
     [XmlAttribute]
     public string PanelID;
@@ -61,6 +60,7 @@ namespace Autodesk.AutoCAD.Customization
       }
     }
 
+    [XmlAttribute]
     public string MenuGroup
     {
       set

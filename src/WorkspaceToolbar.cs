@@ -30,7 +30,6 @@ namespace Autodesk.AutoCAD.Customization
   [XmlRoot(IsNullable = false), XmlType]
   public class WorkspaceToolbar : CustomizationElement
   {
-    [XmlAttribute]
     private string _menuGroupName;
 
     private string m_pUID;
@@ -99,6 +98,7 @@ namespace Autodesk.AutoCAD.Customization
       this.Parent.WorkspaceToolbars.Add(this);
     }
 
+    [XmlAttribute]
     public string MenuGroup
     {
       set

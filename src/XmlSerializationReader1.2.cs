@@ -181,7 +181,7 @@ namespace Autodesk.AutoCAD.Customization {
                     o.MenuGroup = (System.String)Reader.Value;
                     paramsRead[1] = true;
                 }
-                if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id81_pUID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id81_pUID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
                     o.PanelID = (System.String)Reader.Value;
                     paramsRead[2] = true;
                 }
@@ -339,7 +339,7 @@ namespace Autodesk.AutoCAD.Customization {
                 }
                 // DisplayName is matched on local name alone, with no namespace check, unlike
                 // Name.
-                if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id_DisplayName))) {
+                else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id_DisplayName))) {
                     o.DisplayName = (System.String)Reader.Value;
                     paramsRead[4] = true;
                 }

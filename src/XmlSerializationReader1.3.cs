@@ -956,6 +956,7 @@ namespace Autodesk.AutoCAD.Customization {
                                 if (((!paramsRead[2] 
                                             && ((object)(this.Reader.LocalName) == (object)(this.id75_Name))))) {
                                     result.SerializedName = this.Read11_XlateString(false, false);
+                                    paramsRead[2] = true;
                                 }
                                 else {
                                     this.UnknownNode(result);

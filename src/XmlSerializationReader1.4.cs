@@ -386,7 +386,7 @@ namespace Autodesk.AutoCAD.Customization {
                     o.DxfName = base.Reader.Value;
                     paramsRead[4] = true;
                 }
-                if (((!paramsRead[5] 
+                else if (((!paramsRead[5] 
                                 && ((object)base.Reader.LocalName == (object)id71_UID)) 
                             && ((object)base.Reader.NamespaceURI == (object)id54_Item))) {
                     o.ElementID = base.Reader.Value;

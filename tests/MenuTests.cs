@@ -111,13 +111,54 @@ namespace Customization.Tests
             CustomizationSection cs = NewSection("MENUS");
             PopMenu target = cs.CreatePopMenu(true);
             target.Name = "&DRAW";
-            PopMenu source = NewSection("OTHER").CreatePopMenu(true);
+            CustomizationSection other = NewSection("OTHER");
+            PopMenu source = other.CreatePopMenu(true);
             source.Name = "&Draw";
+            new PopMenuItem(Macros(other).MenuMacros[0], "Line", source, -1);
 
             ContainerCloneAction replace = ContainerCloneAction.Replace;
             Assert.Same(target, cs.MenuGroup.PopMenus.Clone(source, null, ref replace));
             Assert.Equal("&Draw", target.Name);
             Assert.Single(cs.MenuGroup.PopMenus);
+            Assert.Equal("Line", ((PopMenuItem)Assert.Single(target.PopMenuItems)).Name);
+        }
+
+        [Fact]
+        public void ReplacedMenusAndEntriesTakeTheSourcesItemsAndSeparators()
+        {
+            CustomizationSection cs = NewSection("MENUS");
+            Macros(cs);
+            PopMenu target = cs.CreatePopMenu(true);
+            new PopMenuItem(cs.FindMenuMacro("ID_Circle"), "Circle", target, -1);
+            PopMenu source = cs.CreatePopMenu(true);
+            PopMenuItem line = new PopMenuItem(cs.FindMenuMacro("ID_Line"), "&Line", source, -1);
+            PopMenuItem separator = new PopMenuItem(source, -1);
+
+            target.Replace(source);
+            Assert.Equal(new[] { "Line", "--" }, target.PopMenuItems.Cast<PopMenuItem>().Select(i => i.DisplayName));
+            Assert.Equal(2, cs.getListRefMacro("ID_Line").Count);
+
+            line.Replace(separator);
+            Assert.True(line.IsSeparator);
+            Assert.Single(cs.getListRefMacro("ID_Line"));
+        }
+
+        [Fact]
+        public void ItemsMovedBeforeOneOfThemKeepTheirOrder()
+        {
+            CustomizationSection cs = NewSection("MENUS");
+            Macros(cs);
+            PopMenu draw = cs.CreatePopMenu(true);
+            foreach (string name in new[] { "A", "B", "C", "D" })
+                new PopMenuItem(cs.FindMenuMacro("ID_Line"), name, draw, -1);
+            PopMenuItemCollection items = draw.PopMenuItems;
+
+            // B is moved itself, so the items go before C, the first one after it that stays.
+            cs.MoveItems(items, items, items[1], new ArrayList { items[3], items[1] });
+            Assert.Equal(new[] { "A", "D", "B", "C" }, items.Cast<PopMenuItem>().Select(i => i.Name));
+            // Before C, the last one, and C is moved as well: nothing after it stays, so they go to the end.
+            cs.MoveItems(items, items, items[3], new ArrayList { items[3], items[0] });
+            Assert.Equal(new[] { "D", "B", "C", "A" }, items.Cast<PopMenuItem>().Select(i => i.Name));
         }
 
         [Fact]

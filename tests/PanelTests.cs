@@ -1,4 +1,7 @@
+using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
+using System.Reflection;
 using System.Xml.Linq;
 using Autodesk.AutoCAD.Customization;
 using Xunit;
@@ -141,10 +144,41 @@ namespace Customization.Tests
             Toolbar source = new Toolbar("Draw", NewSection("SOURCE").MenuGroup, -1);
             source.Description = "Drawing tools";
 
+            new ToolbarButton(source).IsRowBreak = true;
+            new ToolbarButton(draw);
+
             ContainerCloneAction replace = ContainerCloneAction.Replace;
             Assert.Same(draw, cs.MenuGroup.ToolPanels.Clone(source, null, ref replace));
             Assert.Equal("Drawing tools", draw.Description);
             Assert.Equal(source.ElementID, draw.ElementID);
+            Assert.True(((ToolbarButton)Assert.Single(draw.ToolbarItems)).IsRowBreak);
+
+            // Replaced from another tool panel, the panel holds copies of its buttons and row breaks.
+            ToolPanel other = new ToolPanel("Other", cs.MenuGroup);
+            new ToolbarButton(other, -1);
+            new ToolbarButton(other).IsRowBreak = true;
+            draw.Replace(other);
+            Assert.Equal(new[] { false, true }, draw.ToolbarItems.Cast<ToolbarButton>().Select(b => b.IsRowBreak));
+            Assert.Equal(2, other.ToolbarItems.Count);
+        }
+
+        [Fact]
+        public void AClonedPanelSetHoldsCopiesOfThePanels()
+        {
+            CustomizationSection cs = NewSection("SAMPLE");
+            ToolPanel upper = new ToolPanel("Upper", cs.MenuGroup);
+            PanelSet set = new PanelSet(cs.MenuGroup);
+            Panel draw = NewPanel(set, "Draw", upper.ElementID, null);
+
+            // The panel sets are internal, as is their collection: reached by reflection.
+            ICollection sets = (ICollection)typeof(MenuGroup).GetProperty("PanelSets", BindingFlags.Instance | BindingFlags.NonPublic).GetValue(cs.MenuGroup);
+            PanelSet copy = (PanelSet)sets.GetType().GetMethod("Clone", new[] { typeof(PanelSet), typeof(PanelSet) }).Invoke(sets, new object[] { set, null });
+            Assert.Equal(2, sets.Count);
+            Panel copied = (Panel)Assert.Single(copy.Panels);
+            Assert.NotSame(draw, copied);
+            Assert.Same(copy, copied.Parent);
+            Assert.Equal(new[] { "Draw", "Upper" }, new[] { copied.Name, copied.UpperToolPanel.Name });
+            Assert.Same(draw, Assert.Single(set.Panels));
         }
 
         [Fact]

@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Collections.Specialized;
+using System.Linq;
 using Autodesk.AutoCAD.Customization;
 using Xunit;
 
@@ -176,6 +177,31 @@ namespace Customization.Tests
             new Toolbar(cs.MenuGroup).Aliases.Add("Toolbar3");
             Assert.Equal("Toolbar1", named.Name);
             Assert.Equal("Toolbar4", new Toolbar(cs.MenuGroup).Name);
+        }
+
+        [Fact]
+        public void ItemsSetOrClearedThroughTheCollectionKeepReferencesAndMarkTheFile()
+        {
+            CustomizationSection cs = NewSection("SAMPLE");
+            MacroGroup group = new MacroGroup("SampleMacros", cs.MenuGroup);
+            MenuMacro line = group.CreateMenuMacro("Line", "^C^C_line", "ID_Line");
+            MenuMacro circle = group.CreateMenuMacro("Circle", "^C^C_circle", "ID_Circle");
+            Toolbar draw = new Toolbar("Draw", cs.MenuGroup, -1);
+            Toolbar other = new Toolbar("Other", cs.MenuGroup, -1);
+            ToolbarButton lineButton = new ToolbarButton(line.ElementID, "Line", draw, -1);
+            ToolbarButton circleButton = new ToolbarButton(circle.ElementID, "Circle", other, -1);
+            other.ToolbarItems.Remove(circleButton);
+
+            draw.ToolbarItems[0] = circleButton;
+            Assert.Same(draw, circleButton.Parent);
+            Assert.Empty(cs.getListRefMacro("ID_Line"));
+            Assert.Null(cs.LookupElement(lineButton.ElementID));
+            Assert.Equal(new object[] { circleButton }, cs.getListRefMacro("ID_Circle").Cast<object>());
+
+            Assert.True(cs.SaveAs(PathOf("items.cui")));
+            Assert.False(cs.IsModified);
+            draw.ToolbarItems.Clear();
+            Assert.True(cs.IsModified);
         }
 
         [Fact]
