@@ -516,7 +516,7 @@ namespace Autodesk.AutoCAD.Customization
                 ToolbarFlyout flyout = brokenFlyouts[i] as ToolbarFlyout;
                 if (flyout != null)
                 {
-                    flyout.Parent.ToolbarItems.Remove((ToolbarItemBase)flyout);
+                    flyout.Parent.ToolbarItems.Remove(flyout);
                 }
             }
 
@@ -1724,7 +1724,7 @@ namespace Autodesk.AutoCAD.Customization
                     }
                 }
             }
-            return new MenuMacro(group, name, "^C^C", (string)null);
+            return new MenuMacro(group, name, "^C^C", null);
         }
 
         private MenuMacro CreateMenuMacro(MacroGroup grp, string name, string command, string tag)
@@ -1782,7 +1782,7 @@ namespace Autodesk.AutoCAD.Customization
             MenuMacro similar = _CustomizationSection.findSimilarMacro(name, command, mType);
             if (similar == null && action == MatchHeuristics.Lenient && !Util.IsEmpty(command))
             {
-                similar = _CustomizationSection.findSimilarMacro((string)null, command, mType);
+                similar = _CustomizationSection.findSimilarMacro(null, command, mType);
             }
             if (similar != null)
             {
@@ -1974,7 +1974,7 @@ namespace Autodesk.AutoCAD.Customization
                                     {
                                         aliasList.Add(toolbarAlias);
                                     }
-                                    currToolbar = new Toolbar(mcurrent.pLabel_string, (string)null, mcurrent.pTag_string, aliasList, mcurrent.bToolbarOn, (ToolbarOrient)mcurrent.kOrientation, mcurrent.nXCoordinate, mcurrent.nYCoordinate, mcurrent.nRow, customizationSection.MenuGroup);
+                                    currToolbar = new Toolbar(mcurrent.pLabel_string, null, mcurrent.pTag_string, aliasList, mcurrent.bToolbarOn, (ToolbarOrient)mcurrent.kOrientation, mcurrent.nXCoordinate, mcurrent.nYCoordinate, mcurrent.nRow, customizationSection.MenuGroup);
                                     AddToMigrateMap(currToolbar.ElementID, mcurrent.pTag_string);
                                     aliasList.Clear();
                                     bNewSection = false;
@@ -2254,7 +2254,7 @@ namespace Autodesk.AutoCAD.Customization
                                         // checked label reads "! ~Label".
                                         mcurrent.pLabel_string = mcurrent.pLabel_string.Insert(0, "! ");
                                     }
-                                    currPopMenu = new PopMenu(mcurrent.pLabel_string, (StringCollection)null, mcurrent.pTag_string, customizationSection.MenuGroup);
+                                    currPopMenu = new PopMenu(mcurrent.pLabel_string, null, mcurrent.pTag_string, customizationSection.MenuGroup);
                                     AddToMigrateMap(currPopMenu.ElementID, mcurrent.pTag_string);
                                 }
                                 else
@@ -2392,7 +2392,7 @@ namespace Autodesk.AutoCAD.Customization
                 aliases.Add(customizationSection.MenuGroup.PopMenus.NextAlias(false));
             }
             customizationSection.MakeDirty();
-            PopMenu menu = new PopMenu(name, aliases, (string)null, customizationSection.MenuGroup);
+            PopMenu menu = new PopMenu(name, aliases, null, customizationSection.MenuGroup);
             // Only top-level menus get an alias and a place on the menu bar.
             if (topLevelPop && CustomizationSection.HostServices != null)
             {
@@ -2416,7 +2416,7 @@ namespace Autodesk.AutoCAD.Customization
             customizationSection.MakeDirty();
             StringCollection aliases = new StringCollection();
             aliases.Add(customizationSection.MenuGroup.PopMenus.NextAlias(true));
-            return new PopMenu(name, aliases, (string)null, customizationSection.MenuGroup);
+            return new PopMenu(name, aliases, null, customizationSection.MenuGroup);
         }
 
         public void BlankButtonItem(ButtonItem btn)

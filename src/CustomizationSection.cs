@@ -347,8 +347,8 @@ namespace Autodesk.AutoCAD.Customization
                     IntPtr hModule = CustomizationSection.GetModuleHandle(null);
                     // The results of both lookups are thrown away. Only the side effect of looking
                     // the symbols up in the main executable matters here.
-                    UIntPtr proc   = (UIntPtr)CustomizationSection.GetProcAddress(hModule, "thisProgram");
-                    proc           = (UIntPtr)CustomizationSection.GetProcAddress(hModule, "thisProduct");
+                    UIntPtr proc   = CustomizationSection.GetProcAddress(hModule, "thisProgram");
+                    proc           = CustomizationSection.GetProcAddress(hModule, "thisProduct");
 
                     //
                     // We're force-loading the IHostServices implementation from AcCustomize, and
@@ -1442,7 +1442,7 @@ namespace Autodesk.AutoCAD.Customization
         private EventHandler modifiedHandlers;
 
         /// <summary> Base constructor setting the parent</summary>
-        protected VersionableElement(ElementBase parent) : this(parent, (Revision)null)
+        protected VersionableElement(ElementBase parent) : this(parent, null)
         { }
 
         /// <summary> Base constructor setting the parent and Revision</summary>

@@ -214,8 +214,8 @@ namespace Autodesk.AutoCAD.Customization
                         if (workspace == null)
                             throw new ArgumentNullException();
 
-                        ((WorkspacePopMenuCollection)workspace.WorkspacePopMenus).Clear();
-                        ((WorkspaceToolbarCollection)workspace.WorkspaceToolbars).Clear();
+                        workspace.WorkspacePopMenus.Clear();
+                        workspace.WorkspaceToolbars.Clear();
                         break;
                     case ContainerCloneAction.Check:
                         throw new DuplicateContainerException();

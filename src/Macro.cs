@@ -66,7 +66,7 @@ namespace Autodesk.AutoCAD.Customization
       /// </summary>
       public Macro(string name, string command, string helpString, MacroType macroType,
                    string smallImage, string largeImage, string labelID, MenuMacro parent)
-         : base(parent, (Revision) null)
+         : base(parent, null)
       {
          type = macroType;
          m_name = (Util.IsEmpty(labelID) || name == null) ? XlateString.Assign(this, null, name) : new XlateString(name, labelID);

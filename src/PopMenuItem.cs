@@ -90,7 +90,7 @@ namespace Autodesk.AutoCAD.Customization
             }
             get
             {
-                return ((PopMenu)base.Parent);
+                return base.Parent;
             }
         }
 

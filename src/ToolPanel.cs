@@ -125,7 +125,7 @@ namespace Autodesk.AutoCAD.Customization
         {         
             get
             {
-                return ((MenuGroup)base.Parent);
+                return base.Parent;
             }
             set
             {

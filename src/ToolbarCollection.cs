@@ -317,7 +317,7 @@ namespace Autodesk.AutoCAD.Customization
                             {
                                 // As on the clone path further down, each button gets its own copy
                                 // of the menu item's macro.
-                                MenuMacro macro = button.CustomizationSection.CloneMenuMacro((MenuMacro)mi.MenuMacroReference, false);
+                                MenuMacro macro = button.CustomizationSection.CloneMenuMacro(mi.MenuMacroReference, false);
                                 button.MacroID = macro.ElementID;
                                 button.Name = mi.DisplayName;
                             }
@@ -362,7 +362,7 @@ namespace Autodesk.AutoCAD.Customization
                     {
                         // Each button gets its own copy of the menu item's macro, so changing the
                         // toolbar does not change the menu's macro.
-                        MenuMacro macro = button.CustomizationSection.CloneMenuMacro((MenuMacro)mi.MenuMacroReference, false);
+                        MenuMacro macro = button.CustomizationSection.CloneMenuMacro(mi.MenuMacroReference, false);
                         button.MacroID = macro.ElementID;
                         button.Name = mi.DisplayName;
                     }

@@ -34,13 +34,13 @@ namespace Autodesk.AutoCAD.Customization {
                 // Names are compared by reference, not by value. This matches only because InitIDs
                 // added the same strings to this reader's NameTable and the reader hands back
                 // those same instances. A string built any other way would never compare equal.
-                if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id138_SlideLibrary && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[3] && (object)Reader.LocalName == (object)id138_SlideLibrary && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.SlideLibrary = base.Reader.Value;
                     paramsRead[3] = true;
-                } else if (!paramsRead[4] && (object)base.Reader.LocalName == (object)id139_SlideName && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[4] && (object)Reader.LocalName == (object)id139_SlideName && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.SlideName = base.Reader.Value;
                     paramsRead[4] = true;
-                } else if (!paramsRead[5] && (object)base.Reader.LocalName == (object)id71_UID && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[5] && (object)Reader.LocalName == (object)id71_UID && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.ElementID = base.Reader.Value;
                     paramsRead[5] = true;
                 } else {
@@ -64,7 +64,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_Revision) {
+                    if (!paramsRead[0] && (object)Reader.LocalName == (object)id3_Revision) {
                         FileVersion currentFileVersion = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < currentFileVersion) {
                             o.SerializedRevision = this.Read3_Revision(false, true);
@@ -73,12 +73,12 @@ namespace Autodesk.AutoCAD.Customization {
                             o.CompatibilityRevision = this.Read3_Revision(false, true);
                             paramsRead[0] = true;
                         }
-                    } else if ((object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                    } else if ((object)Reader.LocalName == (object)id3_ModifiedRev) {
                         o.SerializedRevision = this.Read3_Revision(false, true);
-                    } else if (!paramsRead[6] && (object)base.Reader.LocalName == (object)id_DisplayName) {
+                    } else if (!paramsRead[6] && (object)Reader.LocalName == (object)id_DisplayName) {
                         o.SerializedName = Read11_XlateString(false, true);
                         paramsRead[6] = true;
-                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id33_MenuItem) {
+                    } else if (!paramsRead[1] && (object)Reader.LocalName == (object)id33_MenuItem) {
                         o.MacroID = this.ReadMacroID(false, true);
                         paramsRead[1] = true;
                     } else {
@@ -121,7 +121,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if ((object)base.Reader.LocalName == (object)id8_TabletMenu) {
+                    if ((object)Reader.LocalName == (object)id8_TabletMenu) {
                         if (o == null) {
                             base.Reader.Skip();
                         } else {
@@ -156,18 +156,18 @@ namespace Autodesk.AutoCAD.Customization {
             TabletMenu o = new TabletMenu();
             bool[] paramsRead = new bool[7];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id140_TabletArea && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[3] && (object)Reader.LocalName == (object)id140_TabletArea && (object)Reader.NamespaceURI == (object)id54_Item) {
                     paramsRead[3] = true;
-                } else if (!paramsRead[4] && (object)base.Reader.LocalName == (object)id141_Rows && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[4] && (object)Reader.LocalName == (object)id141_Rows && (object)Reader.NamespaceURI == (object)id54_Item) {
                     // XmlConvert.ToInt32 throws FormatException for non-numeric text and
                     // OverflowException outside the Int32 range. Neither is caught here, so a bad
                     // Rows or Columns value aborts the whole load.
                     o.Rows = System.Xml.XmlConvert.ToInt32(base.Reader.Value);
                     paramsRead[4] = true;
-                } else if (!paramsRead[5] && (object)base.Reader.LocalName == (object)id142_Columns && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[5] && (object)Reader.LocalName == (object)id142_Columns && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.Columns = System.Xml.XmlConvert.ToInt32(base.Reader.Value);
                     paramsRead[5] = true;
-                } else if (!paramsRead[6] && (object)base.Reader.LocalName == (object)id71_UID && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[6] && (object)Reader.LocalName == (object)id71_UID && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.ElementID = base.Reader.Value;
                     paramsRead[6] = true;
                 } else {
@@ -185,7 +185,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_Revision) {
+                    if (!paramsRead[0] && (object)Reader.LocalName == (object)id3_Revision) {
                         FileVersion currentFileVersion = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < currentFileVersion) {
                             o.SerializedRevision = this.Read3_Revision(false, true);
@@ -194,14 +194,14 @@ namespace Autodesk.AutoCAD.Customization {
                             o.CompatibilityRevision = this.Read3_Revision(false, true);
                             paramsRead[0] = true;
                         }
-                    } else if ((object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                    } else if ((object)Reader.LocalName == (object)id3_ModifiedRev) {
                         o.SerializedRevision = this.Read3_Revision(false, true);
-                    } else if ((object)base.Reader.LocalName == (object)id123_Alias) {
+                    } else if ((object)Reader.LocalName == (object)id123_Alias) {
                         // ReadElementString accepts text-only content and moves past the end tag.
                         // An Alias holding child elements makes it throw XmlException. Repeated
                         // Alias elements are appended in document order.
                         o.Aliases.Add(base.Reader.ReadElementString());
-                    } else if ((object)base.Reader.LocalName == (object)id7_TabletMenuItem) {
+                    } else if ((object)Reader.LocalName == (object)id7_TabletMenuItem) {
                         // With no item collection the child is skipped whole, leaving the reader
                         // on the next sibling.
                         if (o.TabletMenuItems == null) {
@@ -236,7 +236,7 @@ namespace Autodesk.AutoCAD.Customization {
             TabletMenuItem o = new TabletMenuItem();
             bool[] paramsRead = new bool[4];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id71_UID && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[3] && (object)Reader.LocalName == (object)id71_UID && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.ElementID = base.Reader.Value;
                     paramsRead[3] = true;
                 } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
@@ -252,7 +252,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_Revision) {
+                    if (!paramsRead[0] && (object)Reader.LocalName == (object)id3_Revision) {
                         FileVersion currentFileVersion = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < currentFileVersion) {
                             o.SerializedRevision = this.Read3_Revision(false, true);
@@ -261,9 +261,9 @@ namespace Autodesk.AutoCAD.Customization {
                             o.CompatibilityRevision = this.Read3_Revision(false, true);
                             paramsRead[0] = true;
                         }
-                    } else if ((object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                    } else if ((object)Reader.LocalName == (object)id3_ModifiedRev) {
                         o.SerializedRevision = this.Read3_Revision(false, true);
-                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id33_MenuItem) {
+                    } else if (!paramsRead[1] && (object)Reader.LocalName == (object)id33_MenuItem) {
                         o.MacroID = this.ReadMacroID(false, true);
                         paramsRead[1] = true;
                     } else
@@ -287,7 +287,7 @@ namespace Autodesk.AutoCAD.Customization {
         public void Read65_CustSection(CustomizationSection o) {
             Reader.MoveToContent();
             if (base.Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                if ((((object)base.Reader.LocalName == (object)id1_CustSection))) {
+                if ((((object)Reader.LocalName == (object)id1_CustSection))) {
                     this.Read1_CustSection(o, false, true);
                 }
                 else {
@@ -332,7 +332,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while ((Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if ((((object)base.Reader.LocalName == (object)id_DoubleClickAction))) {
+                    if ((((object)Reader.LocalName == (object)id_DoubleClickAction))) {
                         if ((o == null)) {
                             Reader.Skip();
                         }
@@ -381,14 +381,14 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[6];
             while (Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[4] 
-                                && ((object)base.Reader.LocalName == (object)id_DxfName)) 
-                            && ((object)base.Reader.NamespaceURI == (object)id54_Item))) {
+                                && ((object)Reader.LocalName == (object)id_DxfName)) 
+                            && ((object)Reader.NamespaceURI == (object)id54_Item))) {
                     o.DxfName = base.Reader.Value;
                     paramsRead[4] = true;
                 }
                 else if (((!paramsRead[5] 
-                                && ((object)base.Reader.LocalName == (object)id71_UID)) 
-                            && ((object)base.Reader.NamespaceURI == (object)id54_Item))) {
+                                && ((object)Reader.LocalName == (object)id71_UID)) 
+                            && ((object)Reader.NamespaceURI == (object)id54_Item))) {
                     o.ElementID = base.Reader.Value;
                     paramsRead[5] = true;
                 }
@@ -407,7 +407,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((base.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((base.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                    && ((object)base.Reader.LocalName == (object)id3_Revision))) {
+                                    && ((object)Reader.LocalName == (object)id3_Revision))) {
                         FileVersion currentFileVersion = new FileVersion(0, 3, 2, 0);
                         if ((CUIParser.currentFileVersion < currentFileVersion)) {
                             o.SerializedRevision = this.Read3_Revision(false, true);
@@ -418,21 +418,21 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)base.Reader.LocalName == (object)id3_ModifiedRev)) {
+                    else if (((object)Reader.LocalName == (object)id3_ModifiedRev)) {
                         o.SerializedRevision = this.Read3_Revision(false, true);
                     }
                     else if ((!paramsRead[1] 
-                                && ((object)base.Reader.LocalName == (object)id75_Name))) {
+                                && ((object)Reader.LocalName == (object)id75_Name))) {
                         o.SerializedName = this.Read11_XlateString(false, true);
                         paramsRead[1] = true;
                     }
                     else if ((!paramsRead[2] 
-                                && ((object)base.Reader.LocalName == (object)id80_Description))) {
+                                && ((object)Reader.LocalName == (object)id80_Description))) {
                         o.SerializedDescription = this.Read11_XlateString(false, true);
                         paramsRead[2] = true;
                     }
                     else if ((!paramsRead[3] 
-                                && ((object)base.Reader.LocalName == (object)id33_MenuItem))) {
+                                && ((object)Reader.LocalName == (object)id33_MenuItem))) {
                         // The macro reference is wrapped in a new DoubleClickCmd. An action
                         // without a MenuItem keeps whatever DoubleClickCmd its constructor set.
                         DoubleClickCmd other = new DoubleClickCmd();
@@ -470,16 +470,16 @@ namespace Autodesk.AutoCAD.Customization {
             AcceleratorKeyCombo o = new AcceleratorKeyCombo();
             bool[] paramsRead = new bool[4];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id115_accKeys && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[0] && (object)Reader.LocalName == (object)id115_accKeys && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.ModifierKey = this.Read34_AccelKeys(base.Reader.Value);
                     paramsRead[0] = true;
-                } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id116_AccelChar && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[1] && (object)Reader.LocalName == (object)id116_AccelChar && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.AcceleratorCharacter = base.Reader.Value;
                     paramsRead[1] = true;
-                } else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id117_VirtualChar && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[2] && (object)Reader.LocalName == (object)id117_VirtualChar && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.VirtualCharacter = base.Reader.Value;
                     paramsRead[2] = true;
-                } else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id118_bUseVirtual && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[3] && (object)Reader.LocalName == (object)id118_bUseVirtual && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.bUseVirtual = System.Xml.XmlConvert.ToBoolean(base.Reader.Value);
                     paramsRead[3] = true;
                 } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
@@ -542,7 +542,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if ((object)base.Reader.LocalName == (object)id30_Override) {
+                    if ((object)Reader.LocalName == (object)id30_Override) {
                         if (o == null) {
                             base.Reader.Skip();
                         } else {
@@ -575,7 +575,7 @@ namespace Autodesk.AutoCAD.Customization {
             TemporaryOverride o = new TemporaryOverride();
             bool[] paramsRead = new bool[5];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[4] && (object)base.Reader.LocalName == (object)id71_UID && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[4] && (object)Reader.LocalName == (object)id71_UID && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.ElementID = base.Reader.Value;
                     paramsRead[4] = true;
                 } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
@@ -591,7 +591,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_Revision) {
+                    if (!paramsRead[0] && (object)Reader.LocalName == (object)id3_Revision) {
                         FileVersion currentFileVersion = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < currentFileVersion) {
                             o.SerializedRevision = this.Read3_Revision(false, true);
@@ -600,18 +600,18 @@ namespace Autodesk.AutoCAD.Customization {
                             o.CompatibilityRevision = this.Read3_Revision(false, true);
                             paramsRead[0] = true;
                         }
-                    } else if ((object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                    } else if ((object)Reader.LocalName == (object)id3_ModifiedRev) {
                         o.SerializedRevision = this.Read3_Revision(false, true);
-                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id120_Key) {
+                    } else if (!paramsRead[1] && (object)Reader.LocalName == (object)id120_Key) {
                         o.Key = this.Read39_OverrideKey(false, true);
                         paramsRead[1] = true;
-                    } else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id75_Name) {
+                    } else if (!paramsRead[2] && (object)Reader.LocalName == (object)id75_Name) {
                         o.SerializedName = this.Read11_XlateString(false, true);
                         paramsRead[2] = true;
-                    } else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id80_Description) {
+                    } else if (!paramsRead[3] && (object)Reader.LocalName == (object)id80_Description) {
                         o.SerializedDescription = this.Read11_XlateString(false, true);
                         paramsRead[3] = true;
-                    } else if ((object)base.Reader.LocalName == (object)id28_OverrideItem) {
+                    } else if ((object)Reader.LocalName == (object)id28_OverrideItem) {
                         o.AddOverrideItem(this.Read40_OverrideItem(false, true));
                     } else
                         base.UnknownNode(o);
@@ -635,7 +635,7 @@ namespace Autodesk.AutoCAD.Customization {
             OverrideKey o = new OverrideKey();
             bool[] paramsRead = new bool[1];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id121_Code && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[0] && (object)Reader.LocalName == (object)id121_Code && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.Code = base.Reader.Value;
                     paramsRead[0] = true;
                 } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
@@ -671,7 +671,7 @@ namespace Autodesk.AutoCAD.Customization {
             OverrideItem o = new OverrideItem();
             bool[] paramsRead = new bool[2];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id122_KeyState && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[1] && (object)Reader.LocalName == (object)id122_KeyState && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.SerializedKeyState = base.Reader.Value;
                     paramsRead[1] = true;
                 } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
@@ -687,7 +687,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id33_MenuItem) {
+                    if (!paramsRead[0] && (object)Reader.LocalName == (object)id33_MenuItem) {
                         o.MacroID = this.ReadMacroID(false, true);
                         paramsRead[0] = true;
                     } else
@@ -725,7 +725,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if ((object)base.Reader.LocalName == (object)id_QuickObjectType) {
+                    if ((object)Reader.LocalName == (object)id_QuickObjectType) {
                         if (o == null) {
                             base.Reader.Skip();
                         } else {
@@ -756,12 +756,12 @@ namespace Autodesk.AutoCAD.Customization {
             ObjectType o = isSubtype ? new ObjectSubtype() : new ObjectType();
             bool[] paramsRead = new bool[8];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[5] && isSubtype && (object)base.Reader.LocalName == (object)id_SubtypeGUID && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[5] && isSubtype && (object)Reader.LocalName == (object)id_SubtypeGUID && (object)Reader.NamespaceURI == (object)id54_Item) {
                     ((ObjectSubtype)o).GUID = base.Reader.Value;
                     paramsRead[5] = true;
-                } else if (!paramsRead[6] && (object)base.Reader.LocalName == (object)id_HasSubtypes && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[6] && (object)Reader.LocalName == (object)id_HasSubtypes && (object)Reader.NamespaceURI == (object)id54_Item) {
                     paramsRead[6] = true;
-                } else if (!paramsRead[7] && (object)base.Reader.LocalName == (object)id_CustomType && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[7] && (object)Reader.LocalName == (object)id_CustomType && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.IsEntityType = !Util.IsEqualNoCase(base.Reader.Value, "Yes");
                     paramsRead[7] = true;
                 } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
@@ -777,20 +777,20 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                    if (!paramsRead[0] && (object)Reader.LocalName == (object)id3_ModifiedRev) {
                         o.Revision = this.Read3_Revision(false, true);
                         paramsRead[0] = true;
-                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id75_Name) {
+                    } else if (!paramsRead[1] && (object)Reader.LocalName == (object)id75_Name) {
                         o.DisplayName = base.Reader.ReadElementString();
                         paramsRead[1] = true;
-                    } else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id_QuickClassName) {
+                    } else if (!paramsRead[2] && (object)Reader.LocalName == (object)id_QuickClassName) {
                         o.ClassName = base.Reader.ReadElementString();
                         paramsRead[2] = true;
-                    } else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id_QuickProperties) {
+                    } else if (!paramsRead[3] && (object)Reader.LocalName == (object)id_QuickProperties) {
                         o._propCollection = new PropertyCollection();
                         this.Read_PropertyCollection(o._propCollection, false, true);
                         paramsRead[3] = true;
-                    } else if (!paramsRead[4] && !isSubtype && (object)base.Reader.LocalName == (object)id_Subtypes) {
+                    } else if (!paramsRead[4] && !isSubtype && (object)Reader.LocalName == (object)id_Subtypes) {
                         this.Read_Subtypes(o);
                         paramsRead[4] = true;
                     } else
@@ -817,7 +817,7 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.ReadStartElement();
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
-                if (base.Reader.NodeType == XmlNodeType.Element && (object)base.Reader.LocalName == (object)id_QuickObjectType) {
+                if (base.Reader.NodeType == XmlNodeType.Element && (object)Reader.LocalName == (object)id_QuickObjectType) {
                     o.SubtypeList.Add(this.Read_ObjectType(false, true, true));
                 } else
                     base.UnknownNode(o);
@@ -850,9 +850,9 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if ((object)base.Reader.LocalName == (object)id_QuickObjectProperty) {
+                    if ((object)Reader.LocalName == (object)id_QuickObjectProperty) {
                         o.Add(this.Read_ObjectProperty(false, true));
-                    } else if ((object)base.Reader.LocalName == (object)id_QuickObjectPropertyCategory) {
+                    } else if ((object)Reader.LocalName == (object)id_QuickObjectPropertyCategory) {
                         o.Add(this.Read_ObjectPropertyCategory(false, true));
                     } else
                         base.UnknownNode(o);
@@ -879,13 +879,13 @@ namespace Autodesk.AutoCAD.Customization {
             o.state = ePropertyState.Use;
             bool[] paramsRead = new bool[5];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id_Dispid && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[2] && (object)Reader.LocalName == (object)id_Dispid && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.dispid = System.Xml.XmlConvert.ToInt32(base.Reader.Value);
                     paramsRead[2] = true;
-                } else if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id_Guid && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[3] && (object)Reader.LocalName == (object)id_Guid && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.guid = base.Reader.Value;
                     paramsRead[3] = true;
-                } else if (!paramsRead[4] && (object)base.Reader.LocalName == (object)id_CompareByGuid && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                } else if (!paramsRead[4] && (object)Reader.LocalName == (object)id_CompareByGuid && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.compareByGuid = System.Xml.XmlConvert.ToBoolean(base.Reader.Value);
                     paramsRead[4] = true;
                 } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
@@ -901,10 +901,10 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                    if (!paramsRead[0] && (object)Reader.LocalName == (object)id3_ModifiedRev) {
                         o.Revision = this.Read3_Revision(false, true);
                         paramsRead[0] = true;
-                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id75_Name) {
+                    } else if (!paramsRead[1] && (object)Reader.LocalName == (object)id75_Name) {
                         o.SerializedName = this.Read11_XlateString(false, true);
                         paramsRead[1] = true;
                     } else
@@ -932,7 +932,7 @@ namespace Autodesk.AutoCAD.Customization {
             ObjectPropertyCategory o = new ObjectPropertyCategory();
             bool[] paramsRead = new bool[4];
             while (base.Reader.MoveToNextAttribute()) {
-                if (!paramsRead[3] && (object)base.Reader.LocalName == (object)id_CategoryId && (object)base.Reader.NamespaceURI == (object)id54_Item) {
+                if (!paramsRead[3] && (object)Reader.LocalName == (object)id_CategoryId && (object)Reader.NamespaceURI == (object)id54_Item) {
                     o.categoryId = System.Xml.XmlConvert.ToInt32(base.Reader.Value);
                     paramsRead[3] = true;
                 } else if (!base.IsXmlnsAttribute(base.Reader.Name)) {
@@ -948,13 +948,13 @@ namespace Autodesk.AutoCAD.Customization {
             base.Reader.MoveToContent();
             while (base.Reader.NodeType != XmlNodeType.EndElement) {
                 if (base.Reader.NodeType == XmlNodeType.Element) {
-                    if (!paramsRead[0] && (object)base.Reader.LocalName == (object)id3_ModifiedRev) {
+                    if (!paramsRead[0] && (object)Reader.LocalName == (object)id3_ModifiedRev) {
                         o.Revision = this.Read3_Revision(false, true);
                         paramsRead[0] = true;
-                    } else if (!paramsRead[1] && (object)base.Reader.LocalName == (object)id75_Name) {
+                    } else if (!paramsRead[1] && (object)Reader.LocalName == (object)id75_Name) {
                         o.SerializedName = this.Read11_XlateString(false, true);
                         paramsRead[1] = true;
-                    } else if (!paramsRead[2] && (object)base.Reader.LocalName == (object)id_QuickProperties) {
+                    } else if (!paramsRead[2] && (object)Reader.LocalName == (object)id_QuickProperties) {
                         this.Read_PropertyCollection(o.PropertyList, false, true);
                         paramsRead[2] = true;
                     } else

@@ -168,7 +168,7 @@ namespace Autodesk.AutoCAD.Customization {
             // Strings are compared by reference rather than by value, which only matches when the
             // id fields and the reader's names come from the same name table; an xsi:type that
             // names any other type aborts the read.
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id_WSPanel)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id_WSPanel))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
@@ -177,20 +177,20 @@ namespace Autodesk.AutoCAD.Customization {
             // passed to UnknownNode instead of overwriting the first value.
             bool[] paramsRead = new bool[5];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id5_MenuGroup)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.MenuGroup = (System.String)Reader.Value;
+                if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id5_MenuGroup) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.MenuGroup = Reader.Value;
                     paramsRead[1] = true;
                 }
-                else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id81_pUID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.PanelID = (System.String)Reader.Value;
+                else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id81_pUID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.PanelID = Reader.Value;
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.ElementID = (System.String)Reader.Value;
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.ElementID = Reader.Value;
                     paramsRead[3] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
 
@@ -208,7 +208,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         // Due to a mistake in the way we implemented the
                         // <WSPanel> node, for the elements saved with CUI file
                         // versions 3.0 or below, the wrong revision was copied
@@ -229,15 +229,15 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 // Skips whitespace and comments so that the loop test only sees element or
                 // end-element nodes.
@@ -320,7 +320,7 @@ namespace Autodesk.AutoCAD.Customization {
         private void Read23_MenuGroup(MenuGroup o, bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id5_MenuGroup)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id5_MenuGroup))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
@@ -329,22 +329,22 @@ namespace Autodesk.AutoCAD.Customization {
             MacroGroupCollection a_1 = o.MacroGroups;
             bool[] paramsRead = new bool[5];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id75_Name)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.Name = (System.String)Reader.Value;
+                if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id75_Name) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.Name = Reader.Value;
                     // Name also seeds DisplayName, so a DisplayName attribute only needs to be
                     // present when it differs; whichever attribute comes later in the element
                     // wins.
-                    o.DisplayName = (System.String)Reader.Value;
+                    o.DisplayName = Reader.Value;
                     paramsRead[3] = true;
                 }
                 // DisplayName is matched on local name alone, with no namespace check, unlike
                 // Name.
-                else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id_DisplayName))) {
-                    o.DisplayName = (System.String)Reader.Value;
+                else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id_DisplayName)) {
+                    o.DisplayName = Reader.Value;
                     paramsRead[4] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
 
@@ -360,21 +360,21 @@ namespace Autodesk.AutoCAD.Customization {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
                     // MacroGroup children are unguarded, so any number of them are appended in
                     // document order.
-                    if (((object)((object)(Reader.LocalName)) == (object)(this.id40_MacroGroup))) {
-                        if ((object)(a_1) == null) Reader.Skip(); else a_1.Add(Read24_MacroGroup(false, true));
+                    if (((object)Reader.LocalName == (object)this.id40_MacroGroup)) {
+                        if (a_1 == null) Reader.Skip(); else a_1.Add(Read24_MacroGroup(false, true));
                     }
-                    else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id37_MenuRoot))) {
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id37_MenuRoot)) {
                         // Only the first MenuRoot is read into the group; a second one is treated
                         // as unknown.
                         Read29_MenuRoot(o, false, true);
                         paramsRead[2] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -385,7 +385,7 @@ namespace Autodesk.AutoCAD.Customization {
         private MacroGroup Read24_MacroGroup(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id40_MacroGroup)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id40_MacroGroup))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
@@ -398,16 +398,16 @@ namespace Autodesk.AutoCAD.Customization {
             MenuMacroCollection a_2 = o.MenuMacros;
             bool[] paramsRead = new bool[5];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id75_Name)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.Name = (System.String)Reader.Value;
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id75_Name) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.Name = Reader.Value;
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id104_Citizen)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.Citizen = (System.String)Reader.Value;
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id104_Citizen) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.Citizen = Reader.Value;
                     paramsRead[3] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -420,8 +420,8 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (((object)((object)(Reader.LocalName)) == (object)(this.id39_MenuMacro))) {
-                        if ((object)(a_2) == null) Reader.Skip();
+                    if (((object)Reader.LocalName == (object)this.id39_MenuMacro)) {
+                        if (a_2 == null) Reader.Skip();
                         else {
                             MenuMacro o1 = Read25_MenuMacro(false, true);
                             // A MenuMacro is kept only when it is compatible and still holds at
@@ -433,11 +433,11 @@ namespace Autodesk.AutoCAD.Customization {
                         }
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -449,7 +449,7 @@ namespace Autodesk.AutoCAD.Customization {
         private MenuMacro Read25_MenuMacro(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id39_MenuMacro)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id39_MenuMacro))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
@@ -460,12 +460,12 @@ namespace Autodesk.AutoCAD.Customization {
             MacroCollection a_2 = o.Macros;
             bool[] paramsRead = new bool[3];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.ElementID = (System.String)Reader.Value;
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.ElementID = Reader.Value;
                     paramsRead[2] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -478,7 +478,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         // Due to a mistake in the way we implemented the
                         // MenuMacro node, for the elements saved with CUI
                         // file versions 3.0 or below, the wrong revision was
@@ -496,11 +496,11 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id38_Macro))) {
-                        if ((object)(a_2) == null) Reader.Skip(); else {
+                    else if (((object)Reader.LocalName == (object)this.id38_Macro)) {
+                        if (a_2 == null) Reader.Skip(); else {
                             Macro o1 = Read26_Macro(false, true);
                             // Incompatible macros are consumed from the stream but not added, so
                             // the MenuMacro may end up with none.
@@ -510,11 +510,11 @@ namespace Autodesk.AutoCAD.Customization {
                         }
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -526,21 +526,21 @@ namespace Autodesk.AutoCAD.Customization {
         private Macro Read26_Macro(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id38_Macro)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id38_Macro))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             Macro o = new Macro();
             bool[] paramsRead = new bool[9];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[8] && ((object)((object)(Reader.LocalName)) == (object)(this.id105_type)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                if (!paramsRead[8] && ((object)Reader.LocalName == (object)this.id105_type) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // Unlike the toggle readers, an unknown value here raises an exception instead
                     // of falling back to a default.
                     o.type = Read28_MacroType(Reader.Value);
                     paramsRead[8] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
 
@@ -554,7 +554,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         // Due to a mistake in the way we implemented the
                         // Macro node, for the elements saved with CUI
                         // file versions 3.0 or below, the wrong revision was
@@ -575,53 +575,53 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id_Tags))) {
+                    else if (((object)Reader.LocalName == (object)this.id_Tags)) {
                         // Tags may repeat; each one is appended as plain text in document order.
                         o.Tags.Add(Reader.ReadElementString());
                     }
-                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id75_Name))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id75_Name)) {
                         // Name and HelpString are read as translatable strings into their
                         // serialized properties rather than as plain text.
                         o.SerializedName = Read11_XlateString(false, true);
                         paramsRead[1] = true;
                     }
-                    else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id106_Command))) {
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id106_Command)) {
                         // Command is plain element text, read only once.
-                        o.Command = (System.String)Reader.ReadElementString();
+                        o.Command = Reader.ReadElementString();
                         paramsRead[2] = true;
                     }
-                    else if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id107_HelpString))) {
+                    else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id107_HelpString)) {
                         o.SerializedHelpString = Read11_XlateString(false, true);
                         paramsRead[3] = true;
                     }
-                    else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id108_SmallImage))) {
+                    else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id108_SmallImage)) {
                         o.SmallImage = ReadImage(false, true);
                         paramsRead[4] = true;
                     }
-                    else if (!paramsRead[5] && ((object)((object)(Reader.LocalName)) == (object)(this.id109_LargeImage))) {
+                    else if (!paramsRead[5] && ((object)Reader.LocalName == (object)this.id109_LargeImage)) {
                         o.LargeImage = ReadImage(false, true);
                         paramsRead[5] = true;
                     }
-                    else if (!paramsRead[6] && ((object)((object)(Reader.LocalName)) == (object)(this.id_ToolTip))) {
+                    else if (!paramsRead[6] && ((object)Reader.LocalName == (object)this.id_ToolTip)) {
                         // The tooltip is created with the macro as its owner before its content is
                         // read into it.
                         o.ToolTip = new ToolTip(o);
                         Read_ToolTip(o.ToolTip, false, true);
                         paramsRead[6] = true;
                     }
-                    else if (!paramsRead[7] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTCLICommand))) {
+                    else if (!paramsRead[7] && ((object)Reader.LocalName == (object)this.id_TTCLICommand)) {
                         o.SerializedCLICommand = Read11_XlateString(false, true);
                         paramsRead[7] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -633,7 +633,7 @@ namespace Autodesk.AutoCAD.Customization {
         private string ReadImage(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id61_Image)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id61_Image))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
@@ -641,14 +641,14 @@ namespace Autodesk.AutoCAD.Customization {
             string result = null;
             bool[] paramsRead = new bool[4];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id75_Name)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id75_Name) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     result = Reader.Value;
                     paramsRead[3] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
                     // Unknown attributes are reported against the current name string, which may
                     // still be null at this point.
-                    UnknownNode((object)result);
+                    UnknownNode(result);
                 }
             }
 
@@ -662,10 +662,10 @@ namespace Autodesk.AutoCAD.Customization {
             Reader.MoveToContent();
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    UnknownNode((object)result);
+                    UnknownNode(result);
                 }
                 else {
-                    UnknownNode((object)result);
+                    UnknownNode(result);
                 }
                 Reader.MoveToContent();
             }
@@ -677,32 +677,32 @@ namespace Autodesk.AutoCAD.Customization {
         private ToolTip Read_ToolTip(ToolTip o, bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id_ToolTip)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id_ToolTip))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             bool[] paramsRead = new bool[6];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTCommandName)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.CommandName = (System.String)Reader.Value;
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id_TTCommandName) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.CommandName = Reader.Value;
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTEnableHelp)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id_TTEnableHelp) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // XmlConvert accepts only true, false, 1 or 0 here; any other text throws a
                     // FormatException.
                     o.EnableHelp = System.Xml.XmlConvert.ToBoolean(Reader.Value);
                     paramsRead[3] = true;
                 }
-                else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTHelpSource)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.HelpSource = (System.String)Reader.Value;
+                else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id_TTHelpSource) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.HelpSource = Reader.Value;
                     paramsRead[4] = true;
                 }
-                else if (!paramsRead[5] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTHelpTopic)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.HelpTopic = (System.String)Reader.Value;
+                else if (!paramsRead[5] && ((object)Reader.LocalName == (object)this.id_TTHelpTopic) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.HelpTopic = Reader.Value;
                     paramsRead[5] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
 
@@ -718,20 +718,20 @@ namespace Autodesk.AutoCAD.Customization {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
                     // BasicContent has no flag set after reading, so a repeated BasicContent
                     // replaces the earlier one.
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTBasicContent))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id_TTBasicContent)) {
                         o.SerializedBasicContent = Read11_XlateString(false, true);
                     }
-                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTExtendedContent))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id_TTExtendedContent)) {
                         // ExtendedContent is read only once; a later one is treated as unknown.
                         o.ExtendedContent = Read_TTExtendedContent(false, true);
                         paramsRead[1] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -743,7 +743,7 @@ namespace Autodesk.AutoCAD.Customization {
         private ToolTipContent Read_TTExtendedContent(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id_TTExtendedContent)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id_TTExtendedContent))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
@@ -753,16 +753,16 @@ namespace Autodesk.AutoCAD.Customization {
 
             bool[] paramsRead = new bool[6];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTUriSource)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.UriSource = (System.String)Reader.Value;
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id_TTUriSource) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.UriSource = Reader.Value;
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id_TTSourceKey)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.SourceKey = (System.String)Reader.Value;
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id_TTSourceKey) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.SourceKey = Reader.Value;
                     paramsRead[3] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -776,10 +776,10 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -814,19 +814,19 @@ namespace Autodesk.AutoCAD.Customization {
         private void Read29_MenuRoot(MenuGroup menuGroup, bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id37_MenuRoot)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id37_MenuRoot))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             bool[] paramsRead = new bool[17];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[16] && ((object)((object)(Reader.LocalName)) == (object)(this.id75_Name)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                if (!paramsRead[16] && ((object)Reader.LocalName == (object)this.id75_Name) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // The Name attribute is recognised so it is not reported as unknown, but its
                     // value is not stored.
                     paramsRead[16] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)menuGroup);
+                    UnknownNode(menuGroup);
                 }
             }
 
@@ -842,81 +842,81 @@ namespace Autodesk.AutoCAD.Customization {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
                     // The root readers receive the group's existing collections and add to them,
                     // so entries already present are kept.
-                    if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id36_AcceleratorRoot))) {
+                    if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id36_AcceleratorRoot)) {
                         Read30_AcceleratorRoot(false, true, menuGroup.Accelerators);
                         paramsRead[1] = true;
                     }
-                    else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id31_OverrideRoot))) {
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id31_OverrideRoot)) {
                         Read37_OverrideRoot(false, true, menuGroup.TemporaryOverrides);
                         paramsRead[2] = true;
                     }
-                    else if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id111_MouseButtonRoot))) {
+                    else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id111_MouseButtonRoot)) {
                         // Mouse and digitizer buttons share one reader; the ButtonType argument
                         // tells them apart.
                         Read41_ButtonRoot(false, true, ButtonType.MouseButton, menuGroup.MouseButtons);
                         paramsRead[3] = true;
                     }
-                    else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id112_DigitizerButtonRoot))) {
+                    else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id112_DigitizerButtonRoot)) {
                         Read41_ButtonRoot(false, true, ButtonType.DigitizerButton, menuGroup.DigitizerButtons);
                         paramsRead[4] = true;
                     }
-                    else if (!paramsRead[5] && ((object)((object)(Reader.LocalName)) == (object)(this.id24_PopMenuRoot))) {
+                    else if (!paramsRead[5] && ((object)Reader.LocalName == (object)this.id24_PopMenuRoot)) {
                         Read44_PopMenuRoot(false, true, menuGroup.PopMenus);
                         paramsRead[5] = true;
                     }
-                    else if (!paramsRead[6] && ((object)((object)(Reader.LocalName)) == (object)(this.id20_ToolbarRoot))) {
+                    else if (!paramsRead[6] && ((object)Reader.LocalName == (object)this.id20_ToolbarRoot)) {
                         Read48_ToolbarRoot(false, true, menuGroup.Toolbars);
                         paramsRead[6] = true;
                     }
-                    else if (!paramsRead[7] && ((object)((object)(Reader.LocalName)) == (object)(this.id15_ScreenMenuRoot))) {
+                    else if (!paramsRead[7] && ((object)Reader.LocalName == (object)this.id15_ScreenMenuRoot)) {
                         Read55_ScreenMenuRoot(false, true, menuGroup.ScreenMenus);
                         paramsRead[7] = true;
                     }
-                    else if (!paramsRead[8] && ((object)((object)(Reader.LocalName)) == (object)(this.id12_ImageMenuRoot))) {
+                    else if (!paramsRead[8] && ((object)Reader.LocalName == (object)this.id12_ImageMenuRoot)) {
                         Read58_ImageMenuRoot(false, true, menuGroup.ImageMenus);
                         paramsRead[8] = true;
                     }
-                    else if (!paramsRead[9] && ((object)((object)(Reader.LocalName)) == (object)(this.id9_TabletMenuRoot))) {
+                    else if (!paramsRead[9] && ((object)Reader.LocalName == (object)this.id9_TabletMenuRoot)) {
                         Read61_TabletMenuRoot(false, true, menuGroup.TabletMenus);
                         paramsRead[9] = true;
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id113_LSPFile))) {
+                    else if (((object)Reader.LocalName == (object)this.id113_LSPFile)) {
                         // LSPFile entries repeat freely and are appended as plain text.
                         menuGroup.LspFiles.Add(Reader.ReadElementString());
                     }
-                    else if (!paramsRead[10] && ((object)((object)(Reader.LocalName)) == (object)(this.id_DoubleClickRoot))) {
+                    else if (!paramsRead[10] && ((object)Reader.LocalName == (object)this.id_DoubleClickRoot)) {
                         Read_DoubleClickRoot(false, true, menuGroup.DoubleClickActions);
                         paramsRead[10] = true;
                     }
-                    else if (!paramsRead[11] && ((object)((object)(Reader.LocalName)) == (object)(this.id_ToolPanelRoot))) {
+                    else if (!paramsRead[11] && ((object)Reader.LocalName == (object)this.id_ToolPanelRoot)) {
                         Read_ToolPanelRoot(false, true, menuGroup.ToolPanels);
                         paramsRead[11] = true;
                     }
-                    else if (!paramsRead[12] && ((object)((object)(Reader.LocalName)) == (object)(this.id143_PanelSetRoot))) {
+                    else if (!paramsRead[12] && ((object)Reader.LocalName == (object)this.id143_PanelSetRoot)) {
                         Read_PanelSetRoot(false, true, menuGroup.PanelSets);
                         paramsRead[12] = true;
                     }
-                    else if (!paramsRead[13] && ((object)((object)(Reader.LocalName)) == (object)(this.id_QuickPropertiesRoot))) {
+                    else if (!paramsRead[13] && ((object)Reader.LocalName == (object)this.id_QuickPropertiesRoot)) {
                         // Quick properties and rollover tooltips share one reader but fill
                         // separate collections of the group.
                         Read_QuickPropertiesRoot(false, true, menuGroup.ObjectTypes);
                         paramsRead[13] = true;
                     }
-                    else if (!paramsRead[14] && ((object)((object)(Reader.LocalName)) == (object)(this.id_RolloverTooltipRoot))) {
+                    else if (!paramsRead[14] && ((object)Reader.LocalName == (object)this.id_RolloverTooltipRoot)) {
                         Read_QuickPropertiesRoot(false, true, menuGroup.RolloverTooltipObjectTypes);
                         paramsRead[14] = true;
                     }
-                    else if (!paramsRead[15] && ((object)((object)(Reader.LocalName)) == (object)(this.id_RibbonRoot))) {
+                    else if (!paramsRead[15] && ((object)Reader.LocalName == (object)this.id_RibbonRoot)) {
                         // The ribbon reader takes the whole group rather than a single collection.
                         Read_RibbonRoot(false, true, menuGroup);
                         paramsRead[15] = true;
                     }
                     else {
-                        UnknownNode((object)menuGroup);
+                        UnknownNode(menuGroup);
                     }
                 }
                 else {
-                    UnknownNode((object)menuGroup);
+                    UnknownNode(menuGroup);
                 }
                 Reader.MoveToContent();
             }
@@ -927,14 +927,14 @@ namespace Autodesk.AutoCAD.Customization {
         private void Read30_AcceleratorRoot(bool isNullable, bool checkType, AcceleratorCollection accelerators) {
             if (isNullable && ReadNull()) return;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id36_AcceleratorRoot)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id36_AcceleratorRoot))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             AcceleratorCollection a_2 = accelerators;
             while (Reader.MoveToNextAttribute()) {
                 if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)a_2);
+                    UnknownNode(a_2);
                 }
             }
             Reader.MoveToElement();
@@ -947,9 +947,9 @@ namespace Autodesk.AutoCAD.Customization {
             Reader.MoveToContent();
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (((object)((object)(Reader.LocalName)) == (object)(this.id35_MenuAccelerator))) {
+                    if (((object)Reader.LocalName == (object)this.id35_MenuAccelerator)) {
                         // When no collection is supplied, accelerators are skipped unread.
-                        if ((object)(a_2) == null) Reader.Skip();
+                        if (a_2 == null) Reader.Skip();
                         else {
                             MenuAccelerator o = Read31_MenuAccelerator(false, true);
                             // Incompatible accelerators are fully read, to advance the reader, and
@@ -960,11 +960,11 @@ namespace Autodesk.AutoCAD.Customization {
                         }
                     }
                     else {
-                        UnknownNode((object)a_2);
+                        UnknownNode(a_2);
                     }
                 }
                 else {
-                    UnknownNode((object)a_2);
+                    UnknownNode(a_2);
                 }
                 Reader.MoveToContent();
             }
@@ -975,19 +975,19 @@ namespace Autodesk.AutoCAD.Customization {
         private MenuAccelerator Read31_MenuAccelerator(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id35_MenuAccelerator)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id35_MenuAccelerator))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             MenuAccelerator o = new MenuAccelerator();
             bool[] paramsRead = new bool[3];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.ElementID = (System.String)Reader.Value;
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.ElementID = Reader.Value;
                     paramsRead[2] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
 
@@ -1001,7 +1001,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         // Due to a mistake in the way implemented the
                         // MenuAccelerator node, for the elements saved with CUI
                         // file versions 3.0 or below, the wrong revision was
@@ -1019,22 +1019,22 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         // Read the revision for new elements not for legacy compatible ones
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id34_Accelerator))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id34_Accelerator)) {
                         // The Accelerator child writes straight into this MenuAccelerator rather
                         // than into a separate object.
                         Read32_Accelerator(o, false, true);
                         paramsRead[1] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1046,7 +1046,7 @@ namespace Autodesk.AutoCAD.Customization {
         private void Read32_Accelerator(MenuAccelerator o, bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id34_Accelerator)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id34_Accelerator))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
@@ -1055,7 +1055,7 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[4];
             while (Reader.MoveToNextAttribute()) {
                 if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
 
@@ -1069,7 +1069,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         // Due to a mistake in the way implemented the
                         // Accelerator node, for the elements saved with CUI
                         // file versions 3.0 or below, the wrong revision was
@@ -1087,25 +1087,25 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id114_KeyCombo))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id114_KeyCombo)) {
                         o.KeyCombo = Read33_AccelKeyCombo(false, true);
                         paramsRead[1] = true;
                     }
-                    else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id33_MenuItem))) {
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id33_MenuItem)) {
                         // The MenuItem child supplies the identifier of the macro that the
                         // shortcut runs.
                         o.MacroID = ReadMacroID(false, true);
                         paramsRead[2] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1119,13 +1119,13 @@ namespace Autodesk.AutoCAD.Customization {
         private void Read41_ButtonRoot(bool isNullable, bool checkType, ButtonType type, ButtonGroupCollection o) {
             if (isNullable && ReadNull()) return;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id27_ButtonRoot)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id27_ButtonRoot))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             while (Reader.MoveToNextAttribute()) {
                 if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -1138,8 +1138,8 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (((object)((object)(Reader.LocalName)) == (object)(this.id26_ButtonGroup))) {
-                        if ((object)(o) == null) Reader.Skip();
+                    if (((object)Reader.LocalName == (object)this.id26_ButtonGroup)) {
+                        if (o == null) Reader.Skip();
                         else {
                             ButtonGroup group = Read42_ButtonGroup(false, true);
                             // Incompatible groups are read in full, to advance the reader, and
@@ -1150,11 +1150,11 @@ namespace Autodesk.AutoCAD.Customization {
                         }
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1165,19 +1165,19 @@ namespace Autodesk.AutoCAD.Customization {
         private ButtonGroup Read42_ButtonGroup(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id26_ButtonGroup)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id26_ButtonGroup))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             ButtonGroup o = new ButtonGroup();
             bool[] paramsRead = new bool[2];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.ElementID = (System.String)Reader.Value;
+                if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.ElementID = Reader.Value;
                     paramsRead[1] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -1190,7 +1190,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         // Before FileVersion(0, 3, 2, 0) Revision holds the element's own
                         // revision.
                         FileVersion f = new FileVersion(0, 3, 2, 0);
@@ -1202,24 +1202,24 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id123_Alias))) {
+                    else if (((object)Reader.LocalName == (object)this.id123_Alias)) {
                         o.Aliases.Add(Reader.ReadElementString());
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id25_ButtonItem))) {
+                    else if (((object)Reader.LocalName == (object)this.id25_ButtonItem)) {
                         ButtonItem item = Read43_ButtonItem(false, true);
                         if (item.IsCompatible) {
                             o.ButtonItems.Add(item);
                         }
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1234,22 +1234,22 @@ namespace Autodesk.AutoCAD.Customization {
         private ButtonItem Read43_ButtonItem(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id25_ButtonItem)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id25_ButtonItem))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             ButtonItem o = new ButtonItem();
             bool[] paramsRead = new bool[4];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id124_BlankLine)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id124_BlankLine) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.ElementID = (System.String)Reader.Value;
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.ElementID = Reader.Value;
                     paramsRead[3] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -1262,7 +1262,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion f = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < f) {
                             o.SerializedRevision = Read3_Revision(false, true);
@@ -1272,19 +1272,19 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id33_MenuItem))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id33_MenuItem)) {
                         o.MacroID = ReadMacroID(false, true);
                         paramsRead[1] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1296,13 +1296,13 @@ namespace Autodesk.AutoCAD.Customization {
         private void Read44_PopMenuRoot(bool isNullable, bool checkType, PopMenuCollection o) {
             if (isNullable && ReadNull()) return;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id24_PopMenuRoot)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id24_PopMenuRoot))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             while (Reader.MoveToNextAttribute()) {
                 if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -1315,8 +1315,8 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (((object)((object)(Reader.LocalName)) == (object)(this.id23_PopMenu))) {
-                        if ((object)(o) == null) Reader.Skip();
+                    if (((object)Reader.LocalName == (object)this.id23_PopMenu)) {
+                        if (o == null) Reader.Skip();
                         else {
                             PopMenu menu = Read45_PopMenu(false, true);
                             if (menu.IsCompatible) {
@@ -1325,11 +1325,11 @@ namespace Autodesk.AutoCAD.Customization {
                         }
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1344,22 +1344,22 @@ namespace Autodesk.AutoCAD.Customization {
         private PopMenu Read45_PopMenu(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id23_PopMenu)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id23_PopMenu))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             PopMenu o = new PopMenu();
             bool[] paramsRead = new bool[5];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id125_hasDiesel)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id125_hasDiesel) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     paramsRead[3] = true;
                 }
-                else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.ElementID = (System.String)Reader.Value;
+                else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.ElementID = Reader.Value;
                     paramsRead[4] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -1372,7 +1372,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion f = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < f) {
                             o.SerializedRevision = Read3_Revision(false, true);
@@ -1382,38 +1382,38 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id123_Alias))) {
+                    else if (((object)Reader.LocalName == (object)this.id123_Alias)) {
                         o.Aliases.Add(Reader.ReadElementString());
                     }
-                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id75_Name))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id75_Name)) {
                         o.SerializedName = Read11_XlateString(false, true);
                         paramsRead[1] = true;
                     }
-                    else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id80_Description))) {
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id80_Description)) {
                         o.SerializedDescription = Read11_XlateString(false, true);
                         paramsRead[2] = true;
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id22_PopMenuItem))) {
+                    else if (((object)Reader.LocalName == (object)this.id22_PopMenuItem)) {
                         PopMenuItem item = Read46_PopMenuItem(false, true);
                         if (item.IsCompatible) {
                             o.PopMenuItems.Add(item);
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id21_PopMenuRef))) {
+                    else if (((object)Reader.LocalName == (object)this.id21_PopMenuRef)) {
                         PopMenuRef menuRef = Read47_PopMenuRef(false, true);
                         if (menuRef.IsCompatible) {
                             o.PopMenuItems.Add(menuRef);
                         }
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1430,41 +1430,41 @@ namespace Autodesk.AutoCAD.Customization {
         private PopMenuItem Read46_PopMenuItem(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id22_PopMenuItem)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id22_PopMenuItem))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             PopMenuItem o = new PopMenuItem();
             bool[] paramsRead = new bool[10];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[3] && ((object)((object)(Reader.LocalName)) == (object)(this.id129_IsSeparator)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id129_IsSeparator) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     paramsRead[3] = true;
                 }
-                else if (!paramsRead[4] && ((object)((object)(Reader.LocalName)) == (object)(this.id125_hasDiesel)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id125_hasDiesel) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     paramsRead[4] = true;
                 }
-                else if (!paramsRead[5] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.ElementID = (System.String)Reader.Value;
+                else if (!paramsRead[5] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.ElementID = Reader.Value;
                     paramsRead[5] = true;
                 }
-                else if (!paramsRead[6] && ((object)((object)(Reader.LocalName)) == (object)(this.id_Loader)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.Loader = (System.String)Reader.Value;
+                else if (!paramsRead[6] && ((object)Reader.LocalName == (object)this.id_Loader) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.Loader = Reader.Value;
                     paramsRead[6] = true;
                 }
-                else if (!paramsRead[7] && ((object)((object)(Reader.LocalName)) == (object)(this.id126_mnemonic)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.OldMnemonic = (System.String)Reader.Value;
+                else if (!paramsRead[7] && ((object)Reader.LocalName == (object)this.id126_mnemonic) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.OldMnemonic = Reader.Value;
                     paramsRead[7] = true;
                 }
-                else if (!paramsRead[8] && ((object)((object)(Reader.LocalName)) == (object)(this.id127_mnemonicIndex)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                else if (!paramsRead[8] && ((object)Reader.LocalName == (object)this.id127_mnemonicIndex) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.OldMnemonicIndex = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[8] = true;
                 }
-                else if (!paramsRead[9] && ((object)((object)(Reader.LocalName)) == (object)(this.id130_strDiesel)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.OldDieselString = (System.String)Reader.Value;
+                else if (!paramsRead[9] && ((object)Reader.LocalName == (object)this.id130_strDiesel) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.OldDieselString = Reader.Value;
                     paramsRead[9] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -1477,7 +1477,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion f = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < f) {
                             o.SerializedRevision = Read3_Revision(false, true);
@@ -1487,23 +1487,23 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id132_NameRef))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id132_NameRef)) {
                         o.SerializedNameRef = ReadMM_XlateStringRef(false, true);
                         paramsRead[1] = true;
                     }
-                    else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id33_MenuItem))) {
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id33_MenuItem)) {
                         o.MacroID = ReadMacroID(false, true);
                         paramsRead[2] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1518,23 +1518,23 @@ namespace Autodesk.AutoCAD.Customization {
         private XlateStringRef ReadMM_XlateStringRef(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id22_XlateStringRef)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id22_XlateStringRef))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             XlateStringRef o = new XlateStringRef();
             bool[] paramsRead = new bool[2];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.UID = (System.String)Reader.Value;
+                if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.UID = Reader.Value;
                     paramsRead[0] = true;
                 }
-                else if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id76_xlate)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
+                else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id76_xlate) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.xlate = System.Xml.XmlConvert.ToBoolean(Reader.Value);
                     paramsRead[1] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -1551,7 +1551,7 @@ namespace Autodesk.AutoCAD.Customization {
                     o.Text = ReadString(null);
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1563,23 +1563,23 @@ namespace Autodesk.AutoCAD.Customization {
         private PopMenuRef Read47_PopMenuRef(bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return null;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id21_PopMenuRef)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id21_PopMenuRef))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             PopMenuRef o = new PopMenuRef();
             bool[] paramsRead = new bool[3];
             while (Reader.MoveToNextAttribute()) {
-                if (!paramsRead[1] && ((object)((object)(Reader.LocalName)) == (object)(this.id81_pUID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.MenuReference = (System.String)Reader.Value;
+                if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id81_pUID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.MenuReference = Reader.Value;
                     paramsRead[1] = true;
                 }
-                else if (!paramsRead[2] && ((object)((object)(Reader.LocalName)) == (object)(this.id71_UID)) && ((object)((object)(Reader.NamespaceURI)) == (object)(this.id54_Item))) {
-                    o.ElementID = (System.String)Reader.Value;
+                else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
+                    o.ElementID = Reader.Value;
                     paramsRead[2] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -1592,7 +1592,7 @@ namespace Autodesk.AutoCAD.Customization {
 
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion f = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < f) {
                             o.SerializedRevision = Read3_Revision(false, true);
@@ -1602,15 +1602,15 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)(Reader.LocalName)) == (object)(this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }

@@ -26,7 +26,7 @@ namespace Autodesk.AutoCAD.Customization {
                 // the id are the same string instance, which holds when the id was taken from the
                 // reader's name table.
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id19_Toolbar)))) {
+                            || ((object)xsiType.Name == (object)(this.id19_Toolbar)))) {
                     this.NullStatement();
                 }
                 else {
@@ -46,15 +46,15 @@ namespace Autodesk.AutoCAD.Customization {
                 // also carry the namespace held by id54_Item. The same local name in any other
                 // namespace is not matched and goes to UnknownNode.
                 if (((!paramsRead[5] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id63_ToolbarOrient)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id63_ToolbarOrient)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     result.ToolbarOrient = this.Read17_ToolbarOrient(this.Reader.Value);
                     paramsRead[5] = true;
                 }
                 else {
                     if (((!paramsRead[6] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id70_ToolbarVisible)))
-                                && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                && ((object)Reader.LocalName == (object)(this.id70_ToolbarVisible)))
+                                && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                         // Only the exact lower-case strings "hide" and "show" are accepted. Any
                         // other value throws out of this reader.
                         result.ToolbarVisible = this.Read54_ToolbarVisible(this.Reader.Value);
@@ -62,8 +62,8 @@ namespace Autodesk.AutoCAD.Customization {
                     }
                     else {
                         if (((!paramsRead[7] 
-                                    && ((object)(this.Reader.LocalName) == (object)(this.id83_xval)))
-                                    && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                    && ((object)Reader.LocalName == (object)(this.id83_xval)))
+                                    && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                             // XmlConvert.ToInt32 accepts only an optionally signed whole number in
                             // invariant format, with surrounding whitespace allowed. "12.5" throws
                             // FormatException and "2147483648" throws OverflowException, and
@@ -73,8 +73,8 @@ namespace Autodesk.AutoCAD.Customization {
                         }
                         else {
                             if (((!paramsRead[8] 
-                                        && ((object)(this.Reader.LocalName) == (object)(this.id84_yval)))
-                                        && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                        && ((object)Reader.LocalName == (object)(this.id84_yval)))
+                                        && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                                 // Same Int32 rules as the x coordinate. A negative value is
                                 // accepted, since nothing here checks the range.
                                 result.YCoordinate = System.Xml.XmlConvert.ToInt32(this.Reader.Value);
@@ -82,8 +82,8 @@ namespace Autodesk.AutoCAD.Customization {
                             }
                             else {
                                 if (((!paramsRead[9] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id85_rows)))
-                                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                            && ((object)Reader.LocalName == (object)(this.id85_rows)))
+                                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                                     // Parsed with the same Int32 rules. Zero and negative row
                                     // counts pass through unchecked.
                                     result.Rows = System.Xml.XmlConvert.ToInt32(this.Reader.Value);
@@ -91,8 +91,8 @@ namespace Autodesk.AutoCAD.Customization {
                                 }
                                 else {
                                     if (((!paramsRead[10] 
-                                                && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                                                && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                                && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                                                && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                                         // The UID text is stored as given. It is not checked here
                                         // for duplicates or format.
                                         result.ElementID = this.Reader.Value;
@@ -134,7 +134,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -148,11 +148,11 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
-                            if (((object)(this.Reader.LocalName) == (object)(this.id123_Alias))) {
+                            if (((object)Reader.LocalName == (object)(this.id123_Alias))) {
                                 // Alias is not flagged, so every Alias element is appended in
                                 // document order, duplicates included. ReadElementString needs
                                 // text-only content and throws XmlException if an Alias element
@@ -161,7 +161,7 @@ namespace Autodesk.AutoCAD.Customization {
                             }
                             else {
                                 if (((!paramsRead[2] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id80_Description))))) {
+                                            && ((object)Reader.LocalName == (object)(this.id80_Description))))) {
                                     // Only the first Description element is kept. Later ones fail
                                     // the flag test and fall through to UnknownNode.
                                     result.SerializedDescription = this.Read11_XlateString(false, true);
@@ -169,7 +169,7 @@ namespace Autodesk.AutoCAD.Customization {
                                 }
                                 else {
                                     if (((!paramsRead[3] 
-                                                && ((object)(this.Reader.LocalName) == (object)(this.id75_Name))))) {
+                                                && ((object)Reader.LocalName == (object)(this.id75_Name))))) {
                                         // Likewise, only the first Name element is kept.
                                         result.SerializedName = this.Read11_XlateString(false, true);
                                         paramsRead[3] = true;
@@ -177,7 +177,7 @@ namespace Autodesk.AutoCAD.Customization {
                                     else {
                                         // Child elements are matched on local name only. Unlike
                                         // attributes, their namespace is never compared.
-                                        if (((object)(this.Reader.LocalName) == (object)(this.id17_ToolbarFlyout))) {
+                                        if (((object)Reader.LocalName == (object)(this.id17_ToolbarFlyout))) {
                                             if ((toolbarItems == null)) {
                                                 this.Reader.Skip();
                                             }
@@ -195,7 +195,7 @@ namespace Autodesk.AutoCAD.Customization {
                                             }
                                         }
                                         else {
-                                            if (((object)(this.Reader.LocalName) == (object)(this.id16_ToolbarButton))) {
+                                            if (((object)Reader.LocalName == (object)(this.id16_ToolbarButton))) {
                                                 if ((toolbarItems == null)) {
                                                     this.Reader.Skip();
                                                 }
@@ -207,7 +207,7 @@ namespace Autodesk.AutoCAD.Customization {
                                                 }
                                             }
                                             else {
-                                                if (((object)(this.Reader.LocalName) == (object)(this.id18_ToolbarControl))) {
+                                                if (((object)Reader.LocalName == (object)(this.id18_ToolbarControl))) {
                                                     if ((toolbarItems == null)) {
                                                         this.Reader.Skip();
                                                     }
@@ -268,7 +268,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id18_ToolbarControl)))) {
+                            || ((object)xsiType.Name == (object)(this.id18_ToolbarControl)))) {
                     this.NullStatement();
                 }
                 else {
@@ -281,8 +281,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[4];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[1] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id131_Control)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id131_Control)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     string controlName;
                     // The result decides how the raw text is kept. A recognised name sets only
                     // ControlType, and controlName stays null. Anything else becomes CustomControl
@@ -296,15 +296,15 @@ namespace Autodesk.AutoCAD.Customization {
                 }
                 else {
                     if (((!paramsRead[2] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                                && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                                && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                         result.ElementID = this.Reader.Value;
                         paramsRead[2] = true;
                     }
                     else {
                         if (((!paramsRead[3] 
-                                    && ((object)(this.Reader.LocalName) == (object)(this.id_Loader)))
-                                    && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                    && ((object)Reader.LocalName == (object)(this.id_Loader)))
+                                    && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                             result.Loader = this.Reader.Value;
                             paramsRead[3] = true;
                         }
@@ -326,7 +326,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -341,7 +341,7 @@ namespace Autodesk.AutoCAD.Customization {
                     }
                     else {
                         // Unflagged, so a later ModifiedRev replaces an earlier one.
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
@@ -735,7 +735,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id17_ToolbarFlyout)))) {
+                            || ((object)xsiType.Name == (object)(this.id17_ToolbarFlyout)))) {
                     this.NullStatement();
                 }
                 else {
@@ -747,8 +747,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[10];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[4] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id132_UseOwnIcon)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id132_UseOwnIcon)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     // XmlConvert.ToBoolean accepts only "true", "false", "1" and "0", with
                     // surrounding whitespace allowed. "True" or "yes" throws FormatException.
                     result.UseOwnIcon = System.Xml.XmlConvert.ToBoolean(this.Reader.Value);
@@ -756,22 +756,22 @@ namespace Autodesk.AutoCAD.Customization {
                 }
                 else {
                     if (((!paramsRead[7] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id134_pTargetAlias)))
-                                && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                && ((object)Reader.LocalName == (object)(this.id134_pTargetAlias)))
+                                && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                         result.ToolbarReference = this.Reader.Value;
                         paramsRead[7] = true;
                     }
                     else {
                         if (((!paramsRead[8] 
-                                    && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                                    && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                    && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                                    && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                             result.ElementID = this.Reader.Value;
                             paramsRead[8] = true;
                         }
                         else {
                             if (((!paramsRead[9] 
-                                        && ((object)(this.Reader.LocalName) == (object)(this.id_Loader)))
-                                        && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                        && ((object)Reader.LocalName == (object)(this.id_Loader)))
+                                        && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                                 result.Loader = this.Reader.Value;
                                 paramsRead[9] = true;
                             }
@@ -794,7 +794,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -808,24 +808,24 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
                             if (((!paramsRead[1] 
-                                        && ((object)(this.Reader.LocalName) == (object)(this.id135_FlyoutName))))) {
+                                        && ((object)Reader.LocalName == (object)(this.id135_FlyoutName))))) {
                                 result.SerializedFlyoutName = this.Read11_XlateString(false, true);
                                 paramsRead[1] = true;
                             }
                             else {
                                 if (((!paramsRead[5] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id80_Description))))) {
+                                            && ((object)Reader.LocalName == (object)(this.id80_Description))))) {
                                     result.SerializedDescription = this.Read11_XlateString(false, true);
                                     paramsRead[5] = true;
                                 }
                                 else {
                                     if (((!paramsRead[2] 
-                                                && ((object)(this.Reader.LocalName) == (object)(this.id108_SmallImage))))) {
+                                                && ((object)Reader.LocalName == (object)(this.id108_SmallImage))))) {
                                         // A second SmallImage element fails the flag test and goes
                                         // to UnknownNode rather than replacing the first.
                                         result.SmallImage = this.ReadImage(false, true);
@@ -833,7 +833,7 @@ namespace Autodesk.AutoCAD.Customization {
                                     }
                                     else {
                                         if (((!paramsRead[3] 
-                                                    && ((object)(this.Reader.LocalName) == (object)(this.id109_LargeImage))))) {
+                                                    && ((object)Reader.LocalName == (object)(this.id109_LargeImage))))) {
                                             result.LargeImage = this.ReadImage(false, true);
                                             paramsRead[3] = true;
                                         }
@@ -869,7 +869,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id16_ToolbarButton)))) {
+                            || ((object)xsiType.Name == (object)(this.id16_ToolbarButton)))) {
                     this.NullStatement();
                 }
                 else {
@@ -882,8 +882,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[7];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[4] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id_IsRowBreak)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id_IsRowBreak)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     // The same boolean parsing as UseOwnIcon on flyouts. "1" and "0" are valid
                     // alongside "true" and "false".
                     result.IsRowBreak = System.Xml.XmlConvert.ToBoolean(this.Reader.Value);
@@ -891,22 +891,22 @@ namespace Autodesk.AutoCAD.Customization {
                 }
                 else {
                     if (((!paramsRead[3] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                                && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                                && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                         result.ElementID = this.Reader.Value;
                         paramsRead[3] = true;
                     }
                     else {
                         if (((!paramsRead[5] 
-                                    && ((object)(this.Reader.LocalName) == (object)(this.id_Loader)))
-                                    && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                    && ((object)Reader.LocalName == (object)(this.id_Loader)))
+                                    && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                             result.Loader = this.Reader.Value;
                             paramsRead[5] = true;
                         }
                         else {
                             if (((!paramsRead[6] 
-                                        && ((object)(this.Reader.LocalName) == (object)(this.id_DrawSeparator)))
-                                        && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                        && ((object)Reader.LocalName == (object)(this.id_DrawSeparator)))
+                                        && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                                 result.DrawSeparator = System.Xml.XmlConvert.ToBoolean(this.Reader.Value);
                                 paramsRead[6] = true;
                             }
@@ -929,7 +929,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -943,18 +943,18 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
                             if (((!paramsRead[1] 
-                                        && ((object)(this.Reader.LocalName) == (object)(this.id33_MenuItem))))) {
+                                        && ((object)Reader.LocalName == (object)(this.id33_MenuItem))))) {
                                 result.MacroID = this.ReadMacroID(false, true);
                                 paramsRead[1] = true;
                             }
                             else {
                                 if (((!paramsRead[2] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id75_Name))))) {
+                                            && ((object)Reader.LocalName == (object)(this.id75_Name))))) {
                                     result.SerializedName = this.Read11_XlateString(false, false);
                                     paramsRead[2] = true;
                                 }
@@ -1007,7 +1007,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id15_ScreenMenuRoot)))) {
+                            || ((object)xsiType.Name == (object)(this.id15_ScreenMenuRoot)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1029,7 +1029,7 @@ namespace Autodesk.AutoCAD.Customization {
             this.Reader.MoveToContent();
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (((object)(this.Reader.LocalName) == (object)(this.id14_ScreenMenu))) {
+                    if (((object)Reader.LocalName == (object)(this.id14_ScreenMenu))) {
                         if ((screenMenus == null)) {
                             this.Reader.Skip();
                         }
@@ -1069,7 +1069,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id14_ScreenMenu)))) {
+                            || ((object)xsiType.Name == (object)(this.id14_ScreenMenu)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1082,15 +1082,15 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[7];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[5] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id136_StartLine)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id136_StartLine)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     result.StartLine = System.Xml.XmlConvert.ToInt32(this.Reader.Value);
                     paramsRead[5] = true;
                 }
                 else {
                     if (((!paramsRead[6] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                                && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                                && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                                && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                         result.ElementID = this.Reader.Value;
                         paramsRead[6] = true;
                     }
@@ -1111,7 +1111,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -1125,29 +1125,29 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
-                            if (((object)(this.Reader.LocalName) == (object)(this.id123_Alias))) {
+                            if (((object)Reader.LocalName == (object)(this.id123_Alias))) {
                                 // Every Alias is appended, duplicates included. Element content
                                 // inside an Alias makes ReadElementString throw.
                                 result.Aliases.Add(this.Reader.ReadElementString());
                             }
                             else {
                                 if (((!paramsRead[2] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id75_Name))))) {
+                                            && ((object)Reader.LocalName == (object)(this.id75_Name))))) {
                                     result.SerializedName = this.Read11_XlateString(false, true);
                                     paramsRead[2] = true;
                                 }
                                 else {
                                     if (((!paramsRead[3] 
-                                                && ((object)(this.Reader.LocalName) == (object)(this.id80_Description))))) {
+                                                && ((object)Reader.LocalName == (object)(this.id80_Description))))) {
                                         result.SerializedDescription = this.Read11_XlateString(false, true);
                                         paramsRead[3] = true;
                                     }
                                     else {
-                                        if (((object)(this.Reader.LocalName) == (object)(this.id13_ScreenMenuItem))) {
+                                        if (((object)Reader.LocalName == (object)(this.id13_ScreenMenuItem))) {
                                             // ScreenMenuItems is looked up again for every item
                                             // element. While it is null, each item is skipped
                                             // unread.
@@ -1194,7 +1194,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id13_ScreenMenuItem)))) {
+                            || ((object)xsiType.Name == (object)(this.id13_ScreenMenuItem)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1206,8 +1206,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[5];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[3] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     result.ElementID = this.Reader.Value;
                     paramsRead[3] = true;
                 }
@@ -1227,7 +1227,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -1241,18 +1241,18 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
                             if (((!paramsRead[4] 
-                                        && ((object)(this.Reader.LocalName) == (object)(this.id_DisplayName))))) {
+                                        && ((object)Reader.LocalName == (object)(this.id_DisplayName))))) {
                                 result.SerializedName = this.Read11_XlateString(false, true);
                                 paramsRead[4] = true;
                             }
                             else {
                                 if (((!paramsRead[1] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id33_MenuItem))))) {
+                                            && ((object)Reader.LocalName == (object)(this.id33_MenuItem))))) {
                                     result.MacroID = this.ReadMacroID(false, true);
                                     paramsRead[1] = true;
                                 }
@@ -1285,7 +1285,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id12_ImageMenuRoot)))) {
+                            || ((object)xsiType.Name == (object)(this.id12_ImageMenuRoot)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1306,7 +1306,7 @@ namespace Autodesk.AutoCAD.Customization {
             this.Reader.MoveToContent();
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (((object)(this.Reader.LocalName) == (object)(this.id11_ImageMenu))) {
+                    if (((object)Reader.LocalName == (object)(this.id11_ImageMenu))) {
                         if ((imageMenus == null)) {
                             this.Reader.Skip();
                         }
@@ -1345,7 +1345,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id11_ImageMenu)))) {
+                            || ((object)xsiType.Name == (object)(this.id11_ImageMenu)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1357,8 +1357,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[6];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[5] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     result.ElementID = this.Reader.Value;
                     paramsRead[5] = true;
                 }
@@ -1378,7 +1378,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -1392,27 +1392,27 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
-                            if (((object)(this.Reader.LocalName) == (object)(this.id123_Alias))) {
+                            if (((object)Reader.LocalName == (object)(this.id123_Alias))) {
                                 result.Aliases.Add(this.Reader.ReadElementString());
                             }
                             else {
                                 if (((!paramsRead[2] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id137_DialogTitle))))) {
+                                            && ((object)Reader.LocalName == (object)(this.id137_DialogTitle))))) {
                                     result.SerializedDialogTitle = this.Read11_XlateString(false, true);
                                     paramsRead[2] = true;
                                 }
                                 else {
                                     if (((!paramsRead[3] 
-                                                && ((object)(this.Reader.LocalName) == (object)(this.id80_Description))))) {
+                                                && ((object)Reader.LocalName == (object)(this.id80_Description))))) {
                                         result.SerializedDescription = this.Read11_XlateString(false, true);
                                         paramsRead[3] = true;
                                     }
                                     else {
-                                        if (((object)(this.Reader.LocalName) == (object)(this.id10_ImageMenuItem))) {
+                                        if (((object)Reader.LocalName == (object)(this.id10_ImageMenuItem))) {
                                             // Checked for each item. While ImageMenuItems is null,
                                             // every item element is skipped unread.
                                             if ((result.ImageMenuItems == null)) {
@@ -1458,7 +1458,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id20_ToolbarRoot)))) {
+                            || ((object)xsiType.Name == (object)(this.id20_ToolbarRoot)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1479,7 +1479,7 @@ namespace Autodesk.AutoCAD.Customization {
             this.Reader.MoveToContent();
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (((object)(this.Reader.LocalName) == (object)(this.id19_Toolbar))) {
+                    if (((object)Reader.LocalName == (object)(this.id19_Toolbar))) {
                         if ((toolbars == null)) {
                             this.Reader.Skip();
                         }
@@ -1514,7 +1514,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id_ToolPanelRoot)))) {
+                            || ((object)xsiType.Name == (object)(this.id_ToolPanelRoot)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1535,7 +1535,7 @@ namespace Autodesk.AutoCAD.Customization {
             this.Reader.MoveToContent();
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (((object)(this.Reader.LocalName) == (object)(this.id144_ToolPanel))) {
+                    if (((object)Reader.LocalName == (object)(this.id144_ToolPanel))) {
                         if ((toolPanels == null)) {
                             this.Reader.Skip();
                         }
@@ -1572,7 +1572,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id144_ToolPanel)))) {
+                            || ((object)xsiType.Name == (object)(this.id144_ToolPanel)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1585,8 +1585,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[5];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[4] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     result.ElementID = this.Reader.Value;
                     paramsRead[4] = true;
                 }
@@ -1606,7 +1606,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -1620,27 +1620,27 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
-                            if (((object)(this.Reader.LocalName) == (object)(this.id123_Alias))) {
+                            if (((object)Reader.LocalName == (object)(this.id123_Alias))) {
                                 result.Aliases.Add(this.Reader.ReadElementString());
                             }
                             else {
                                 if (((!paramsRead[2] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id80_Description))))) {
+                                            && ((object)Reader.LocalName == (object)(this.id80_Description))))) {
                                     result.SerializedDescription = this.Read11_XlateString(false, true);
                                     paramsRead[2] = true;
                                 }
                                 else {
                                     if (((!paramsRead[3] 
-                                                && ((object)(this.Reader.LocalName) == (object)(this.id75_Name))))) {
+                                                && ((object)Reader.LocalName == (object)(this.id75_Name))))) {
                                         result.SerializedName = this.Read11_XlateString(false, true);
                                         paramsRead[3] = true;
                                     }
                                     else {
-                                        if (((object)(this.Reader.LocalName) == (object)(this.id17_ToolbarFlyout))) {
+                                        if (((object)Reader.LocalName == (object)(this.id17_ToolbarFlyout))) {
                                             if ((toolbarItems == null)) {
                                                 this.Reader.Skip();
                                             }
@@ -1652,7 +1652,7 @@ namespace Autodesk.AutoCAD.Customization {
                                             }
                                         }
                                         else {
-                                            if (((object)(this.Reader.LocalName) == (object)(this.id16_ToolbarButton))) {
+                                            if (((object)Reader.LocalName == (object)(this.id16_ToolbarButton))) {
                                                 if ((toolbarItems == null)) {
                                                     this.Reader.Skip();
                                                 }
@@ -1664,7 +1664,7 @@ namespace Autodesk.AutoCAD.Customization {
                                                 }
                                             }
                                             else {
-                                                if (((object)(this.Reader.LocalName) == (object)(this.id18_ToolbarControl))) {
+                                                if (((object)Reader.LocalName == (object)(this.id18_ToolbarControl))) {
                                                     if ((toolbarItems == null)) {
                                                         this.Reader.Skip();
                                                     }
@@ -1709,7 +1709,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id143_PanelSetRoot)))) {
+                            || ((object)xsiType.Name == (object)(this.id143_PanelSetRoot)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1730,7 +1730,7 @@ namespace Autodesk.AutoCAD.Customization {
             this.Reader.MoveToContent();
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (((object)(this.Reader.LocalName) == (object)(this.id_PanelSet))) {
+                    if (((object)Reader.LocalName == (object)(this.id_PanelSet))) {
                         if ((panelSets == null)) {
                             this.Reader.Skip();
                         }
@@ -1766,7 +1766,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id_PanelSet)))) {
+                            || ((object)xsiType.Name == (object)(this.id_PanelSet)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1778,8 +1778,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[1];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[0] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     result.ElementID = this.Reader.Value;
                     paramsRead[0] = true;
                 }
@@ -1798,7 +1798,7 @@ namespace Autodesk.AutoCAD.Customization {
             this.Reader.MoveToContent();
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (((object)(this.Reader.LocalName) == (object)(this.id_Panel))) {
+                    if (((object)Reader.LocalName == (object)(this.id_Panel))) {
                         Autodesk.AutoCAD.Customization.Panel panel = this.Read_Panel(false, true);
                         if ((panel.IsCompatible == true)) {
                             result.Panels.Add(panel);
@@ -1830,7 +1830,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id_Panel)))) {
+                            || ((object)xsiType.Name == (object)(this.id_Panel)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1842,8 +1842,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[8];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[7] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     result.ElementID = this.Reader.Value;
                     paramsRead[7] = true;
                 }
@@ -1863,7 +1863,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -1877,46 +1877,46 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {
                             if (((!paramsRead[1] 
-                                        && ((object)(this.Reader.LocalName) == (object)(this.id75_Name))))) {
+                                        && ((object)Reader.LocalName == (object)(this.id75_Name))))) {
                                 result.SerializedName = this.Read11_XlateString(false, true);
                                 paramsRead[1] = true;
                             }
                             else {
                                 if (((!paramsRead[2] 
-                                            && ((object)(this.Reader.LocalName) == (object)(this.id80_Description))))) {
+                                            && ((object)Reader.LocalName == (object)(this.id80_Description))))) {
                                     result.SerializedDescription = this.Read11_XlateString(false, true);
                                     paramsRead[2] = true;
                                 }
                                 else {
-                                    if (((object)(this.Reader.LocalName) == (object)(this.id123_Alias))) {
+                                    if (((object)Reader.LocalName == (object)(this.id123_Alias))) {
                                         result.Aliases.Add(this.Reader.ReadElementString());
                                     }
                                     else {
                                         if (((!paramsRead[3] 
-                                                    && ((object)(this.Reader.LocalName) == (object)(this.id108_SmallImage))))) {
+                                                    && ((object)Reader.LocalName == (object)(this.id108_SmallImage))))) {
                                             result.SmallImage = this.ReadImage(false, true);
                                             paramsRead[3] = true;
                                         }
                                         else {
                                             if (((!paramsRead[4] 
-                                                        && ((object)(this.Reader.LocalName) == (object)(this.id109_LargeImage))))) {
+                                                        && ((object)Reader.LocalName == (object)(this.id109_LargeImage))))) {
                                                 result.LargeImage = this.ReadImage(false, true);
                                                 paramsRead[4] = true;
                                             }
                                             else {
                                                 if (((!paramsRead[5] 
-                                                            && ((object)(this.Reader.LocalName) == (object)(this.id_ToolPanelRef))))) {
+                                                            && ((object)Reader.LocalName == (object)(this.id_ToolPanelRef))))) {
                                                     result.UpperPanel = this.Read_ToolPanelRef(false, true);
                                                     paramsRead[5] = true;
                                                 }
                                                 else {
                                                     if (((!paramsRead[6] 
-                                                                && ((object)(this.Reader.LocalName) == (object)(this.id_ToolPanelRef))))) {
+                                                                && ((object)Reader.LocalName == (object)(this.id_ToolPanelRef))))) {
                                                         result.LowerPanel = this.Read_ToolPanelRef(false, true);
                                                         paramsRead[6] = true;
                                                     }
@@ -1953,7 +1953,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType) {
                 xsiType = this.GetXsiType();
                 if (((xsiType == null) 
-                            || ((object)(xsiType.Name) == (object)(this.id_ToolPanelRef)))) {
+                            || ((object)xsiType.Name == (object)(this.id_ToolPanelRef)))) {
                     this.NullStatement();
                 }
                 else {
@@ -1965,8 +1965,8 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[2];
             while (this.Reader.MoveToNextAttribute()) {
                 if (((!paramsRead[1] 
-                            && ((object)(this.Reader.LocalName) == (object)(this.id71_UID)))
-                            && ((object)(this.Reader.NamespaceURI) == (object)(this.id54_Item)))) {
+                            && ((object)Reader.LocalName == (object)(this.id71_UID)))
+                            && ((object)Reader.NamespaceURI == (object)(this.id54_Item)))) {
                     result.PanelReference = this.Reader.Value;
                     paramsRead[1] = true;
                 }
@@ -1986,7 +1986,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     if ((!paramsRead[0] 
-                                && ((object)(this.Reader.LocalName) == (object)(this.id3_Revision)))) {
+                                && ((object)Reader.LocalName == (object)(this.id3_Revision)))) {
                         Autodesk.AutoCAD.Customization.FileVersion compatibleVersion = new FileVersion(0, 3, 2, 0);
 						if (CUIParser.currentFileVersion < compatibleVersion)
                         {
@@ -2000,7 +2000,7 @@ namespace Autodesk.AutoCAD.Customization {
 						}
                     }
                     else {
-                        if (((object)(this.Reader.LocalName) == (object)(this.id3_ModifiedRev))) {
+                        if (((object)Reader.LocalName == (object)(this.id3_ModifiedRev))) {
                             result.SerializedRevision = this.Read3_Revision(false, true);
                         }
                         else {

@@ -3,7 +3,7 @@ namespace Autodesk.AutoCAD.Customization {
     internal partial class XmlSerializationReader1 : System.Xml.Serialization.XmlSerializationReader {
 
         // Name-table ids that the reader parts compare element and attribute names against; each
-        // is set in InitIDs (XmlSerializationReader1.4.cs).
+        // is set in InitIDs (XmlSerializationReader1.EntryAndIds.cs).
         private string id100_DefaultGroup;
         private string id101_ClassName;
         private string id102_CommandName;
@@ -169,7 +169,7 @@ namespace Autodesk.AutoCAD.Customization {
                 throw CreateUnknownTypeException(xsiType);
             bool[] paramsRead = new bool[3];
             while (Reader.MoveToNextAttribute()) {
-                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
             Reader.MoveToElement();
             if (Reader.IsEmptyElement) {
@@ -194,11 +194,11 @@ namespace Autodesk.AutoCAD.Customization {
                         paramsRead[2] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -224,7 +224,7 @@ namespace Autodesk.AutoCAD.Customization {
                     paramsRead[2] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -255,7 +255,7 @@ namespace Autodesk.AutoCAD.Customization {
                     paramsRead[3] = true;
                 }
                 else if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
             }
             Reader.MoveToElement();
@@ -295,7 +295,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (isNullable && ReadNull()) return;
             bool[] paramsRead = new bool[3];
             while (Reader.MoveToNextAttribute()) {
-                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
             Reader.MoveToElement();
             if (Reader.IsEmptyElement) {
@@ -319,11 +319,11 @@ namespace Autodesk.AutoCAD.Customization {
                         paramsRead[2] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -345,7 +345,7 @@ namespace Autodesk.AutoCAD.Customization {
                     Read_ToolTipFileReferences(o.ToolTipFileReferences);
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -373,7 +373,7 @@ namespace Autodesk.AutoCAD.Customization {
                                 o.ContentSources.ContentSources.Add(Reader.ReadElementString());
                             }
                             else {
-                                UnknownNode((object)o);
+                                UnknownNode(o);
                             }
                             Reader.MoveToContent();
                         }
@@ -381,7 +381,7 @@ namespace Autodesk.AutoCAD.Customization {
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -405,7 +405,7 @@ namespace Autodesk.AutoCAD.Customization {
                     commonItemsRead = true;
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -416,7 +416,7 @@ namespace Autodesk.AutoCAD.Customization {
         private void Read7_CommonItems(CommonItems o, bool isNullable, bool checkType) {
             if (isNullable && ReadNull()) return;
             while (Reader.MoveToNextAttribute()) {
-                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
             Reader.MoveToElement();
             if (Reader.IsEmptyElement) {
@@ -442,11 +442,11 @@ namespace Autodesk.AutoCAD.Customization {
                         o.PartialMenuFiles.Add(Reader.ReadElementString());
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -476,11 +476,11 @@ namespace Autodesk.AutoCAD.Customization {
                         }
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -500,7 +500,7 @@ namespace Autodesk.AutoCAD.Customization {
                     o.WorkspaceConfigs.Add(Read10_WorkspaceConfig(false, true));
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -519,7 +519,7 @@ namespace Autodesk.AutoCAD.Customization {
                 xsiType = GetXsiType();
                 // A missing xsi:type is accepted and a different one throws. Only the type's local
                 // name is compared, so its namespace is not checked.
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id48_WorkspaceConfig))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id48_WorkspaceConfig)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
@@ -538,22 +538,22 @@ namespace Autodesk.AutoCAD.Customization {
                 // out for LocalName and NamespaceURI. A string with equal text from anywhere else
                 // would never match. Attributes must also be in the id54_Item namespace to be
                 // taken.
-                if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id73_Display)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id73_Display) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // XmlConvert.ToBoolean accepts only true, false, 1 and 0, with surrounding
                     // whitespace. Anything else, "True" included, throws FormatException and stops
                     // the whole read.
                     o.Display = System.Xml.XmlConvert.ToBoolean(Reader.Value);
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id74_myWorkspace)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id74_myWorkspace) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.myWorkspace = System.Xml.XmlConvert.ToBoolean(Reader.Value);
                     paramsRead[3] = true;
                 }
-                else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ElementID = Reader.Value;
                     paramsRead[4] = true;
                 }
-                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
 
             // The empty-element test must be made on the element node, not on the last attribute
@@ -576,7 +576,7 @@ namespace Autodesk.AutoCAD.Customization {
             // closing tag.
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
                         // CUIParser.currentFileVersion is static and is read each time a Revision
                         // element is met. It has to hold its value before this reader starts,
@@ -593,19 +593,19 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id75_Name))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id75_Name)) {
                         o.SerializedName = Read11_XlateString(false, true);
                         paramsRead[1] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -624,7 +624,7 @@ namespace Autodesk.AutoCAD.Customization {
             System.Xml.XmlQualifiedName xsiType;
             if (checkType) {
                 xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id62_XlateString))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id62_XlateString)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
@@ -634,15 +634,15 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[3];
             while (Reader.MoveToNextAttribute())
             {
-                if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id76_xlate)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id76_xlate) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.xlate = System.Xml.XmlConvert.ToBoolean(Reader.Value);
                     paramsRead[0] = true;
                 }
-                else if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.UID = Reader.Value;
                     paramsRead[2] = true;
                 }
-                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
 
             Reader.MoveToElement();
@@ -664,14 +664,14 @@ namespace Autodesk.AutoCAD.Customization {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     // Child elements inside a translatable string are not part of Text; they go to
                     // UnknownNode.
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 else if ((((this.Reader.NodeType == System.Xml.XmlNodeType.Text) || (this.Reader.NodeType == System.Xml.XmlNodeType.CDATA)) || (this.Reader.NodeType == System.Xml.XmlNodeType.Whitespace)) || (this.Reader.NodeType == System.Xml.XmlNodeType.SignificantWhitespace)) {
                     s5 = ReadString(s5);
                     o.Text = s5;
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -691,7 +691,7 @@ namespace Autodesk.AutoCAD.Customization {
             System.Xml.XmlQualifiedName xsiType;
             if (checkType) {
                 xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id47_Workspace))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id47_Workspace)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
@@ -702,27 +702,27 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[16];
             while (Reader.MoveToNextAttribute())
             {
-                if (!paramsRead[6] && ((object)((object)Reader.LocalName) == (object)((object)this.id77_ScrollBars)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                if (!paramsRead[6] && ((object)Reader.LocalName == (object)this.id77_ScrollBars) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ScrollBars = Read22_OnOffIgnoreToggle(Reader.Value);
                     paramsRead[6] = true;
                 }
-                else if (!paramsRead[7] && ((object)((object)Reader.LocalName) == (object)((object)this.id78_ScreenMenus)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[7] && ((object)Reader.LocalName == (object)this.id78_ScreenMenus) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ScreenMenus = Read22_OnOffIgnoreToggle(Reader.Value);
                     paramsRead[7] = true;
                 }
-                else if (!paramsRead[8] && ((object)((object)Reader.LocalName) == (object)((object)this.id79_LayoutModelTabs)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[8] && ((object)Reader.LocalName == (object)this.id79_LayoutModelTabs) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.LayoutModelTabs = Read22_OnOffIgnoreToggle(Reader.Value);
                     paramsRead[8] = true;
                 }
-                else if (!paramsRead[9] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[9] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ElementID = Reader.Value;
                     paramsRead[9] = true;
                 }
-                else if (!paramsRead[10] && ((object)((object)Reader.LocalName) == (object)((object)this.id177_ModelLayoutIgnoreToggle)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[10] && ((object)Reader.LocalName == (object)this.id177_ModelLayoutIgnoreToggle) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.StartOn = Read64_ModelLayoutIgnoreToggle(Reader.Value);
                     paramsRead[10] = true;
                 }
-                else if (!paramsRead[12] && ((object)((object)Reader.LocalName) == (object)((object)this.id_WSDefaultWorkspace)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[12] && ((object)Reader.LocalName == (object)this.id_WSDefaultWorkspace) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // Only a true value sets SerializedDefaultWorkspace. "false" leaves the value
                     // the new Workspace starts with, yet still marks the attribute as taken.
                     if (System.Xml.XmlConvert.ToBoolean(Reader.Value)){
@@ -730,19 +730,19 @@ namespace Autodesk.AutoCAD.Customization {
                     }
                     paramsRead[12] = true;
                 }
-                else if (!paramsRead[13] && ((object)((object)Reader.LocalName) == (object)((object)this.id_Script)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[13] && ((object)Reader.LocalName == (object)this.id_Script) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.Script = Reader.Value;
                     paramsRead[13] = true;
                 }
-                else if (!paramsRead[14] && ((object)((object)Reader.LocalName) == (object)((object)this.id_StatusBar)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[14] && ((object)Reader.LocalName == (object)this.id_StatusBar) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.StatusBar = Read_ApplicationAndDrawingStatusBarsToggle(Reader.Value);
                     paramsRead[14] = true;
                 }
-                else if (!paramsRead[15] && ((object)((object)Reader.LocalName) == (object)((object)this.id_MenuBar)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[15] && ((object)Reader.LocalName == (object)this.id_MenuBar) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.MenuBar = Read_MenuBarToggle(Reader.Value);
                     paramsRead[15] = true;
                 }
-                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
 
             Reader.MoveToElement();
@@ -758,7 +758,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement))
             {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < fileVersion)
                         {
@@ -771,42 +771,42 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id75_Name))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id75_Name)) {
                         o.SerializedName = Read11_XlateString(false, true);
                         paramsRead[1] = true;
                     }
-                    else if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id80_Description))) {
+                    else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id80_Description)) {
                         o.SerializedDescription = Read11_XlateString(false, true);
                         paramsRead[2] = true;
                     }
-                    else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id46_WSPopRoot))) {
+                    else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id46_WSPopRoot)) {
                         // The pop menu collection belongs to the new Workspace and is filled in
                         // place. Because paramsRead[3] is set, a second WSPopRoot falls to
                         // UnknownNode and adds nothing.
                         Read13_WSPopRoot(o.WorkspacePopMenus, false, true);
                         paramsRead[3] = true;
                     }
-                    else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id44_WSToolbarRoot))) {
+                    else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id44_WSToolbarRoot)) {
                         Read15_WSToolbarRoot(o.WorkspaceToolbars, false, true);
                         paramsRead[4] = true;
                     }
-                    else if (!paramsRead[5] && ((object)((object)Reader.LocalName) == (object)((object)this.id42_WSESWRoot))) {
+                    else if (!paramsRead[5] && ((object)Reader.LocalName == (object)this.id42_WSESWRoot)) {
                         Read18_WSESWRoot(o.DockableWindows, false, true);
                         paramsRead[5] = true;
                     }
-                    else if (!paramsRead[11] && ((object)((object)Reader.LocalName) == (object)((object)this.id_WSPanelRoot))) {
+                    else if (!paramsRead[11] && ((object)Reader.LocalName == (object)this.id_WSPanelRoot)) {
                         Read_WSPanelRoot(o.WorkspacePanels, false, true);
                         paramsRead[11] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -825,7 +825,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType)
             {
                 System.Xml.XmlQualifiedName xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id46_WSPopRoot))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id46_WSPopRoot)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
@@ -834,7 +834,7 @@ namespace Autodesk.AutoCAD.Customization {
             // The root has no attributes of its own; any attribute other than a namespace
             // declaration goes to UnknownNode.
             while ((Reader.MoveToNextAttribute()))
-                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)wpmc);
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(wpmc);
 
             Reader.MoveToElement();
             if (Reader.IsEmptyElement)
@@ -850,7 +850,7 @@ namespace Autodesk.AutoCAD.Customization {
             {
                 if ((Reader.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    if (((object)((object)Reader.LocalName) == (object)((object)this.id45_WSPop))) {
+                    if (((object)Reader.LocalName == (object)this.id45_WSPop)) {
                         // Children are read with isNullable false, so Read14_WSPop cannot return
                         // null here and obj needs no null check. Passing true would let an xsi:nil
                         // element yield null.
@@ -861,11 +861,11 @@ namespace Autodesk.AutoCAD.Customization {
                         if (obj.IsCompatible) wpmc.Add(obj);
                     }
                     else {
-                        UnknownNode((object)wpmc);
+                        UnknownNode(wpmc);
                     }
                 }
                 else {
-                    UnknownNode((object)wpmc); 
+                    UnknownNode(wpmc); 
                 }
                 Reader.MoveToContent();
             }
@@ -884,7 +884,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType)
             {
                 xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id45_WSPop))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id45_WSPop)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
@@ -894,19 +894,19 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[6];
             while (Reader.MoveToNextAttribute())
             {
-                if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id5_MenuGroup)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id5_MenuGroup) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.MenuGroup = Reader.Value;
                     paramsRead[1] = true;
                 }
-                else if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id81_pUID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id81_pUID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.PopMenuID = Reader.Value;
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id82_RevisionLabel)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id82_RevisionLabel) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.RevisionLabel = Reader.Value;
                     paramsRead[3] = true;
                 }
-                else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id73_Display)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id73_Display) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // Display is an integer here. WorkspaceConfig reads the same attribute as a
                     // boolean and dockable windows read it as YesNoIgnoreToggle, so its type
                     // depends on the element, not on the attribute name. XmlConvert.ToInt32 throws
@@ -915,11 +915,11 @@ namespace Autodesk.AutoCAD.Customization {
                     o.Display = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[4] = true;
                 }
-                else if (!paramsRead[5] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[5] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ElementID = Reader.Value;
                     paramsRead[5] = true;
                 }
-                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
 
             Reader.MoveToElement();
@@ -936,7 +936,7 @@ namespace Autodesk.AutoCAD.Customization {
             {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < fileVersion)
                         {
@@ -949,15 +949,15 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -976,14 +976,14 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType)
             {
                 System.Xml.XmlQualifiedName xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id44_WSToolbarRoot))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id44_WSToolbarRoot)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
             }
 
             while ((Reader.MoveToNextAttribute()))
-                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)wtc);
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(wtc);
 
             Reader.MoveToElement();
             if (Reader.IsEmptyElement)
@@ -999,16 +999,16 @@ namespace Autodesk.AutoCAD.Customization {
             {
                 if ((Reader.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    if (((object)((object)Reader.LocalName) == (object)((object)this.id43_WSToolbar))) {
+                    if (((object)Reader.LocalName == (object)this.id43_WSToolbar)) {
                         WorkspaceToolbar obj = Read16_WSToolbar(false, true);
                         if (obj.IsCompatible) wtc.Add(obj);
                     }
                     else {
-                        UnknownNode((object)wtc);
+                        UnknownNode(wtc);
                     }
                 }
                 else {
-                    UnknownNode((object)wtc);
+                    UnknownNode(wtc);
                 }
                 Reader.MoveToContent();
             }
@@ -1027,7 +1027,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType)
             {
                 xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id43_WSToolbar))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id43_WSToolbar)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
@@ -1037,53 +1037,53 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[12];
             while (Reader.MoveToNextAttribute())
             {
-                if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id5_MenuGroup)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id5_MenuGroup) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.MenuGroup = Reader.Value;
                     paramsRead[1] = true;
                 }
-                else if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id81_pUID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id81_pUID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ToolbarId = Reader.Value;
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id82_RevisionLabel)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id82_RevisionLabel) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.RevisionLabel = Reader.Value;
                     paramsRead[3] = true;
                 }
-                else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id73_Display)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id73_Display) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.Display = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[4] = true;
                 }
-                else if (!paramsRead[5] && ((object)((object)Reader.LocalName) == (object)((object)this.id63_ToolbarOrient)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[5] && ((object)Reader.LocalName == (object)this.id63_ToolbarOrient) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ToolbarOrient = Read17_ToolbarOrient(Reader.Value);
                     paramsRead[5] = true;
                 }
-                else if (!paramsRead[6] && ((object)((object)Reader.LocalName) == (object)((object)this.id83_xval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[6] && ((object)Reader.LocalName == (object)this.id83_xval) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // Coordinates go through XmlConvert.ToInt32, so a leading minus sign is
                     // accepted, while fractions and values past the Int32 range throw.
                     o.XCoordinate = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[6] = true;
                 }
-                else if (!paramsRead[7] && ((object)((object)Reader.LocalName) == (object)((object)this.id84_yval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[7] && ((object)Reader.LocalName == (object)this.id84_yval) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.YCoordinate = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[7] = true;
                 }
-                else if (!paramsRead[8] && ((object)((object)Reader.LocalName) == (object)((object)this.id85_rows)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[8] && ((object)Reader.LocalName == (object)this.id85_rows) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.Rows = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[8] = true;
                 }
-                else if (!paramsRead[9] && ((object)((object)Reader.LocalName) == (object)((object)this.id86_dockrow)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[9] && ((object)Reader.LocalName == (object)this.id86_dockrow) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.DockRow = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[9] = true;
                 }
-                else if (!paramsRead[10] && ((object)((object)Reader.LocalName) == (object)((object)this.id87_dockcolumn)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[10] && ((object)Reader.LocalName == (object)this.id87_dockcolumn) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.DockColumn = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[10] = true;
                 }
-                else if (!paramsRead[11] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[11] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ElementID = Reader.Value;
                     paramsRead[11] = true;
                 }
-                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
 
             Reader.MoveToElement();
@@ -1100,7 +1100,7 @@ namespace Autodesk.AutoCAD.Customization {
             {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < fileVersion)
                         {
@@ -1113,15 +1113,15 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1184,7 +1184,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType)
             {
                 System.Xml.XmlQualifiedName xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id42_WSESWRoot))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id42_WSESWRoot)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
@@ -1193,13 +1193,13 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[4];
             while (Reader.MoveToNextAttribute())
             {
-                if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id75_Name)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id75_Name) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // This Name attribute is stored on the collection itself, not on any window in
                     // it.
                     wdwc.Name = Reader.Value;
                     paramsRead[2] = true;
                 }
-                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)wdwc);
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(wdwc);
             }
 
             Reader.MoveToElement();
@@ -1216,16 +1216,16 @@ namespace Autodesk.AutoCAD.Customization {
             {
                 if ((Reader.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    if (((object)((object)Reader.LocalName) == (object)((object)this.id41_WSESW))) {
+                    if (((object)Reader.LocalName == (object)this.id41_WSESW)) {
                         WorkspaceDockableWindow obj = Read19_WSESW(false, true);
                         if (obj.IsCompatible) wdwc.Add(obj);
                     }
                     else {
-                        UnknownNode((object)wdwc);
+                        UnknownNode(wdwc);
                     }
                 }
                 else {
-                    UnknownNode((object)wdwc);
+                    UnknownNode(wdwc);
                 }
                 Reader.MoveToContent();
             }
@@ -1244,7 +1244,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType)
             {
                 xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id41_WSESW))) {
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id41_WSESW)) {
                 }
                 else
                     throw CreateUnknownTypeException(xsiType);
@@ -1255,90 +1255,90 @@ namespace Autodesk.AutoCAD.Customization {
             bool[] paramsRead = new bool[22];
             while (Reader.MoveToNextAttribute())
             {
-                if (!paramsRead[2] && ((object)((object)Reader.LocalName) == (object)((object)this.id73_Display)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id73_Display) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.Display = Read21_YesNoIgnoreToggle(Reader.Value);
                     paramsRead[2] = true;
                 }
-                else if (!paramsRead[3] && ((object)((object)Reader.LocalName) == (object)((object)this.id88_DockFloat)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id88_DockFloat) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.DockFloat = Read20_DockedFloatingIgnoreToggle(Reader.Value);
                     paramsRead[3] = true;
                 }
-                else if (!paramsRead[4] && ((object)((object)Reader.LocalName) == (object)((object)this.id89_Orientation)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[4] && ((object)Reader.LocalName == (object)this.id89_Orientation) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.Orientation = Read17_ESWOrient(Reader.Value);
                     paramsRead[4] = true;
                 }
-                else if (!paramsRead[5] && ((object)((object)Reader.LocalName) == (object)((object)this.id90_AllowDock)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[5] && ((object)Reader.LocalName == (object)this.id90_AllowDock) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.AllowDock = Read21_YesNoIgnoreToggle(Reader.Value);
                     paramsRead[5] = true;
                 }
-                else if (!paramsRead[6] && ((object)((object)Reader.LocalName) == (object)((object)this.id91_AutoHide)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[6] && ((object)Reader.LocalName == (object)this.id91_AutoHide) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.AutoHide = Read22_OnOffIgnoreToggle(Reader.Value);
                     paramsRead[6] = true;
                 }
-                else if (!paramsRead[7] && ((object)((object)Reader.LocalName) == (object)((object)this.id92_UseTransparency)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[7] && ((object)Reader.LocalName == (object)this.id92_UseTransparency) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.UseTransparency = Read21_YesNoIgnoreToggle(Reader.Value);
                     paramsRead[7] = true;
                 }
-                else if (!paramsRead[8] && ((object)((object)Reader.LocalName) == (object)((object)this.id93_TransparencyAmount)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[8] && ((object)Reader.LocalName == (object)this.id93_TransparencyAmount) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.TransparencyAmount = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[8] = true;
                 }
-                else if (!paramsRead[9] && ((object)((object)Reader.LocalName) == (object)((object)this.id83_xval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[9] && ((object)Reader.LocalName == (object)this.id83_xval) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.XCoordinate = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[9] = true;
                 }
-                else if (!paramsRead[10] && ((object)((object)Reader.LocalName) == (object)((object)this.id84_yval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[10] && ((object)Reader.LocalName == (object)this.id84_yval) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.YCoordinate = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[10] = true;
                 }
-                else if (!paramsRead[11] && ((object)((object)Reader.LocalName) == (object)((object)this.id94_Height)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[11] && ((object)Reader.LocalName == (object)this.id94_Height) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.Height = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[11] = true;
                 }
-                else if (!paramsRead[12] && ((object)((object)Reader.LocalName) == (object)((object)this.id95_Width)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[12] && ((object)Reader.LocalName == (object)this.id95_Width) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.Width = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[12] = true;
                 }
-                else if (!paramsRead[13] && ((object)((object)Reader.LocalName) == (object)((object)this.id96_dockxval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[13] && ((object)Reader.LocalName == (object)this.id96_dockxval) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     // For dockable windows the column comes from dockxval and the row from
                     // dockyval. Toolbars use the dockcolumn and dockrow attributes for the same
                     // properties.
                     o.DockColumn = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[13] = true;
                 }
-                else if (!paramsRead[14] && ((object)((object)Reader.LocalName) == (object)((object)this.id97_dockyval)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[14] && ((object)Reader.LocalName == (object)this.id97_dockyval) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.DockRow = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[14] = true;
                 }
-                else if (!paramsRead[15] && ((object)((object)Reader.LocalName) == (object)((object)this.id98_dockwidth)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[15] && ((object)Reader.LocalName == (object)this.id98_dockwidth) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.DockWidth = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[15] = true;
                 }
-                else if (!paramsRead[16] && ((object)((object)Reader.LocalName) == (object)((object)this.id99_dockheight)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[16] && ((object)Reader.LocalName == (object)this.id99_dockheight) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.DockHeight = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[16] = true;
                 }
-                else if (!paramsRead[17] && ((object)((object)Reader.LocalName) == (object)((object)this.id100_DefaultGroup)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[17] && ((object)Reader.LocalName == (object)this.id100_DefaultGroup) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.DefaultGroup = Reader.Value;
                     paramsRead[17] = true;
                 }
-                else if (!paramsRead[18] && ((object)((object)Reader.LocalName) == (object)((object)this.id101_ClassName)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[18] && ((object)Reader.LocalName == (object)this.id101_ClassName) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ClassName = Reader.Value;
                     paramsRead[18] = true;
                 }
-                else if (!paramsRead[19] && ((object)((object)Reader.LocalName) == (object)((object)this.id102_CommandName)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[19] && ((object)Reader.LocalName == (object)this.id102_CommandName) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.CommandName = Reader.Value;
                     paramsRead[19] = true;
                 }
-                else if (!paramsRead[20] && ((object)((object)Reader.LocalName) == (object)((object)this.id103_CommandPosition)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[20] && ((object)Reader.LocalName == (object)this.id103_CommandPosition) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.CommandPosition = System.Xml.XmlConvert.ToInt32(Reader.Value);
                     paramsRead[20] = true;
                 }
-                else if (!paramsRead[21] && ((object)((object)Reader.LocalName) == (object)((object)this.id71_UID)) && ((object)((object)Reader.NamespaceURI) == (object)((object)this.id54_Item))) {
+                else if (!paramsRead[21] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
                     o.ElementID = Reader.Value;
                     paramsRead[21] = true;
                 }
-                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                else if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
             }
 
             Reader.MoveToElement();
@@ -1354,7 +1354,7 @@ namespace Autodesk.AutoCAD.Customization {
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement))
             {
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
-                    if (!paramsRead[0] && ((object)((object)Reader.LocalName) == (object)((object)this.id3_Revision))) {
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id3_Revision)) {
                         FileVersion fileVersion = new FileVersion(0, 3, 2, 0);
                         if (CUIParser.currentFileVersion < fileVersion)
                         {
@@ -1367,19 +1367,19 @@ namespace Autodesk.AutoCAD.Customization {
                             paramsRead[0] = true;
                         }
                     }
-                    else if (((object)((object)Reader.LocalName) == (object)((object)this.id3_ModifiedRev))) {
+                    else if (((object)Reader.LocalName == (object)this.id3_ModifiedRev)) {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
-                    else if (!paramsRead[1] && ((object)((object)Reader.LocalName) == (object)((object)this.id75_Name))) {
+                    else if (!paramsRead[1] && ((object)Reader.LocalName == (object)this.id75_Name)) {
                         o.SerializedName = Read11_XlateString(false, true);
                         paramsRead[1] = true;
                     }
                     else {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }
@@ -1399,7 +1399,7 @@ namespace Autodesk.AutoCAD.Customization {
             if (checkType)
             {
                 System.Xml.XmlQualifiedName xsiType = GetXsiType();
-                if (xsiType == null || ((object)((object)xsiType.Name) == (object)((object)this.id_WSPanelRoot)))
+                if (xsiType == null || ((object)xsiType.Name == (object)this.id_WSPanelRoot))
                 {
                 }
                 else
@@ -1407,7 +1407,7 @@ namespace Autodesk.AutoCAD.Customization {
             }
 
             while ((Reader.MoveToNextAttribute()))
-                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)wpc);
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(wpc);
 
             Reader.MoveToElement();
             if (Reader.IsEmptyElement)
@@ -1423,19 +1423,19 @@ namespace Autodesk.AutoCAD.Customization {
             {
                 if ((Reader.NodeType == System.Xml.XmlNodeType.Element))
                 {
-                    if (((object)((object)Reader.LocalName) == (object)((object)this.id_WSPanel)))
+                    if (((object)Reader.LocalName == (object)this.id_WSPanel))
                     {
                         WorkspacePanel obj = Read_WSPanel(false, true);
                         if (obj.IsCompatible) wpc.Add(obj);
                     }
                     else
                     {
-                        UnknownNode((object)wpc);
+                        UnknownNode(wpc);
                     }
                 }
                 else
                 {
-                    UnknownNode((object)wpc);
+                    UnknownNode(wpc);
                 }
                 Reader.MoveToContent();
             }
@@ -1451,13 +1451,13 @@ namespace Autodesk.AutoCAD.Customization {
         {
             if (isNullable && ReadNull()) return;
             System.Xml.XmlQualifiedName xsiType = checkType ? GetXsiType() : null;
-            if (xsiType == null || ((object)((object)(xsiType.Name)) == (object)(this.id_RibbonRoot)))
+            if (xsiType == null || ((object)xsiType.Name == (object)this.id_RibbonRoot))
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
             bool[] paramsRead = new bool[1];
             while (Reader.MoveToNextAttribute())
-                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode((object)o);
+                if (!IsXmlnsAttribute(Reader.Name)) UnknownNode(o);
 
             Reader.MoveToElement();
             if (Reader.IsEmptyElement)
@@ -1473,19 +1473,19 @@ namespace Autodesk.AutoCAD.Customization {
             {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element)
                 {
-                    if (!paramsRead[0] && ((object)((object)(Reader.LocalName)) == (object)(this.id_RibbonContentRoot)))
+                    if (!paramsRead[0] && ((object)Reader.LocalName == (object)this.id_RibbonContentRoot))
                     {
                         o.RibbonCollection.RibbonContentsNode = ReadXmlNode(false);
                         paramsRead[0] = true;
                     }
                     else
                     {
-                        UnknownNode((object)o);
+                        UnknownNode(o);
                     }
                 }
                 else
                 {
-                    UnknownNode((object)o);
+                    UnknownNode(o);
                 }
                 Reader.MoveToContent();
             }

@@ -22,7 +22,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write1_CustSection(string n, string ns, Autodesk.AutoCAD.Customization.CustomizationSection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -36,14 +36,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"CustSection", null);
-    Write3_FileVersion(@"FileVersion", null, ((Autodesk.AutoCAD.Customization.FileVersion)(o.AcFileVersion)), false, false);
-    Write5_Header(@"Header", null, ((Autodesk.AutoCAD.Customization.HeaderSection)(o.HeaderSection)), false, false);
-    Write23_MenuGroup(@"MenuGroup", null, ((Autodesk.AutoCAD.Customization.MenuGroup)(o.MenuGroup)), false, false);
+    Write3_FileVersion(@"FileVersion", null, o.AcFileVersion, false, false);
+    Write5_Header(@"Header", null, o.HeaderSection, false, false);
+    Write23_MenuGroup(@"MenuGroup", null, o.MenuGroup, false, false);
             WriteEndElement(o);
         }
 
         private void Write2_AcCustElement(string n, string ns, Autodesk.AutoCAD.Customization.CustomizationElement  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -153,8 +153,8 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"AcCustElement", null);
-    Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-    Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
+    Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+    Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
             WriteEndElement(o);
         }
 
@@ -173,9 +173,9 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ModifiedRev", null);
-            WriteAttribute(@"MajorVersion", @"", System.Xml.XmlConvert.ToString((ulong)((Autodesk.AutoCAD.Customization.Revision)o).SerializedMajorVersion));
-            WriteAttribute(@"MinorVersion", @"", System.Xml.XmlConvert.ToString((uint)((Autodesk.AutoCAD.Customization.Revision)o).SerializedMinorVersion));
-            WriteAttribute(@"UserVersion", @"", System.Xml.XmlConvert.ToString((short)((Autodesk.AutoCAD.Customization.Revision)o).SerializedUserVersion));
+            WriteAttribute(@"MajorVersion", @"", System.Xml.XmlConvert.ToString((ulong)o.SerializedMajorVersion));
+            WriteAttribute(@"MinorVersion", @"", System.Xml.XmlConvert.ToString((uint)o.SerializedMinorVersion));
+            WriteAttribute(@"UserVersion", @"", System.Xml.XmlConvert.ToString((short)o.SerializedUserVersion));
             WriteEndElement(o);
         }
 
@@ -194,15 +194,15 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"FileVersion", null);
-            WriteAttribute(@"MajorVersion", @"", System.Xml.XmlConvert.ToString((ulong)((Autodesk.AutoCAD.Customization.FileVersion)o).SerializedMajorVersion));
-            WriteAttribute(@"MinorVersion", @"", System.Xml.XmlConvert.ToString((uint)((Autodesk.AutoCAD.Customization.FileVersion)o).SerializedMinorVersion));
-            WriteAttribute(@"IncrementalVersion", @"", System.Xml.XmlConvert.ToString((uint)((Autodesk.AutoCAD.Customization.FileVersion)o).SerializedIncrementalVersion));
-            WriteAttribute(@"UserVersion", @"", System.Xml.XmlConvert.ToString((short)((Autodesk.AutoCAD.Customization.FileVersion)o).SerializedUserVersion));
+            WriteAttribute(@"MajorVersion", @"", System.Xml.XmlConvert.ToString((ulong)o.SerializedMajorVersion));
+            WriteAttribute(@"MinorVersion", @"", System.Xml.XmlConvert.ToString((uint)o.SerializedMinorVersion));
+            WriteAttribute(@"IncrementalVersion", @"", System.Xml.XmlConvert.ToString((uint)o.SerializedIncrementalVersion));
+            WriteAttribute(@"UserVersion", @"", System.Xml.XmlConvert.ToString((short)o.SerializedUserVersion));
             WriteEndElement(o);
         }
 
         private void Write5_Header(string n, string ns, Autodesk.AutoCAD.Customization.HeaderSection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -216,16 +216,16 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"Header", null);
-            if (((Autodesk.AutoCAD.Customization.HeaderSection)o).FileReferences != null) {
-                Write_FileReferences(@"FileReferences", null, ((Autodesk.AutoCAD.Customization.FileReferences)(o.FileReferences)), false, false);
+            if (o.FileReferences != null) {
+                Write_FileReferences(@"FileReferences", null, o.FileReferences, false, false);
             }
-            Write6_CommonConfiguration(@"CommonConfiguration", null, ((Autodesk.AutoCAD.Customization.CommonConfiguration)(o.CommonConfiguration)), false, false);
-    Write8_WorkspaceRoot(@"WorkspaceRoot", null, ((Autodesk.AutoCAD.Customization.WorkspaceCollection)(o.Workspaces)), false, false);
+            Write6_CommonConfiguration(@"CommonConfiguration", null, o.CommonConfiguration, false, false);
+    Write8_WorkspaceRoot(@"WorkspaceRoot", null, o.Workspaces, false, false);
             WriteEndElement(o);
         }
 
         private void Write_FileReferences(string n, string ns, Autodesk.AutoCAD.Customization.FileReferences  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -239,14 +239,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"FileReferences", null);
-            if (((Autodesk.AutoCAD.Customization.FileReferences)o).ToolTipFileReferences != null) {
-                Write_ToolTipFileReferences(@"ToolTipFileReferences", null, ((Autodesk.AutoCAD.Customization.ToolTipFileReferences)(o.ToolTipFileReferences)), false, false);
+            if (o.ToolTipFileReferences != null) {
+                Write_ToolTipFileReferences(@"ToolTipFileReferences", null, o.ToolTipFileReferences, false, false);
             }
             WriteEndElement(o);
         }
 
         private void Write_ToolTipFileReferences(string n, string ns, Autodesk.AutoCAD.Customization.ToolTipFileReferences  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -260,14 +260,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ToolTipFileReferences", null);
-            if (((Autodesk.AutoCAD.Customization.ToolTipFileReferences)o).ContentSources != null) {
-                WriteToolTipDefaultContentSources(@"ContentSources", null, ((Autodesk.AutoCAD.Customization.ToolTipDefaultContentSources)(o.ContentSources)), false, false);
+            if (o.ContentSources != null) {
+                WriteToolTipDefaultContentSources(@"ContentSources", null, o.ContentSources, false, false);
             }
             WriteEndElement(o);
         }
 
         private void WriteToolTipDefaultContentSources(string n, string ns, Autodesk.AutoCAD.Customization.ToolTipDefaultContentSources  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -282,14 +282,14 @@ namespace Autodesk.AutoCAD.Customization {
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ContentSources", null);
             
-    foreach(string source in ((Autodesk.AutoCAD.Customization.ToolTipDefaultContentSources)o).ContentSources) {
+    foreach(string source in o.ContentSources) {
         WriteElementString(@"ContentSource", null, source);
     }
             WriteEndElement(o);
         }
 
         private void Write6_CommonConfiguration(string n, string ns, Autodesk.AutoCAD.Customization.CommonConfiguration  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -303,12 +303,12 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"CommonConfiguration", null);
-            Write7_CommonItems(@"CommonItems", null, ((Autodesk.AutoCAD.Customization.CommonItems)(o.CommonItems)), false, false);
+            Write7_CommonItems(@"CommonItems", null, o.CommonItems, false, false);
             WriteEndElement(o);
         }
 
         private void Write7_CommonItems(string n, string ns, Autodesk.AutoCAD.Customization.CommonItems  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -322,11 +322,11 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"CommonItems", null);
-    Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-    Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    PartialCuiFileCollection partialFiles = (PartialCuiFileCollection)o.PartialMenuFiles;
-    if (((Autodesk.AutoCAD.Customization.PartialCuiFileCollection)partialFiles) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.PartialCuiFileCollection)partialFiles).Count; ia ++) {
+    Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+    Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    PartialCuiFileCollection partialFiles = o.PartialMenuFiles;
+    if (partialFiles != null) {
+        for (int ia = 0; ia < partialFiles.Count; ia ++) {
             string partialFile = partialFiles[ia];
             string strFileName = System.IO.Path.GetFileName(partialFile);
             string strResult = null;
@@ -343,7 +343,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write8_WorkspaceRoot(string n, string ns, Autodesk.AutoCAD.Customization.WorkspaceCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -357,15 +357,15 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WorkspaceRoot", null);
-            Write9_WorkspaceConfigRoot(@"WorkspaceConfigRoot", null, ((Autodesk.AutoCAD.Customization.WorkspaceConfigurationCollection)(o.WorkspaceConfigurations)), false, false);
-    foreach(Autodesk.AutoCAD.Customization.Workspace workspace in ((Autodesk.AutoCAD.Customization.WorkspaceCollection)o)) {
-        Write12_Workspace(@"Workspace", null, ((Autodesk.AutoCAD.Customization.Workspace)workspace), false, false);
+            Write9_WorkspaceConfigRoot(@"WorkspaceConfigRoot", null, o.WorkspaceConfigurations, false, false);
+    foreach(Autodesk.AutoCAD.Customization.Workspace workspace in o) {
+        Write12_Workspace(@"Workspace", null, workspace, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write9_WorkspaceConfigRoot(string n, string ns, Autodesk.AutoCAD.Customization.WorkspaceConfigurationCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -379,10 +379,10 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WorkspaceConfigRoot", null);
-    System.Collections.ArrayList configs = (System.Collections.ArrayList)o.WorkspaceConfigs;
-    if (((System.Collections.ArrayList)configs) != null) {
-        for (int ia = 0; ia < ((System.Collections.ArrayList)configs).Count; ia ++) {
-            object config = ((System.Collections.ArrayList)configs)[ia];
+    System.Collections.ArrayList configs = o.WorkspaceConfigs;
+    if (configs != null) {
+        for (int ia = 0; ia < configs.Count; ia ++) {
+            object config = configs[ia];
             Write10_WorkspaceConfig(@"WorkspaceConfig", null, ((Autodesk.AutoCAD.Customization.WorkspaceConfig)config), false, false);
                }
     }
@@ -390,7 +390,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write10_WorkspaceConfig(string n, string ns, Autodesk.AutoCAD.Customization.WorkspaceConfig  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -404,17 +404,17 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WorkspaceConfig", null);
-            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString((bool)o.Display));
-            WriteAttribute(@"myWorkspace", @"", System.Xml.XmlConvert.ToString((bool)o.myWorkspace));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
+            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString(o.Display));
+            WriteAttribute(@"myWorkspace", @"", System.Xml.XmlConvert.ToString(o.myWorkspace));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
             WriteEndElement(o);
         }
 
         private void Write11_XlateString(string n, string ns, Autodesk.AutoCAD.Customization.XlateString  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -428,14 +428,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"XlateString", null);
-            WriteAttribute(@"xlate", @"", System.Xml.XmlConvert.ToString((bool)o.xlate));
+            WriteAttribute(@"xlate", @"", System.Xml.XmlConvert.ToString(o.xlate));
             WriteAttribute(@"UID", @"", o.UID);
-    WriteValue(((Autodesk.AutoCAD.Customization.XlateString)o).Text);
+    WriteValue(o.Text);
             WriteEndElement(o);
         }
 
         private void Write12_Workspace(string n, string ns, Autodesk.AutoCAD.Customization.Workspace  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -449,30 +449,30 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"Workspace", null);
-            WriteAttribute(@"StartOn", @"", Write65_ModelLayoutIgnoreToggle(((Autodesk.AutoCAD.Customization.ModelLayoutIgnoreToggle)o.StartOn)));
-            WriteAttribute(@"ScrollBars", @"", Write22_OnOffIgnoreToggle(((Autodesk.AutoCAD.Customization.OnOffIgnoreToggle)o.ScrollBars)));
-            WriteAttribute(@"ScreenMenus", @"", Write22_OnOffIgnoreToggle(((Autodesk.AutoCAD.Customization.OnOffIgnoreToggle)o.ScreenMenus)));
-            WriteAttribute(@"StatusBar", @"", Write_ApplicationAndDrawingStatusBarsToggle(((Autodesk.AutoCAD.Customization.ApplicationAndDrawingStatusBarsToggle)o.StatusBar)));
-            WriteAttribute(@"MenuBar", @"", Write_MenuBarToggle(((Autodesk.AutoCAD.Customization.MenuBarToggle)o.MenuBar)));
-            WriteAttribute(@"LayoutModelTabs", @"", Write22_OnOffIgnoreToggle(((Autodesk.AutoCAD.Customization.OnOffIgnoreToggle)o.LayoutModelTabs)));
-    if (((Autodesk.AutoCAD.Customization.Workspace)o).SerializedDefaultWorkspace) {
-            WriteAttribute(@"DefaultWorkspace", @"", System.Xml.XmlConvert.ToString((bool)o.SerializedDefaultWorkspace));
+            WriteAttribute(@"StartOn", @"", Write65_ModelLayoutIgnoreToggle(o.StartOn));
+            WriteAttribute(@"ScrollBars", @"", Write22_OnOffIgnoreToggle(o.ScrollBars));
+            WriteAttribute(@"ScreenMenus", @"", Write22_OnOffIgnoreToggle(o.ScreenMenus));
+            WriteAttribute(@"StatusBar", @"", Write_ApplicationAndDrawingStatusBarsToggle(o.StatusBar));
+            WriteAttribute(@"MenuBar", @"", Write_MenuBarToggle(o.MenuBar));
+            WriteAttribute(@"LayoutModelTabs", @"", Write22_OnOffIgnoreToggle(o.LayoutModelTabs));
+    if (o.SerializedDefaultWorkspace) {
+            WriteAttribute(@"DefaultWorkspace", @"", System.Xml.XmlConvert.ToString(o.SerializedDefaultWorkspace));
     }
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
+            WriteAttribute(@"UID", @"", o.ElementID);
             WriteAttribute(@"Script", @"", o.Script);
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-            Write13_WSPopRoot(@"WSPopRoot", null, ((Autodesk.AutoCAD.Customization.WorkspacePopMenuCollection)(o.WorkspacePopMenus)), false, false);
-            Write15_WSToolbarRoot(@"WSToolbarRoot", null, ((Autodesk.AutoCAD.Customization.WorkspaceToolbarCollection)(o.WorkspaceToolbars)), false, false);
-    Write18_WSESWRoot(@"WSESWRoot", null, ((Autodesk.AutoCAD.Customization.WorkspaceDockableWindowCollection)(o.DockableWindows)), false, false);
-    Write_WSPanelRoot(@"WSPanelRoot", null, ((Autodesk.AutoCAD.Customization.WorkspacePanelCollection)(o.WorkspacePanels)), false, false);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+            Write13_WSPopRoot(@"WSPopRoot", null, o.WorkspacePopMenus, false, false);
+            Write15_WSToolbarRoot(@"WSToolbarRoot", null, o.WorkspaceToolbars, false, false);
+    Write18_WSESWRoot(@"WSESWRoot", null, o.DockableWindows, false, false);
+    Write_WSPanelRoot(@"WSPanelRoot", null, o.WorkspacePanels, false, false);
             WriteEndElement(o);
         }
 
         private void Write13_WSPopRoot(string n, string ns, Autodesk.AutoCAD.Customization.WorkspacePopMenuCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -486,14 +486,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WSPopRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.WorkspacePopMenu popMenu in ((Autodesk.AutoCAD.Customization.WorkspacePopMenuCollection)o)) {
-        Write14_WSPop(@"WSPop", null, ((Autodesk.AutoCAD.Customization.WorkspacePopMenu)popMenu), false, false);
+    foreach(Autodesk.AutoCAD.Customization.WorkspacePopMenu popMenu in o) {
+        Write14_WSPop(@"WSPop", null, popMenu, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write14_WSPop(string n, string ns, Autodesk.AutoCAD.Customization.WorkspacePopMenu  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -507,18 +507,18 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WSPop", null);
-            WriteAttribute(@"MenuGroup", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspacePopMenu)o).MenuGroup));
-            WriteAttribute(@"pUID", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspacePopMenu)o).PopMenuID));
-            WriteAttribute(@"RevisionLabel", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspacePopMenu)o).RevisionLabel));
-            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString((int)o.Display));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
+            WriteAttribute(@"MenuGroup", @"", o.MenuGroup);
+            WriteAttribute(@"pUID", @"", o.PopMenuID);
+            WriteAttribute(@"RevisionLabel", @"", o.RevisionLabel);
+            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString(o.Display));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
             WriteEndElement(o);
         }
 
         private void Write15_WSToolbarRoot(string n, string ns, Autodesk.AutoCAD.Customization.WorkspaceToolbarCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -532,14 +532,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WSToolbarRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.WorkspaceToolbar toolbar in ((Autodesk.AutoCAD.Customization.WorkspaceToolbarCollection)o)) {
-        Write16_WSToolbar(@"WSToolbar", null, ((Autodesk.AutoCAD.Customization.WorkspaceToolbar)toolbar), false, false);
+    foreach(Autodesk.AutoCAD.Customization.WorkspaceToolbar toolbar in o) {
+        Write16_WSToolbar(@"WSToolbar", null, toolbar, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write16_WSToolbar(string n, string ns, Autodesk.AutoCAD.Customization.WorkspaceToolbar  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -553,19 +553,19 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WSToolbar", null);
-            WriteAttribute(@"MenuGroup", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).MenuGroup));
-            WriteAttribute(@"pUID", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).ToolbarId));
-            WriteAttribute(@"RevisionLabel", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).RevisionLabel));
-            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString((int)o.Display));
-            WriteAttribute(@"ToolbarOrient", @"", Write17_ToolbarOrient(((Autodesk.AutoCAD.Customization.ToolbarOrient)o.ToolbarOrient)));
-            WriteAttribute(@"xval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).XCoordinate));
-            WriteAttribute(@"yval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).YCoordinate));
-            WriteAttribute(@"rows", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).Rows));
-            WriteAttribute(@"dockrow", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).DockRow));
-            WriteAttribute(@"dockcolumn", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceToolbar)o).DockColumn));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
+            WriteAttribute(@"MenuGroup", @"", o.MenuGroup);
+            WriteAttribute(@"pUID", @"", o.ToolbarId);
+            WriteAttribute(@"RevisionLabel", @"", o.RevisionLabel);
+            WriteAttribute(@"Display", @"", System.Xml.XmlConvert.ToString(o.Display));
+            WriteAttribute(@"ToolbarOrient", @"", Write17_ToolbarOrient(o.ToolbarOrient));
+            WriteAttribute(@"xval", @"", System.Xml.XmlConvert.ToString(o.XCoordinate));
+            WriteAttribute(@"yval", @"", System.Xml.XmlConvert.ToString(o.YCoordinate));
+            WriteAttribute(@"rows", @"", System.Xml.XmlConvert.ToString(o.Rows));
+            WriteAttribute(@"dockrow", @"", System.Xml.XmlConvert.ToString(o.DockRow));
+            WriteAttribute(@"dockcolumn", @"", System.Xml.XmlConvert.ToString(o.DockColumn));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
             WriteEndElement(o);
         }
 
@@ -596,7 +596,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write18_WSESWRoot(string n, string ns, Autodesk.AutoCAD.Customization.WorkspaceDockableWindowCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -610,15 +610,15 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WSESWRoot", null);
-            WriteAttribute(@"Name", @"", ((string)(o.Name)));
-    foreach(Autodesk.AutoCAD.Customization.WorkspaceDockableWindow window in ((Autodesk.AutoCAD.Customization.WorkspaceDockableWindowCollection)o)) {
-        Write19_WSESW(@"WSESW", null, ((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)window), false, false);
+            WriteAttribute(@"Name", @"", o.Name);
+    foreach(Autodesk.AutoCAD.Customization.WorkspaceDockableWindow window in o) {
+        Write19_WSESW(@"WSESW", null, window, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write19_WSESW(string n, string ns, Autodesk.AutoCAD.Customization.WorkspaceDockableWindow  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -632,36 +632,36 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WSESW", null);
-            WriteAttribute(@"Display", @"", Write21_YesNoIgnoreToggle(((Autodesk.AutoCAD.Customization.YesNoIgnoreToggle)o.Display)));
-            WriteAttribute(@"DockFloat", @"", Write20_DockedFloatingIgnoreToggle(((Autodesk.AutoCAD.Customization.DockedFloatingIgnoreToggle)o.DockFloat)));
-            WriteAttribute(@"Orientation", @"", Write17_ESWOrient1(((Autodesk.AutoCAD.Customization.DockableWindowOrient)o.Orientation)));
-            WriteAttribute(@"AllowDock", @"", Write21_YesNoIgnoreToggle(((Autodesk.AutoCAD.Customization.YesNoIgnoreToggle)o.AllowDock)));
-            WriteAttribute(@"AutoHide", @"", Write22_OnOffIgnoreToggle(((Autodesk.AutoCAD.Customization.OnOffIgnoreToggle)o.AutoHide)));
-            WriteAttribute(@"UseTransparency", @"", Write21_YesNoIgnoreToggle(((Autodesk.AutoCAD.Customization.YesNoIgnoreToggle)o.UseTransparency)));
-    if (((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).TransparencyAmount) != 0) {
-            WriteAttribute(@"TransparencyAmount", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).TransparencyAmount));
+            WriteAttribute(@"Display", @"", Write21_YesNoIgnoreToggle(o.Display));
+            WriteAttribute(@"DockFloat", @"", Write20_DockedFloatingIgnoreToggle(o.DockFloat));
+            WriteAttribute(@"Orientation", @"", Write17_ESWOrient1(o.Orientation));
+            WriteAttribute(@"AllowDock", @"", Write21_YesNoIgnoreToggle(o.AllowDock));
+            WriteAttribute(@"AutoHide", @"", Write22_OnOffIgnoreToggle(o.AutoHide));
+            WriteAttribute(@"UseTransparency", @"", Write21_YesNoIgnoreToggle(o.UseTransparency));
+    if (o.TransparencyAmount != 0) {
+            WriteAttribute(@"TransparencyAmount", @"", System.Xml.XmlConvert.ToString(o.TransparencyAmount));
     }
-            WriteAttribute(@"xval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).XCoordinate));
-            WriteAttribute(@"yval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).YCoordinate));
-            WriteAttribute(@"Height", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).Height));
-            WriteAttribute(@"Width", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).Width));
-            WriteAttribute(@"dockxval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).DockColumn));
-            WriteAttribute(@"dockyval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).DockRow));
-            WriteAttribute(@"dockwidth", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).DockWidth));
-            WriteAttribute(@"dockheight", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).DockHeight));
-            WriteAttribute(@"DefaultGroup", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).DefaultGroup));
-            WriteAttribute(@"ClassName", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).ClassName));
-            WriteAttribute(@"CommandName", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).CommandName));
-            WriteAttribute(@"CommandPosition", @"", System.Xml.XmlConvert.ToString((double)((Autodesk.AutoCAD.Customization.WorkspaceDockableWindow)o).CommandPosition));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
+            WriteAttribute(@"xval", @"", System.Xml.XmlConvert.ToString(o.XCoordinate));
+            WriteAttribute(@"yval", @"", System.Xml.XmlConvert.ToString(o.YCoordinate));
+            WriteAttribute(@"Height", @"", System.Xml.XmlConvert.ToString(o.Height));
+            WriteAttribute(@"Width", @"", System.Xml.XmlConvert.ToString(o.Width));
+            WriteAttribute(@"dockxval", @"", System.Xml.XmlConvert.ToString(o.DockColumn));
+            WriteAttribute(@"dockyval", @"", System.Xml.XmlConvert.ToString(o.DockRow));
+            WriteAttribute(@"dockwidth", @"", System.Xml.XmlConvert.ToString(o.DockWidth));
+            WriteAttribute(@"dockheight", @"", System.Xml.XmlConvert.ToString(o.DockHeight));
+            WriteAttribute(@"DefaultGroup", @"", o.DefaultGroup);
+            WriteAttribute(@"ClassName", @"", o.ClassName);
+            WriteAttribute(@"CommandName", @"", o.CommandName);
+            WriteAttribute(@"CommandPosition", @"", System.Xml.XmlConvert.ToString((double)o.CommandPosition));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
             WriteEndElement(o);
         }
 
         private void Write_WSPanelRoot(string n, string ns, Autodesk.AutoCAD.Customization.WorkspacePanelCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -675,14 +675,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WSPanelRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.WorkspacePanel panel in ((Autodesk.AutoCAD.Customization.WorkspacePanelCollection)o)) {
-        Write_WSPanel(@"WSPanel", null, ((Autodesk.AutoCAD.Customization.WorkspacePanel)panel), false, false);
+    foreach(Autodesk.AutoCAD.Customization.WorkspacePanel panel in o) {
+        Write_WSPanel(@"WSPanel", null, panel, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write_WSPanel(string n, string ns, Autodesk.AutoCAD.Customization.WorkspacePanel  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -696,11 +696,11 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"WSPanel", null);
-            WriteAttribute(@"MenuGroup", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspacePanel)o).MenuGroup));
-            WriteAttribute(@"pUID", @"", ((string)((Autodesk.AutoCAD.Customization.WorkspacePanel)o).PanelID));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
+            WriteAttribute(@"MenuGroup", @"", o.MenuGroup);
+            WriteAttribute(@"pUID", @"", o.PanelID);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
             WriteEndElement(o);
         }
 
@@ -760,7 +760,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write23_MenuGroup(string n, string ns, Autodesk.AutoCAD.Customization.MenuGroup  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -774,23 +774,23 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"MenuGroup", null);
-            WriteAttribute(@"Name", @"", ((string)(o.Name)));
+            WriteAttribute(@"Name", @"", o.Name);
             if (o.DisplayName != null) {
             WriteAttribute(@"DisplayName", @"", o.DisplayName);
             }
-    MacroGroupCollection macroGroups = (MacroGroupCollection)o.MacroGroups;
-    if (((Autodesk.AutoCAD.Customization.MacroGroupCollection)macroGroups) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.MacroGroupCollection)macroGroups).Count; ia ++) {
-            Autodesk.AutoCAD.Customization.MacroGroup macroGroup = (Autodesk.AutoCAD.Customization.MacroGroup)((Autodesk.AutoCAD.Customization.MacroGroupCollection)macroGroups)[ia];
-            Write24_MacroGroup(@"MacroGroup", null, ((Autodesk.AutoCAD.Customization.MacroGroup)(macroGroup)), false, false);
+    MacroGroupCollection macroGroups = o.MacroGroups;
+    if (macroGroups != null) {
+        for (int ia = 0; ia < macroGroups.Count; ia ++) {
+            Autodesk.AutoCAD.Customization.MacroGroup macroGroup = macroGroups[ia];
+            Write24_MacroGroup(@"MacroGroup", null, macroGroup, false, false);
                }
     }
-    Write29_MenuRoot(@"MenuRoot", null, ((Autodesk.AutoCAD.Customization.MenuGroup)(o)), false, false);
+    Write29_MenuRoot(@"MenuRoot", null, o, false, false);
             WriteEndElement(o);
         }
 
         private void Write24_MacroGroup(string n, string ns, Autodesk.AutoCAD.Customization.MacroGroup  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -804,20 +804,20 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"MacroGroup", null);
-            WriteAttribute(@"Name", @"", ((string)(o.Name)));
-            WriteAttribute(@"Citizen", @"", ((string)(o.Citizen)));
-    MenuMacroCollection menuMacros = (MenuMacroCollection)o.MenuMacros;
-    if (((Autodesk.AutoCAD.Customization.MenuMacroCollection)menuMacros) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.MenuMacroCollection)menuMacros).Count; ia ++) {
-            Autodesk.AutoCAD.Customization.MenuMacro menuMacro = (Autodesk.AutoCAD.Customization.MenuMacro)((Autodesk.AutoCAD.Customization.MenuMacroCollection)menuMacros)[ia];
-            Write25_MenuMacro(@"MenuMacro", null, ((Autodesk.AutoCAD.Customization.MenuMacro)(menuMacro)), false, false);
+            WriteAttribute(@"Name", @"", o.Name);
+            WriteAttribute(@"Citizen", @"", o.Citizen);
+    MenuMacroCollection menuMacros = o.MenuMacros;
+    if (menuMacros != null) {
+        for (int ia = 0; ia < menuMacros.Count; ia ++) {
+            Autodesk.AutoCAD.Customization.MenuMacro menuMacro = menuMacros[ia];
+            Write25_MenuMacro(@"MenuMacro", null, menuMacro, false, false);
                }
     }
             WriteEndElement(o);
         }
 
         private void Write25_MenuMacro(string n, string ns, Autodesk.AutoCAD.Customization.MenuMacro  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -831,21 +831,21 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"MenuMacro", null);
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    MacroCollection macros = (MacroCollection)o.Macros;
-    if (((Autodesk.AutoCAD.Customization.MacroCollection)macros) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.MacroCollection)macros).Count; ia ++) {
-            Autodesk.AutoCAD.Customization.Macro macro = (Autodesk.AutoCAD.Customization.Macro)((Autodesk.AutoCAD.Customization.MacroCollection)macros)[ia];
-            Write26_Macro(@"Macro", null, ((Autodesk.AutoCAD.Customization.Macro)(macro)), false, false);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    MacroCollection macros = o.Macros;
+    if (macros != null) {
+        for (int ia = 0; ia < macros.Count; ia ++) {
+            Autodesk.AutoCAD.Customization.Macro macro = macros[ia];
+            Write26_Macro(@"Macro", null, macro, false, false);
                }
     }
             WriteEndElement(o);
         }
 
         private void Write26_Macro(string n, string ns, Autodesk.AutoCAD.Customization.Macro  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -859,24 +859,24 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"Macro", null);
-            WriteAttribute(@"type", @"", Write28_MacroType(((Autodesk.AutoCAD.Customization.MacroType)o.type)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    System.Collections.Specialized.StringCollection tags = (System.Collections.Specialized.StringCollection)o.Tags;
-    if (((System.Collections.Specialized.StringCollection)tags) != null) {
-        for (int ia = 0; ia < ((System.Collections.Specialized.StringCollection)tags).Count; ia ++) {
-            string tag = ((System.Collections.Specialized.StringCollection)tags)[ia];
+            WriteAttribute(@"type", @"", Write28_MacroType(o.type));
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    System.Collections.Specialized.StringCollection tags = o.Tags;
+    if (tags != null) {
+        for (int ia = 0; ia < tags.Count; ia ++) {
+            string tag = tags[ia];
             WriteElementString(@"Tags", null, tag);
                }
     }
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-            WriteElementString(@"Command", null, ((string)(o.Command)));
-            Write11_XlateString(@"HelpString", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedHelpString)), false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+            WriteElementString(@"Command", null, o.Command);
+            Write11_XlateString(@"HelpString", null, o.SerializedHelpString, false, false);
 
             WriteImage("SmallImage", null, o.SmallImage, false, false);
             WriteImage("LargeImage", null, o.LargeImage, false, false);
 
-            Write11_XlateString(@"CLICommand", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedCLICommand)), false, false);
+            Write11_XlateString(@"CLICommand", null, o.SerializedCLICommand, false, false);
             Write_ToolTip(@"ToolTip", null, o.ToolTip, false, false);
             WriteEndElement(o);
         }
@@ -893,7 +893,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write_ToolTip(string n, string ns, Autodesk.AutoCAD.Customization.ToolTip  tooltip, bool isNullable, bool needType) {
-            if ((object) tooltip == null) {
+            if (tooltip == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -931,7 +931,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write_ExtendedContent(string n, string ns, Autodesk.AutoCAD.Customization.ToolTipContent  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -945,8 +945,8 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns);
             if (needType) WriteXsiType(@"ExtendedContent", null);
-            WriteAttribute(@"UriSource", @"", ((string)(o.UriSource)));
-            WriteAttribute(@"SourceKey", @"", ((string)(o.SourceKey)));         
+            WriteAttribute(@"UriSource", @"", o.UriSource);
+            WriteAttribute(@"SourceKey", @"", o.SourceKey);         
             WriteEndElement();
         }
 
@@ -973,7 +973,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write29_MenuRoot(string n, string ns, Autodesk.AutoCAD.Customization.MenuGroup  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -987,25 +987,25 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns);
             if (needType) WriteXsiType(@"MenuRoot", null);
-    Write30_AcceleratorRoot(@"AcceleratorRoot", null, ((Autodesk.AutoCAD.Customization.AcceleratorCollection)(o.Accelerators)), false, false);
-    Write37_OverrideRoot(@"OverrideRoot", null, ((Autodesk.AutoCAD.Customization.TemporaryOverrideCollection)(o.TemporaryOverrides)), false, false);
-    Write41_ButtonRoot(@"MouseButtonRoot", null, ((Autodesk.AutoCAD.Customization.MouseButtonGroupCollection)(o.MouseButtons)), false, false);
-    Write41_ButtonRoot(@"DigitizerButtonRoot", null, ((Autodesk.AutoCAD.Customization.DigitizerButtonGroupCollection)(o.DigitizerButtons)), false, false);
-    Write44_PopMenuRoot(@"PopMenuRoot", null, ((Autodesk.AutoCAD.Customization.PopMenuCollection)(o.PopMenus)), false, false);
-    Write48_ToolbarRoot(@"ToolbarRoot", null, ((Autodesk.AutoCAD.Customization.ToolbarCollection)(o.Toolbars)), false, false);
-    Write55_ScreenMenuRoot(@"ScreenMenuRoot", null, ((Autodesk.AutoCAD.Customization.ScreenMenuCollection)(o.ScreenMenus)), false, false);
-    Write58_ImageMenuRoot(@"ImageMenuRoot", null, ((Autodesk.AutoCAD.Customization.ImageMenuCollection)(o.ImageMenus)), false, false);
-    Write61_TabletMenuRoot(@"TabletMenuRoot", null, ((Autodesk.AutoCAD.Customization.TabletMenuCollection)(o.TabletMenus)), false, false);
-    Write_DoubleClickRoot(@"DoubleClickRoot", null, ((Autodesk.AutoCAD.Customization.DoubleClickCollection)(o.DoubleClickActions)), false, false);
-    Write_ToolPanelRoot(@"ToolPanelRoot", null, ((Autodesk.AutoCAD.Customization.ToolPanelCollection)(o.ToolPanels)), false, false);
-    Write_PanelSetRoot(@"PanelSetRoot", null, ((Autodesk.AutoCAD.Customization.PanelSetCollection)(o.PanelSets)), false, false);
-    Write_QuickPropertiesRoot(@"QuickPropertiesRoot", null, ((Autodesk.AutoCAD.Customization.ObjectTypeCollection)(o.ObjectTypes)), false, false);
-    Write_QuickPropertiesRoot(@"RolloverTooltipRoot", null, ((Autodesk.AutoCAD.Customization.ObjectTypeCollection)(o.RolloverTooltipObjectTypes)), false, false);
+    Write30_AcceleratorRoot(@"AcceleratorRoot", null, o.Accelerators, false, false);
+    Write37_OverrideRoot(@"OverrideRoot", null, o.TemporaryOverrides, false, false);
+    Write41_ButtonRoot(@"MouseButtonRoot", null, o.MouseButtons, false, false);
+    Write41_ButtonRoot(@"DigitizerButtonRoot", null, o.DigitizerButtons, false, false);
+    Write44_PopMenuRoot(@"PopMenuRoot", null, o.PopMenus, false, false);
+    Write48_ToolbarRoot(@"ToolbarRoot", null, o.Toolbars, false, false);
+    Write55_ScreenMenuRoot(@"ScreenMenuRoot", null, o.ScreenMenus, false, false);
+    Write58_ImageMenuRoot(@"ImageMenuRoot", null, o.ImageMenus, false, false);
+    Write61_TabletMenuRoot(@"TabletMenuRoot", null, o.TabletMenus, false, false);
+    Write_DoubleClickRoot(@"DoubleClickRoot", null, o.DoubleClickActions, false, false);
+    Write_ToolPanelRoot(@"ToolPanelRoot", null, o.ToolPanels, false, false);
+    Write_PanelSetRoot(@"PanelSetRoot", null, o.PanelSets, false, false);
+    Write_QuickPropertiesRoot(@"QuickPropertiesRoot", null, o.ObjectTypes, false, false);
+    Write_QuickPropertiesRoot(@"RolloverTooltipRoot", null, o.RolloverTooltipObjectTypes, false, false);
 
     Write_Ribbon(o);
 
-    if (((Autodesk.AutoCAD.Customization.MenuGroup)o).LspFiles != null) {
-        foreach(string lspFile in ((Autodesk.AutoCAD.Customization.MenuGroup)o).LspFiles) {
+    if (o.LspFiles != null) {
+        foreach(string lspFile in o.LspFiles) {
             WriteElementString(@"LSPFile", null, lspFile);
         }
     }
@@ -1013,7 +1013,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write30_AcceleratorRoot(string n, string ns, Autodesk.AutoCAD.Customization.AcceleratorCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1028,15 +1028,15 @@ namespace Autodesk.AutoCAD.Customization {
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"AcceleratorRoot", null);
     if (o != null) {
-        foreach(Autodesk.AutoCAD.Customization.MenuAccelerator accelerator in ((Autodesk.AutoCAD.Customization.AcceleratorCollection)o)) {
-            Write31_MenuAccelerator(@"MenuAccelerator", null, ((Autodesk.AutoCAD.Customization.MenuAccelerator)accelerator), false, false);
+        foreach(Autodesk.AutoCAD.Customization.MenuAccelerator accelerator in o) {
+            Write31_MenuAccelerator(@"MenuAccelerator", null, accelerator, false, false);
                         }
     }
             WriteEndElement(o);
         }
 
         private void Write31_MenuAccelerator(string n, string ns, Autodesk.AutoCAD.Customization.MenuAccelerator  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1050,15 +1050,15 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"MenuAccelerator", null);
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    Write32_Accelerator(@"Accelerator", null, ((Autodesk.AutoCAD.Customization.MenuAccelerator)(o)), false, false);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    Write32_Accelerator(@"Accelerator", null, o, false, false);
             WriteEndElement(o);
         }
 
         private void Write32_Accelerator(string n, string ns, Autodesk.AutoCAD.Customization.MenuAccelerator  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1072,13 +1072,13 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns);
             if (needType) WriteXsiType(@"Accelerator", null);
-            Write33_AccelKeyCombo(@"KeyCombo", null, ((Autodesk.AutoCAD.Customization.AcceleratorKeyCombo)(o.KeyCombo)), false, false);
-    WriteMacroID(((Autodesk.AutoCAD.Customization.MenuAccelerator)o).MacroID);
+            Write33_AccelKeyCombo(@"KeyCombo", null, o.KeyCombo, false, false);
+    WriteMacroID(o.MacroID);
             WriteEndElement();
         }
 
         private void Write33_AccelKeyCombo(string n, string ns, Autodesk.AutoCAD.Customization.AcceleratorKeyCombo  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1092,10 +1092,10 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"AccelKeyCombo", null);
-            WriteAttribute(@"accKeys", @"", Write34_AccelKeys(((Autodesk.AutoCAD.Customization.AcceleratorKey)o.ModifierKey)));
-            WriteAttribute(@"AccelChar", @"", ((string)(o.AcceleratorCharacter)));
-            WriteAttribute(@"VirtualChar", @"", ((string)(o.VirtualCharacter)));
-            WriteAttribute(@"bUseVirtual", @"", System.Xml.XmlConvert.ToString((bool)o.bUseVirtual));
+            WriteAttribute(@"accKeys", @"", Write34_AccelKeys(o.ModifierKey));
+            WriteAttribute(@"AccelChar", @"", o.AcceleratorCharacter);
+            WriteAttribute(@"VirtualChar", @"", o.VirtualCharacter);
+            WriteAttribute(@"bUseVirtual", @"", System.Xml.XmlConvert.ToString(o.bUseVirtual));
             WriteEndElement(o);
         }
 
@@ -1133,7 +1133,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write37_OverrideRoot(string n, string ns, Autodesk.AutoCAD.Customization.TemporaryOverrideCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1148,15 +1148,15 @@ namespace Autodesk.AutoCAD.Customization {
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"OverrideRoot", null);
     if (o != null) {
-        foreach(Autodesk.AutoCAD.Customization.TemporaryOverride tempOverride in ((Autodesk.AutoCAD.Customization.TemporaryOverrideCollection)o)) {
-            Write38_Override(@"Override", null, ((Autodesk.AutoCAD.Customization.TemporaryOverride)tempOverride), false, false);
+        foreach(Autodesk.AutoCAD.Customization.TemporaryOverride tempOverride in o) {
+            Write38_Override(@"Override", null, tempOverride, false, false);
                         }
     }
             WriteEndElement(o);
         }
 
         private void Write38_Override(string n, string ns, Autodesk.AutoCAD.Customization.TemporaryOverride  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1170,19 +1170,19 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"Override", null);
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write39_OverrideKey(@"Key", null, ((Autodesk.AutoCAD.Customization.OverrideKey)(o.Key)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-            Write40_OverrideItem(@"OverrideItem", null, ((Autodesk.AutoCAD.Customization.OverrideItem)(o.DownOverride)), false, false);
-            Write40_OverrideItem(@"OverrideItem", null, ((Autodesk.AutoCAD.Customization.OverrideItem)(o.UpOverride)), false, false);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write39_OverrideKey(@"Key", null, o.Key, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+            Write40_OverrideItem(@"OverrideItem", null, o.DownOverride, false, false);
+            Write40_OverrideItem(@"OverrideItem", null, o.UpOverride, false, false);
             WriteEndElement(o);
         }
 
         private void Write39_OverrideKey(string n, string ns, Autodesk.AutoCAD.Customization.OverrideKey  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1196,12 +1196,12 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"OverrideKey", null);
-            WriteAttribute(@"Code", @"", ((string)(o.Code)));
+            WriteAttribute(@"Code", @"", o.Code);
             WriteEndElement(o);
         }
 
         private void Write40_OverrideItem(string n, string ns, Autodesk.AutoCAD.Customization.OverrideItem  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1215,13 +1215,13 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"OverrideItem", null);
-            WriteAttribute(@"KeyState", @"", ((string)((Autodesk.AutoCAD.Customization.OverrideItem)o).SerializedKeyState));
-    WriteMacroID(((Autodesk.AutoCAD.Customization.OverrideItem)o).MacroID);
+            WriteAttribute(@"KeyState", @"", o.SerializedKeyState);
+    WriteMacroID(o.MacroID);
             WriteEndElement(o);
         }
 
         private void Write41_ButtonRoot(string n, string ns, Autodesk.AutoCAD.Customization.ButtonGroupCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1236,15 +1236,15 @@ namespace Autodesk.AutoCAD.Customization {
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ButtonRoot", null);
     if (o != null) {
-        foreach(Autodesk.AutoCAD.Customization.ButtonGroup buttonGroup in ((Autodesk.AutoCAD.Customization.ButtonGroupCollection)o)) {
-            Write42_ButtonGroup(@"ButtonGroup", null, ((Autodesk.AutoCAD.Customization.ButtonGroup)buttonGroup), false, false);
+        foreach(Autodesk.AutoCAD.Customization.ButtonGroup buttonGroup in o) {
+            Write42_ButtonGroup(@"ButtonGroup", null, buttonGroup, false, false);
                         }
     }
             WriteEndElement(o);
         }
 
         private void Write42_ButtonGroup(string n, string ns, Autodesk.AutoCAD.Customization.ButtonGroup  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1258,24 +1258,24 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ButtonGroup", null);
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    if (((Autodesk.AutoCAD.Customization.ButtonGroup)o).Aliases != null) {
-        foreach(string alias in ((Autodesk.AutoCAD.Customization.ButtonGroup)o).Aliases) {
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    if (o.Aliases != null) {
+        foreach(string alias in o.Aliases) {
             WriteElementString(@"Alias", null, alias);
         }
     }
-    if (((Autodesk.AutoCAD.Customization.ButtonGroup)o).ButtonItems != null) {
-        foreach(Autodesk.AutoCAD.Customization.ButtonItem buttonItem in ((Autodesk.AutoCAD.Customization.ButtonGroup)o).ButtonItems) {
-            Write43_ButtonItem(@"ButtonItem", null, ((Autodesk.AutoCAD.Customization.ButtonItem)buttonItem), false, false);
+    if (o.ButtonItems != null) {
+        foreach(Autodesk.AutoCAD.Customization.ButtonItem buttonItem in o.ButtonItems) {
+            Write43_ButtonItem(@"ButtonItem", null, buttonItem, false, false);
         }
     }
             WriteEndElement(o);
         }
 
         private void Write43_ButtonItem(string n, string ns, Autodesk.AutoCAD.Customization.ButtonItem  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1289,16 +1289,16 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ButtonItem", null);
-            WriteAttribute(@"BlankLine", @"", System.Xml.XmlConvert.ToString((bool)o.BlankLine));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    WriteMacroID(((Autodesk.AutoCAD.Customization.ButtonItem)o).MacroID);
+            WriteAttribute(@"BlankLine", @"", System.Xml.XmlConvert.ToString(o.BlankLine));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    WriteMacroID(o.MacroID);
             WriteEndElement(o);
         }
 
         private void Write44_PopMenuRoot(string n, string ns, Autodesk.AutoCAD.Customization.PopMenuCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1312,14 +1312,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"PopMenuRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.PopMenu popMenu in ((Autodesk.AutoCAD.Customization.PopMenuCollection)o)) {
-        Write45_PopMenu(@"PopMenu", null, ((Autodesk.AutoCAD.Customization.PopMenu)popMenu), false, false);
+    foreach(Autodesk.AutoCAD.Customization.PopMenu popMenu in o) {
+        Write45_PopMenu(@"PopMenu", null, popMenu, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write45_PopMenu(string n, string ns, Autodesk.AutoCAD.Customization.PopMenu  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1333,23 +1333,23 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"PopMenu", null);
-            WriteAttribute(@"hasDiesel", @"", System.Xml.XmlConvert.ToString((bool)o.HasDiesel));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    AliasCollection aliases = (AliasCollection)o.Aliases;
-    if (((Autodesk.AutoCAD.Customization.AliasCollection)aliases) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.AliasCollection)aliases).Count; ia ++) {
-            string alias = ((Autodesk.AutoCAD.Customization.AliasCollection)aliases)[ia];
+            WriteAttribute(@"hasDiesel", @"", System.Xml.XmlConvert.ToString(o.HasDiesel));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    AliasCollection aliases = o.Aliases;
+    if (aliases != null) {
+        for (int ia = 0; ia < aliases.Count; ia ++) {
+            string alias = aliases[ia];
             WriteElementString(@"Alias", null, alias);
                }
     }
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-    PopMenuItemCollection items = (PopMenuItemCollection)o.PopMenuItems;
-    if (((Autodesk.AutoCAD.Customization.PopMenuItemCollection)items) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.PopMenuItemCollection)items).Count; ia ++) {
-            object item = ((Autodesk.AutoCAD.Customization.PopMenuItemCollection)items)[ia];
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+    PopMenuItemCollection items = o.PopMenuItems;
+    if (items != null) {
+        for (int ia = 0; ia < items.Count; ia ++) {
+            object item = items[ia];
             if (item is Autodesk.AutoCAD.Customization.PopMenuItem) {
                 Write46_PopMenuItem(@"PopMenuItem", null, ((Autodesk.AutoCAD.Customization.PopMenuItem)item), false, false);
                     continue;
@@ -1366,7 +1366,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write46_PopMenuItem(string n, string ns, Autodesk.AutoCAD.Customization.PopMenuItem  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1380,19 +1380,19 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"PopMenuItem", null);
-            WriteAttribute(@"IsSeparator", @"", System.Xml.XmlConvert.ToString((bool)o.IsSeparator));
-            WriteAttribute(@"hasDiesel", @"", System.Xml.XmlConvert.ToString((bool)o.HasDiesel));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            WriteAttribute(@"Loader", @"", ((string)(o.Loader)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            WriteMM_XlateStringRef(@"NameRef", null, ((Autodesk.AutoCAD.Customization.XlateStringRef)(o.SerializedNameRef)), false, false);
-    WriteMacroID(((Autodesk.AutoCAD.Customization.PopMenuItem)o).MacroID);
+            WriteAttribute(@"IsSeparator", @"", System.Xml.XmlConvert.ToString(o.IsSeparator));
+            WriteAttribute(@"hasDiesel", @"", System.Xml.XmlConvert.ToString(o.HasDiesel));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            WriteAttribute(@"Loader", @"", o.Loader);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            WriteMM_XlateStringRef(@"NameRef", null, o.SerializedNameRef, false, false);
+    WriteMacroID(o.MacroID);
             WriteEndElement(o);
         }
 
         private void WriteMM_XlateStringRef(string n, string ns, Autodesk.AutoCAD.Customization.XlateStringRef  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1406,14 +1406,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"XlateStringRef", null);
-            WriteAttribute(@"UID", @"", ((string)(o.UID)));
-            WriteAttribute(@"xlate", @"", System.Xml.XmlConvert.ToString((bool)o.xlate));
-    WriteValue(((Autodesk.AutoCAD.Customization.XlateStringRef)o).Text);
+            WriteAttribute(@"UID", @"", o.UID);
+            WriteAttribute(@"xlate", @"", System.Xml.XmlConvert.ToString(o.xlate));
+    WriteValue(o.Text);
             WriteEndElement(o);
         }
 
         private void Write47_PopMenuRef(string n, string ns, Autodesk.AutoCAD.Customization.PopMenuRef  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1427,15 +1427,15 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"PopMenuRef", null);
-            WriteAttribute(@"pUID", @"", ((string)((Autodesk.AutoCAD.Customization.PopMenuRef)o).MenuReference));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
+            WriteAttribute(@"pUID", @"", o.MenuReference);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
             WriteEndElement(o);
         }
 
         private void Write_ToolPanelRoot(string n, string ns, Autodesk.AutoCAD.Customization.ToolPanelCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1449,14 +1449,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ToolPanelRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.ToolPanel toolPanel in ((Autodesk.AutoCAD.Customization.ToolPanelCollection)o)) {
-        Write_ToolPanel(@"ToolPanel", null, ((Autodesk.AutoCAD.Customization.ToolPanel)toolPanel), false, false);
+    foreach(Autodesk.AutoCAD.Customization.ToolPanel toolPanel in o) {
+        Write_ToolPanel(@"ToolPanel", null, toolPanel, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write_PanelSetRoot(string n, string ns, Autodesk.AutoCAD.Customization.PanelSetCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1470,14 +1470,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"PanelSetRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.PanelSet panelSet in ((Autodesk.AutoCAD.Customization.PanelSetCollection)o)) {
-        Write_PanelSet(@"PanelSet", null, ((Autodesk.AutoCAD.Customization.PanelSet)panelSet), false, false);
+    foreach(Autodesk.AutoCAD.Customization.PanelSet panelSet in o) {
+        Write_PanelSet(@"PanelSet", null, panelSet, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write_PanelSet(string n, string ns, Autodesk.AutoCAD.Customization.PanelSet  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1491,15 +1491,15 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"PanelSet", null);
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-    foreach(Autodesk.AutoCAD.Customization.Panel panel in ((Autodesk.AutoCAD.Customization.PanelSet)o).Panels) {
-        Write_Panel(@"Panel", null, ((Autodesk.AutoCAD.Customization.Panel)panel), false, false);
+            WriteAttribute(@"UID", @"", o.ElementID);
+    foreach(Autodesk.AutoCAD.Customization.Panel panel in o.Panels) {
+        Write_Panel(@"Panel", null, panel, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write_Panel(string n, string ns, Autodesk.AutoCAD.Customization.Panel  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1513,26 +1513,26 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"Panel", null);
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-    if (((Autodesk.AutoCAD.Customization.Panel)o).Aliases != null) {
-        for (ulong ia = 0; ia < (ulong)((Autodesk.AutoCAD.Customization.Panel)o).Aliases.Count; ia ++) {
-            WriteElementString(@"Alias", null, ((Autodesk.AutoCAD.Customization.Panel)o).Aliases[((int)(ia))]);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+    if (o.Aliases != null) {
+        for (ulong ia = 0; ia < (ulong)o.Aliases.Count; ia ++) {
+            WriteElementString(@"Alias", null, o.Aliases[((int)(ia))]);
                }
     }
     WriteImage("SmallImage", null, o.SmallImage, false, false);
     WriteImage("LargeImage", null, o.LargeImage, false, false);
 
-    Write_PanelRef(@"PanelItemRef", null, ((Autodesk.AutoCAD.Customization.ToolPanelRef)(o.UpperPanel)), false, false);
-    Write_PanelRef(@"PanelItemRef", null, ((Autodesk.AutoCAD.Customization.ToolPanelRef)(o.LowerPanel)), false, false);
+    Write_PanelRef(@"PanelItemRef", null, o.UpperPanel, false, false);
+    Write_PanelRef(@"PanelItemRef", null, o.LowerPanel, false, false);
             WriteEndElement(o);
         }
 
         private void Write_PanelRef(string n, string ns, Autodesk.AutoCAD.Customization.ToolPanelRef  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1546,14 +1546,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"PanelItemRef", null);
-            WriteAttribute(@"UID", @"", ((string)((Autodesk.AutoCAD.Customization.ToolPanelRef)o).PanelReference));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
+            WriteAttribute(@"UID", @"", o.PanelReference);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
             WriteEndElement(o);
         }
 
         private void Write_ToolPanel(string n, string ns, Autodesk.AutoCAD.Customization.ToolPanel  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1567,20 +1567,20 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ToolPanel", null);
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    if (((Autodesk.AutoCAD.Customization.ToolPanel)o).Aliases != null) {
-        for (ulong ia = 0; ia < (ulong)((Autodesk.AutoCAD.Customization.ToolPanel)o).Aliases.Count; ia ++) {
-            WriteElementString(@"Alias", null, ((Autodesk.AutoCAD.Customization.ToolPanel)o).Aliases[((int)(ia))]);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    if (o.Aliases != null) {
+        for (ulong ia = 0; ia < (ulong)o.Aliases.Count; ia ++) {
+            WriteElementString(@"Alias", null, o.Aliases[((int)(ia))]);
                }
     }
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-    ToolbarItemCollection toolbarItems = (ToolbarItemCollection)o.ToolbarItems;
-    if (((Autodesk.AutoCAD.Customization.ToolbarItemCollection)toolbarItems) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.ToolbarItemCollection)toolbarItems).Count; ia ++) {
-            object item = ((Autodesk.AutoCAD.Customization.ToolbarItemCollection)toolbarItems)[ia];
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+    ToolbarItemCollection toolbarItems = o.ToolbarItems;
+    if (toolbarItems != null) {
+        for (int ia = 0; ia < toolbarItems.Count; ia ++) {
+            object item = toolbarItems[ia];
             if (item is Autodesk.AutoCAD.Customization.ToolbarFlyout) {
                 Write52_ToolbarFlyout(@"ToolbarFlyout", null, ((Autodesk.AutoCAD.Customization.ToolbarFlyout)item), false, false);
                     continue;
@@ -1602,7 +1602,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write48_ToolbarRoot(string n, string ns, Autodesk.AutoCAD.Customization.ToolbarCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1616,14 +1616,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ToolbarRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.Toolbar toolbar in ((Autodesk.AutoCAD.Customization.ToolbarCollection)o)) {
-        Write49_Toolbar(@"Toolbar", null, ((Autodesk.AutoCAD.Customization.Toolbar)toolbar), false, false);
+    foreach(Autodesk.AutoCAD.Customization.Toolbar toolbar in o) {
+        Write49_Toolbar(@"Toolbar", null, toolbar, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write49_Toolbar(string n, string ns, Autodesk.AutoCAD.Customization.Toolbar  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1637,25 +1637,25 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"Toolbar", null);
-            WriteAttribute(@"ToolbarOrient", @"", Write17_ToolbarOrient(((Autodesk.AutoCAD.Customization.ToolbarOrient)o.ToolbarOrient)));
-            WriteAttribute(@"ToolbarVisible", @"", Write54_ToolbarVisible(((Autodesk.AutoCAD.Customization.ToolbarVisible)o.ToolbarVisible)));
-            WriteAttribute(@"xval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.Toolbar)o).XCoordinate));
-            WriteAttribute(@"yval", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.Toolbar)o).YCoordinate));
-            WriteAttribute(@"rows", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.Toolbar)o).Rows));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    if (((Autodesk.AutoCAD.Customization.Toolbar)o).Aliases != null) {
-        for (ulong ia = 0; ia < (ulong)((Autodesk.AutoCAD.Customization.Toolbar)o).Aliases.Count; ia ++) {
-            WriteElementString(@"Alias", null, ((Autodesk.AutoCAD.Customization.Toolbar)o).Aliases[((int)(ia))]);
+            WriteAttribute(@"ToolbarOrient", @"", Write17_ToolbarOrient(o.ToolbarOrient));
+            WriteAttribute(@"ToolbarVisible", @"", Write54_ToolbarVisible(o.ToolbarVisible));
+            WriteAttribute(@"xval", @"", System.Xml.XmlConvert.ToString(o.XCoordinate));
+            WriteAttribute(@"yval", @"", System.Xml.XmlConvert.ToString(o.YCoordinate));
+            WriteAttribute(@"rows", @"", System.Xml.XmlConvert.ToString(o.Rows));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    if (o.Aliases != null) {
+        for (ulong ia = 0; ia < (ulong)o.Aliases.Count; ia ++) {
+            WriteElementString(@"Alias", null, o.Aliases[((int)(ia))]);
                }
     }
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-    ToolbarItemCollection toolbarItems = (ToolbarItemCollection)o.ToolbarItems;
-    if (((Autodesk.AutoCAD.Customization.ToolbarItemCollection)toolbarItems) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.ToolbarItemCollection)toolbarItems).Count; ia ++) {
-            object item = ((Autodesk.AutoCAD.Customization.ToolbarItemCollection)toolbarItems)[ia];
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+    ToolbarItemCollection toolbarItems = o.ToolbarItems;
+    if (toolbarItems != null) {
+        for (int ia = 0; ia < toolbarItems.Count; ia ++) {
+            object item = toolbarItems[ia];
             if (item is Autodesk.AutoCAD.Customization.ToolbarFlyout) {
                 Write52_ToolbarFlyout(@"ToolbarFlyout", null, ((Autodesk.AutoCAD.Customization.ToolbarFlyout)item), false, false);
                     continue;
@@ -1677,7 +1677,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write50_ToolbarControl(string n, string ns, Autodesk.AutoCAD.Customization.ToolbarControl  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1691,11 +1691,11 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ToolbarControl", null);
-            WriteAttribute(@"Control", @"", Write51_ControlType(((Autodesk.AutoCAD.Customization.ControlType)o.ControlType), ((Autodesk.AutoCAD.Customization.ToolbarControl)o).CustomControlName));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            WriteAttribute(@"Loader", @"", ((string)(o.Loader)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
+            WriteAttribute(@"Control", @"", Write51_ControlType(o.ControlType, o.CustomControlName));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            WriteAttribute(@"Loader", @"", o.Loader);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
             WriteEndElement(o);
         }
 
@@ -1756,7 +1756,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write52_ToolbarFlyout(string n, string ns, Autodesk.AutoCAD.Customization.ToolbarFlyout  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1770,21 +1770,21 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ToolbarFlyout", null);
-            WriteAttribute(@"UseOwnIcon", @"", System.Xml.XmlConvert.ToString((bool)o.UseOwnIcon));
-            WriteAttribute(@"pTargetAlias", @"", ((string)((Autodesk.AutoCAD.Customization.ToolbarFlyout)o).ToolbarReference));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            WriteAttribute(@"Loader", @"", ((string)(o.Loader)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"FlyoutName", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedFlyoutName)), false, false);
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
+            WriteAttribute(@"UseOwnIcon", @"", System.Xml.XmlConvert.ToString(o.UseOwnIcon));
+            WriteAttribute(@"pTargetAlias", @"", o.ToolbarReference);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            WriteAttribute(@"Loader", @"", o.Loader);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"FlyoutName", null, o.SerializedFlyoutName, false, false);
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
     WriteImage("SmallImage", null, o.SmallImage, false, false);
     WriteImage("LargeImage", null, o.LargeImage, false, false);
             WriteEndElement(o);
         }
 
         private void Write53_ToolbarButton(string n, string ns, Autodesk.AutoCAD.Customization.ToolbarButton  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1799,19 +1799,19 @@ namespace Autodesk.AutoCAD.Customization {
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ToolbarButton", null);
     if (o.IsRowBreak) {
-            WriteAttribute(@"IsRowBreak", @"", System.Xml.XmlConvert.ToString((bool)o.IsRowBreak));
+            WriteAttribute(@"IsRowBreak", @"", System.Xml.XmlConvert.ToString(o.IsRowBreak));
     } else {
-            WriteAttribute(@"IsSeparator", @"", System.Xml.XmlConvert.ToString((bool)o.IsSeparator));
+            WriteAttribute(@"IsSeparator", @"", System.Xml.XmlConvert.ToString(o.IsSeparator));
             if (o.IsSeparator && !o.DrawSeparator) {
-            WriteAttribute(@"DrawSeparator", @"", System.Xml.XmlConvert.ToString((bool)o.DrawSeparator));
+            WriteAttribute(@"DrawSeparator", @"", System.Xml.XmlConvert.ToString(o.DrawSeparator));
             }
     }
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            WriteAttribute(@"Loader", @"", ((string)(o.Loader)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-    WriteMacroID(((Autodesk.AutoCAD.Customization.ToolbarButton)o).MacroID);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            WriteAttribute(@"Loader", @"", o.Loader);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+    WriteMacroID(o.MacroID);
             WriteEndElement(o);
         }
 
@@ -1826,7 +1826,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write55_ScreenMenuRoot(string n, string ns, Autodesk.AutoCAD.Customization.ScreenMenuCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1840,14 +1840,14 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ScreenMenuRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.ScreenMenu screenMenu in ((Autodesk.AutoCAD.Customization.ScreenMenuCollection)o)) {
-        Write56_ScreenMenu(@"ScreenMenu", null, ((Autodesk.AutoCAD.Customization.ScreenMenu)screenMenu), false, false);
+    foreach(Autodesk.AutoCAD.Customization.ScreenMenu screenMenu in o) {
+        Write56_ScreenMenu(@"ScreenMenu", null, screenMenu, false, false);
     }
             WriteEndElement(o);
         }
 
         private void Write56_ScreenMenu(string n, string ns, Autodesk.AutoCAD.Customization.ScreenMenu  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1861,31 +1861,31 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ScreenMenu", null);
-            WriteAttribute(@"StartLine", @"", System.Xml.XmlConvert.ToString((uint)((Autodesk.AutoCAD.Customization.ScreenMenu)o).StartLine));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    AliasCollection aliases = (AliasCollection)o.Aliases;
-    if (((Autodesk.AutoCAD.Customization.AliasCollection)aliases) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.AliasCollection)aliases).Count; ia ++) {
-            string alias = ((Autodesk.AutoCAD.Customization.AliasCollection)aliases)[ia];
+            WriteAttribute(@"StartLine", @"", System.Xml.XmlConvert.ToString((uint)o.StartLine));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    AliasCollection aliases = o.Aliases;
+    if (aliases != null) {
+        for (int ia = 0; ia < aliases.Count; ia ++) {
+            string alias = aliases[ia];
             WriteElementString(@"Alias", null, alias);
                }
     }
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-    ScreenMenuItemCollection items = (ScreenMenuItemCollection)o.ScreenMenuItems;
-    if (((Autodesk.AutoCAD.Customization.ScreenMenuItemCollection)items) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.ScreenMenuItemCollection)items).Count; ia ++) {
-            Autodesk.AutoCAD.Customization.ScreenMenuItem item = (Autodesk.AutoCAD.Customization.ScreenMenuItem)((Autodesk.AutoCAD.Customization.ScreenMenuItemCollection)items)[ia];
-            Write57_ScreenMenuItem(@"ScreenMenuItem", null, ((Autodesk.AutoCAD.Customization.ScreenMenuItem)(item)), false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+    ScreenMenuItemCollection items = o.ScreenMenuItems;
+    if (items != null) {
+        for (int ia = 0; ia < items.Count; ia ++) {
+            Autodesk.AutoCAD.Customization.ScreenMenuItem item = (Autodesk.AutoCAD.Customization.ScreenMenuItem)items[ia];
+            Write57_ScreenMenuItem(@"ScreenMenuItem", null, item, false, false);
                }
     }
             WriteEndElement(o);
         }
 
         private void Write57_ScreenMenuItem(string n, string ns, Autodesk.AutoCAD.Customization.ScreenMenuItem  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1899,17 +1899,17 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ScreenMenuItem", null);
-            WriteAttribute(@"BlankLine", @"", System.Xml.XmlConvert.ToString((bool)o.BlankLine));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"DisplayName", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-    WriteMacroID(((Autodesk.AutoCAD.Customization.ScreenMenuItem)o).MacroID);
+            WriteAttribute(@"BlankLine", @"", System.Xml.XmlConvert.ToString(o.BlankLine));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"DisplayName", null, o.SerializedName, false, false);
+    WriteMacroID(o.MacroID);
             WriteEndElement(o);
         }
 
         private void Write58_ImageMenuRoot(string n, string ns, Autodesk.AutoCAD.Customization.ImageMenuCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1924,15 +1924,15 @@ namespace Autodesk.AutoCAD.Customization {
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ImageMenuRoot", null);
     if (o != null) {
-        foreach(Autodesk.AutoCAD.Customization.ImageMenu imageMenu in ((Autodesk.AutoCAD.Customization.ImageMenuCollection)o)) {
-            Write59_ImageMenu(@"ImageMenu", null, ((Autodesk.AutoCAD.Customization.ImageMenu)imageMenu), false, false);
+        foreach(Autodesk.AutoCAD.Customization.ImageMenu imageMenu in o) {
+            Write59_ImageMenu(@"ImageMenu", null, imageMenu, false, false);
                         }
     }
             WriteEndElement(o);
         }
 
         private void Write59_ImageMenu(string n, string ns, Autodesk.AutoCAD.Customization.ImageMenu  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1946,30 +1946,30 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ImageMenu", null);
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    AliasCollection aliases = (AliasCollection)o.Aliases;
-    if (((Autodesk.AutoCAD.Customization.AliasCollection)aliases) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.AliasCollection)aliases).Count; ia ++) {
-            string alias = ((Autodesk.AutoCAD.Customization.AliasCollection)aliases)[ia];
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    AliasCollection aliases = o.Aliases;
+    if (aliases != null) {
+        for (int ia = 0; ia < aliases.Count; ia ++) {
+            string alias = aliases[ia];
             WriteElementString(@"Alias", null, alias);
                }
     }
-            Write11_XlateString(@"DialogTitle", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDialogTitle)), false, false);
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-    ImageMenuItemCollection items = (ImageMenuItemCollection)o.ImageMenuItems;
-    if (((Autodesk.AutoCAD.Customization.ImageMenuItemCollection)items) != null) {
-        for (int ia = 0; ia < ((Autodesk.AutoCAD.Customization.ImageMenuItemCollection)items).Count; ia ++) {
-            Autodesk.AutoCAD.Customization.ImageMenuItem item = (Autodesk.AutoCAD.Customization.ImageMenuItem)((Autodesk.AutoCAD.Customization.ImageMenuItemCollection)items)[ia];
-            Write60_ImageMenuItem(@"ImageMenuItem", null, ((Autodesk.AutoCAD.Customization.ImageMenuItem)(item)), false, false);
+            Write11_XlateString(@"DialogTitle", null, o.SerializedDialogTitle, false, false);
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+    ImageMenuItemCollection items = o.ImageMenuItems;
+    if (items != null) {
+        for (int ia = 0; ia < items.Count; ia ++) {
+            Autodesk.AutoCAD.Customization.ImageMenuItem item = (Autodesk.AutoCAD.Customization.ImageMenuItem)items[ia];
+            Write60_ImageMenuItem(@"ImageMenuItem", null, item, false, false);
                }
     }
             WriteEndElement(o);
         }
 
         private void Write60_ImageMenuItem(string n, string ns, Autodesk.AutoCAD.Customization.ImageMenuItem  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -1983,21 +1983,21 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"ImageMenuItem", null);
-            WriteAttribute(@"BlankLine", @"", System.Xml.XmlConvert.ToString((bool)o.BlankLine));
+            WriteAttribute(@"BlankLine", @"", System.Xml.XmlConvert.ToString(o.BlankLine));
 
-            WriteAttribute(@"SlideLibrary", @"", ((string)(o.SlideLibrary)));
-            WriteAttribute(@"SlideName", @"", ((string)(o.SlideName)));
+            WriteAttribute(@"SlideLibrary", @"", o.SlideLibrary);
+            WriteAttribute(@"SlideName", @"", o.SlideName);
 
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"DisplayName", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-    WriteMacroID(((Autodesk.AutoCAD.Customization.ImageMenuItem)o).MacroID);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"DisplayName", null, o.SerializedName, false, false);
+    WriteMacroID(o.MacroID);
             WriteEndElement(o);
         }
 
         private void Write61_TabletMenuRoot(string n, string ns, Autodesk.AutoCAD.Customization.TabletMenuCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2012,15 +2012,15 @@ namespace Autodesk.AutoCAD.Customization {
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"TabletMenuRoot", null);
     if (o != null) {
-        foreach(Autodesk.AutoCAD.Customization.TabletMenu tabletMenu in ((Autodesk.AutoCAD.Customization.TabletMenuCollection)o)) {
-            Write62_TabletMenu(@"TabletMenu", null, ((Autodesk.AutoCAD.Customization.TabletMenu)tabletMenu), false, false);
+        foreach(Autodesk.AutoCAD.Customization.TabletMenu tabletMenu in o) {
+            Write62_TabletMenu(@"TabletMenu", null, tabletMenu, false, false);
                         }
     }
             WriteEndElement(o);
         }
 
         private void Write62_TabletMenu(string n, string ns, Autodesk.AutoCAD.Customization.TabletMenu  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2034,31 +2034,31 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"TabletMenu", null);
-            WriteAttribute(@"TabletArea", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.TabletMenu)o).TabletArea));
-            WriteAttribute(@"Rows", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.TabletMenu)o).Rows));
-            WriteAttribute(@"Columns", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.TabletMenu)o).Columns));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    if (((Autodesk.AutoCAD.Customization.TabletMenu)o).Aliases != null) {
-        foreach(string alias in ((Autodesk.AutoCAD.Customization.TabletMenu)o).Aliases) {
+            WriteAttribute(@"TabletArea", @"", System.Xml.XmlConvert.ToString(o.TabletArea));
+            WriteAttribute(@"Rows", @"", System.Xml.XmlConvert.ToString(o.Rows));
+            WriteAttribute(@"Columns", @"", System.Xml.XmlConvert.ToString(o.Columns));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    if (o.Aliases != null) {
+        foreach(string alias in o.Aliases) {
             WriteElementString(@"Alias", null, alias);
         }
     }
     {
-        TabletMenuItemCollection items = (TabletMenuItemCollection)o.TabletMenuItems;
-        if (((Autodesk.AutoCAD.Customization.TabletMenuItemCollection)items) != null) {
-            int count = (((Autodesk.AutoCAD.Customization.TabletMenu)o).TabletMenuItems.Count < ((Autodesk.AutoCAD.Customization.TabletMenu)o).TabletArea) ? ((Autodesk.AutoCAD.Customization.TabletMenu)o).TabletMenuItems.Count : ((Autodesk.AutoCAD.Customization.TabletMenu)o).TabletArea;
+        TabletMenuItemCollection items = o.TabletMenuItems;
+        if (items != null) {
+            int count = (o.TabletMenuItems.Count < o.TabletArea) ? o.TabletMenuItems.Count : o.TabletArea;
             for (int ia = 0; ia < count; ia ++) {
-                Autodesk.AutoCAD.Customization.TabletMenuItem item = (Autodesk.AutoCAD.Customization.TabletMenuItem)((Autodesk.AutoCAD.Customization.TabletMenuItemCollection)items)[ia];
-                Write63_TabletMenuItem(@"TabletMenuItem", null, ((Autodesk.AutoCAD.Customization.TabletMenuItem)(item)), false, false);
+                Autodesk.AutoCAD.Customization.TabletMenuItem item = (Autodesk.AutoCAD.Customization.TabletMenuItem)items[ia];
+                Write63_TabletMenuItem(@"TabletMenuItem", null, item, false, false);
                        }
         }
             WriteEndElement(o);
         }
     }
         private void Write63_TabletMenuItem(string n, string ns, Autodesk.AutoCAD.Customization.TabletMenuItem  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2072,16 +2072,16 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"TabletMenuItem", null);
-            WriteAttribute(@"BlankLine", @"", System.Xml.XmlConvert.ToString((bool)o.BlankLine));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-    WriteMacroID(((Autodesk.AutoCAD.Customization.TabletMenuItem)o).MacroID);
+            WriteAttribute(@"BlankLine", @"", System.Xml.XmlConvert.ToString(o.BlankLine));
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+    WriteMacroID(o.MacroID);
             WriteEndElement(o);
         }
 
         private void Write_DoubleClickRoot(string n, string ns, Autodesk.AutoCAD.Customization.DoubleClickCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2096,15 +2096,15 @@ namespace Autodesk.AutoCAD.Customization {
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"DoubleClickRoot", null);
     if (o != null) {
-        foreach(Autodesk.AutoCAD.Customization.DoubleClickAction action in ((Autodesk.AutoCAD.Customization.DoubleClickCollection)o)) {
-            Write_DoubleClickAction(@"DoubleClickAction", null, ((Autodesk.AutoCAD.Customization.DoubleClickAction)action), false, false);
+        foreach(Autodesk.AutoCAD.Customization.DoubleClickAction action in o) {
+            Write_DoubleClickAction(@"DoubleClickAction", null, action, false, false);
                         }
     }
             WriteEndElement(o);
         }
 
         private void Write_DoubleClickAction(string n, string ns, Autodesk.AutoCAD.Customization.DoubleClickAction  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2118,20 +2118,20 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"DoubleClickAction", null);
-            WriteAttribute(@"DxfName", @"", ((string)(o.DxfName)));
-            WriteAttribute(@"UID", @"", ((string)(o.ElementID)));
-            Write3_Revision(@"Revision", null, ((Autodesk.AutoCAD.Customization.Revision)(o.CompatibilityRevision)), false, false);
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
-            Write11_XlateString(@"Description", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedDescription)), false, false);
-    if (((Autodesk.AutoCAD.Customization.DoubleClickAction)o).DoubleClickCmd != null) {
-        WriteMacroID(((Autodesk.AutoCAD.Customization.DoubleClickAction)o).DoubleClickCmd.MacroID);
+            WriteAttribute(@"DxfName", @"", o.DxfName);
+            WriteAttribute(@"UID", @"", o.ElementID);
+            Write3_Revision(@"Revision", null, o.CompatibilityRevision, false, false);
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
+            Write11_XlateString(@"Description", null, o.SerializedDescription, false, false);
+    if (o.DoubleClickCmd != null) {
+        WriteMacroID(o.DoubleClickCmd.MacroID);
     }
             WriteEndElement(o);
         }
 
         private void Write_QuickPropertiesRoot(string n, string ns, Autodesk.AutoCAD.Customization.ObjectTypeCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2145,9 +2145,9 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"QuickPropertiesRoot", null);
-    foreach(Autodesk.AutoCAD.Customization.ObjectType objectType in ((Autodesk.AutoCAD.Customization.ObjectTypeCollection)o)) {
+    foreach(Autodesk.AutoCAD.Customization.ObjectType objectType in o) {
         if ((objectType._propCollection != null && VerifyObjectHasProperties(objectType._propCollection)) || objectType.SubtypeList.Count > 0) {
-            Write_ObjectType(@"QuickObjectType", null, ((Autodesk.AutoCAD.Customization.ObjectType)(objectType)), false, false);
+            Write_ObjectType(@"QuickObjectType", null, objectType, false, false);
         }
     }
             WriteEndElement(o);
@@ -2194,7 +2194,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write_ObjectType(string n, string ns, Autodesk.AutoCAD.Customization.ObjectType  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2270,7 +2270,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write_PropertyCollection(string n, string ns, Autodesk.AutoCAD.Customization.PropertyCollection  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2305,7 +2305,7 @@ namespace Autodesk.AutoCAD.Customization {
         }
 
         private void Write_ObjectProperty(string n, string ns, Autodesk.AutoCAD.Customization.ObjectProperty  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2319,20 +2319,20 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"QuickObjectProperty", null);
-    if (((Autodesk.AutoCAD.Customization.ObjectProperty)o).dispid != (int)-23) {
-            WriteAttribute(@"Dispid", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.ObjectProperty)o).dispid));
+    if (o.dispid != -23) {
+            WriteAttribute(@"Dispid", @"", System.Xml.XmlConvert.ToString(o.dispid));
     }
-            if (((Autodesk.AutoCAD.Customization.ObjectProperty)o).guid != null && ((Autodesk.AutoCAD.Customization.ObjectProperty)o).guid.CompareTo("") != 0) {
-            WriteAttribute(@"Guid", @"", ((string)((Autodesk.AutoCAD.Customization.ObjectProperty)o).guid));
+            if (o.guid != null && o.guid.CompareTo("") != 0) {
+            WriteAttribute(@"Guid", @"", o.guid);
             }
-            WriteAttribute(@"CompareByGuid", @"", System.Xml.XmlConvert.ToString((bool)o.compareByGuid));
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
+            WriteAttribute(@"CompareByGuid", @"", System.Xml.XmlConvert.ToString(o.compareByGuid));
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
             WriteEndElement(o);
         }
 
         private void Write_ObjectPropertyCategory(string n, string ns, Autodesk.AutoCAD.Customization.ObjectPropertyCategory  o, bool isNullable, bool needType) {
-            if ((object) o == null) {
+            if (o == null) {
                 if (isNullable) WriteNullTagLiteral(n, ns);
                 return;
             }
@@ -2346,11 +2346,11 @@ namespace Autodesk.AutoCAD.Customization {
             
     WriteStartElement(n, ns, o);
             if (needType) WriteXsiType(@"QuickObjectPropertyCategory", null);
-            WriteAttribute(@"CategoryId", @"", System.Xml.XmlConvert.ToString((int)((Autodesk.AutoCAD.Customization.ObjectPropertyCategory)o).categoryId));
-            Write3_Revision(@"ModifiedRev", null, ((Autodesk.AutoCAD.Customization.Revision)(o.Revision)), false, false);
-            Write11_XlateString(@"Name", null, ((Autodesk.AutoCAD.Customization.XlateString)(o.SerializedName)), false, false);
+            WriteAttribute(@"CategoryId", @"", System.Xml.XmlConvert.ToString(o.categoryId));
+            Write3_Revision(@"ModifiedRev", null, o.Revision, false, false);
+            Write11_XlateString(@"Name", null, o.SerializedName, false, false);
             if (o.PropertyList != null && VerifyObjectHasProperties(o.PropertyList)) {
-                Write_PropertyCollection(@"QuickProperties", null, ((Autodesk.AutoCAD.Customization.PropertyCollection)(o.PropertyList)), false, false);
+                Write_PropertyCollection(@"QuickProperties", null, o.PropertyList, false, false);
             }
             WriteEndElement(o);
         }

@@ -90,7 +90,7 @@ namespace Customization.Tests
             CustomizationSection cs = new CustomizationSection(WriteSource("extras.mns", "***POP1", "**X", "[Extras]", "[Go]^C^C_go"));
 
             Assert.Equal("EXTRAS", cs.MenuGroup.Name);
-            Assert.Equal("Extras", ((PopMenu)cs.MenuGroup.PopMenus[0]).Name);
+            Assert.Equal("Extras", cs.MenuGroup.PopMenus[0].Name);
         }
 
         [Fact]
@@ -119,8 +119,8 @@ namespace Customization.Tests
                 "ID_Fly    [Zooms]")).MenuGroup;
 
             // "/x" marks the first x of the label; a menu named after a macro type gives its items that type.
-            PopMenu draw = (PopMenu)group.PopMenus[0];
-            PopMenu arc = (PopMenu)group.PopMenus[1];
+            PopMenu draw = group.PopMenus[0];
+            PopMenu arc = group.PopMenus[1];
             PopMenuItem line = (PopMenuItem)draw.PopMenuItems[0];
             Assert.Equal("&Line", line.Name);
             Assert.Equal("&Arc", arc.Name);
