@@ -732,8 +732,7 @@ namespace Autodesk.AutoCAD.Customization
         {
             // The MenuMacro constructor registers the new macro with this group, so the returned
             // object is already contained in it.
-            MenuMacro newMac = new MenuMacro( this, name, command, tag, help, macroType, smallImage, largeImage, labelId );
-            return newMac;
+            return new MenuMacro( this, name, command, tag, help, macroType, smallImage, largeImage, labelId );
         }
 
         /// <summary>

@@ -154,8 +154,7 @@ namespace Autodesk.AutoCAD.Customization
       {
          // Pairs like 1.2.0 and 2.1.0 get the same hash, which is acceptable because Equals
          // decides equality.
-         int hc = this.MajorVersion ^ this.MinorVersion ^ this.UserVersion;
-         return hc;
+         return this.MajorVersion ^ this.MinorVersion ^ this.UserVersion;
       }
 
       public static bool operator == (Revision rev1, Revision rev2)

@@ -86,7 +86,6 @@ namespace Autodesk.AutoCAD.Customization
 
             MenuGroup menugroup = Owner; // Awkward, but prevents Framework warning
             CustomizationSection cs = menugroup.CustomizationSection;
-            string groupname = menugroup.Name;
 
             // Get the menu groups that are already known
             List<MenuGroupData> menugroups = RibbonData.GetMenuGroups();

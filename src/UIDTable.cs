@@ -262,8 +262,7 @@ namespace Autodesk.AutoCAD.Customization
         public string IssueStringID(Object xlateString)
         {
             // String ids are always generated and never taken from a proposed value.
-            string retString = GenerateNewID(m_stringIds, "XLS", xlateString);
-            return retString;
+            return GenerateNewID(m_stringIds, "XLS", xlateString);
         }
     }
 }

@@ -88,9 +88,8 @@ namespace Autodesk.AutoCAD.Customization {
 			Script = source.Script;
 
 			foreach (WorkspacePanel panel in source.WorkspacePanels) {
-				// The WorkspacePanel constructor is expected to attach the clone to this
-				// workspace, so the local variable is never read.
-				WorkspacePanel clone = new WorkspacePanel (this, panel );
+				// The WorkspacePanel constructor attaches the clone to this workspace.
+				new WorkspacePanel (this, panel );
 			}
 
 		}
@@ -350,7 +349,7 @@ namespace Autodesk.AutoCAD.Customization {
 			_workspacePanels.Clear();
 			
 			foreach (WorkspacePanel	panel in wksp.WorkspacePanels) {
-				WorkspacePanel clone = new WorkspacePanel ( this, panel );
+				new WorkspacePanel ( this, panel );
 			}
 
 			Name				= wksp.Name;

@@ -326,7 +326,7 @@ namespace Autodesk.AutoCAD.Customization {
                 throw CreateUnknownTypeException(xsiType);
             // MacroGroups comes from the supplied object; when it is null, every MacroGroup child
             // is skipped instead of read.
-            MacroGroupCollection a_1 = o.MacroGroups;
+            MacroGroupCollection macroGroups = o.MacroGroups;
             bool[] paramsRead = new bool[5];
             while (Reader.MoveToNextAttribute()) {
                 if (!paramsRead[3] && ((object)Reader.LocalName == (object)this.id75_Name) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
@@ -361,7 +361,7 @@ namespace Autodesk.AutoCAD.Customization {
                     // MacroGroup children are unguarded, so any number of them are appended in
                     // document order.
                     if (((object)Reader.LocalName == (object)this.id40_MacroGroup)) {
-                        if (a_1 == null) Reader.Skip(); else a_1.Add(Read24_MacroGroup(false, true));
+                        if (macroGroups == null) Reader.Skip(); else macroGroups.Add(Read24_MacroGroup(false, true));
                     }
                     else if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id37_MenuRoot)) {
                         // Only the first MenuRoot is read into the group; a second one is treated
@@ -395,7 +395,7 @@ namespace Autodesk.AutoCAD.Customization {
             // has an empty, non-null MenuMacros.
             if (o.MenuMacros == null) o.MenuMacros = new MenuMacroCollection();
 
-            MenuMacroCollection a_2 = o.MenuMacros;
+            MenuMacroCollection menuMacros = o.MenuMacros;
             bool[] paramsRead = new bool[5];
             while (Reader.MoveToNextAttribute()) {
                 if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id75_Name) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
@@ -421,14 +421,14 @@ namespace Autodesk.AutoCAD.Customization {
             while (Reader.NodeType != System.Xml.XmlNodeType.EndElement) {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
                     if (((object)Reader.LocalName == (object)this.id39_MenuMacro)) {
-                        if (a_2 == null) Reader.Skip();
+                        if (menuMacros == null) Reader.Skip();
                         else {
-                            MenuMacro o1 = Read25_MenuMacro(false, true);
+                            MenuMacro menuMacro = Read25_MenuMacro(false, true);
                             // A MenuMacro is kept only when it is compatible and still holds at
                             // least one Macro after its own incompatible macros were dropped;
                             // otherwise it is read and discarded.
-                            if (o1.IsCompatible && o1.Macros.Count > 0) {
-                                a_2.Add(o1);
+                            if (menuMacro.IsCompatible && menuMacro.Macros.Count > 0) {
+                                menuMacros.Add(menuMacro);
                             }
                         }
                     }
@@ -457,7 +457,7 @@ namespace Autodesk.AutoCAD.Customization {
             // Guarantees a non-null Macros collection, which the count check in the MacroGroup
             // reader relies on even for an empty MenuMacro element.
             if (o.Macros == null) o.Macros = new MacroCollection();
-            MacroCollection a_2 = o.Macros;
+            MacroCollection macros = o.Macros;
             bool[] paramsRead = new bool[3];
             while (Reader.MoveToNextAttribute()) {
                 if (!paramsRead[2] && ((object)Reader.LocalName == (object)this.id71_UID) && ((object)Reader.NamespaceURI == (object)this.id54_Item)) {
@@ -500,12 +500,12 @@ namespace Autodesk.AutoCAD.Customization {
                         o.SerializedRevision = Read3_Revision(false, true);
                     }
                     else if (((object)Reader.LocalName == (object)this.id38_Macro)) {
-                        if (a_2 == null) Reader.Skip(); else {
-                            Macro o1 = Read26_Macro(false, true);
+                        if (macros == null) Reader.Skip(); else {
+                            Macro macro = Read26_Macro(false, true);
                             // Incompatible macros are consumed from the stream but not added, so
                             // the MenuMacro may end up with none.
-                            if (o1.IsCompatible) {
-                                a_2.Add(o1);
+                            if (macro.IsCompatible) {
+                                macros.Add(macro);
                             }
                         }
                     }
@@ -931,10 +931,9 @@ namespace Autodesk.AutoCAD.Customization {
             { }
             else
                 throw CreateUnknownTypeException(xsiType);
-            AcceleratorCollection a_2 = accelerators;
             while (Reader.MoveToNextAttribute()) {
                 if (!IsXmlnsAttribute(Reader.Name)) {
-                    UnknownNode(a_2);
+                    UnknownNode(accelerators);
                 }
             }
             Reader.MoveToElement();
@@ -949,22 +948,22 @@ namespace Autodesk.AutoCAD.Customization {
                 if (Reader.NodeType == System.Xml.XmlNodeType.Element) {
                     if (((object)Reader.LocalName == (object)this.id35_MenuAccelerator)) {
                         // When no collection is supplied, accelerators are skipped unread.
-                        if (a_2 == null) Reader.Skip();
+                        if (accelerators == null) Reader.Skip();
                         else {
                             MenuAccelerator o = Read31_MenuAccelerator(false, true);
                             // Incompatible accelerators are fully read, to advance the reader, and
                             // then dropped.
                             if (o.IsCompatible) {
-                                a_2.Add(o);
+                                accelerators.Add(o);
                             }
                         }
                     }
                     else {
-                        UnknownNode(a_2);
+                        UnknownNode(accelerators);
                     }
                 }
                 else {
-                    UnknownNode(a_2);
+                    UnknownNode(accelerators);
                 }
                 Reader.MoveToContent();
             }

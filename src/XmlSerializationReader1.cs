@@ -658,17 +658,17 @@ namespace Autodesk.AutoCAD.Customization {
             Reader.MoveToContent();
 
             while ((this.Reader.NodeType != System.Xml.XmlNodeType.EndElement)) {
-                // s5 is reset on every pass, so text after a child element replaces earlier text
+                // text is reset on every pass, so text after a child element replaces earlier text
                 // instead of joining it. Example: <Name>ab<x/>cd</Name> gives Text "cd".
-                string s5 = null;
+                string text = null;
                 if ((this.Reader.NodeType == System.Xml.XmlNodeType.Element)) {
                     // Child elements inside a translatable string are not part of Text; they go to
                     // UnknownNode.
                     UnknownNode(o);
                 }
                 else if ((((this.Reader.NodeType == System.Xml.XmlNodeType.Text) || (this.Reader.NodeType == System.Xml.XmlNodeType.CDATA)) || (this.Reader.NodeType == System.Xml.XmlNodeType.Whitespace)) || (this.Reader.NodeType == System.Xml.XmlNodeType.SignificantWhitespace)) {
-                    s5 = ReadString(s5);
-                    o.Text = s5;
+                    text = ReadString(text);
+                    o.Text = text;
                 }
                 else {
                     UnknownNode(o);
