@@ -32,8 +32,8 @@ namespace Autodesk.AutoCAD.Customization
         private int btnCnt = 1;
         private bool bShowMsgBox = true;
         private CustWrapMessages messages = new CustWrapMessages();
-        private Hashtable m_macroRefTable = new Hashtable(2000);
-        private Hashtable nameAndCommandTable = new Hashtable(2000);
+        private Hashtable m_macroRefTable = new Hashtable(initArraySize);
+        private Hashtable nameAndCommandTable = new Hashtable(initArraySize);
         private Hashtable acceleratorsTable = new Hashtable();
         private MenuSection section = MenuSection.BLANK_LINE;
         private int startLine = 1;

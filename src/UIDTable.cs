@@ -253,8 +253,8 @@ namespace Autodesk.AutoCAD.Customization
             if (str == null)
                 return;
 
-            // All strings share the "XLS" prefix and counter.
-            PostProcessID(m_stringIds, str.UID, "XLS", str, true);
+            // All strings share one prefix (XlateString.Prefix) and counter.
+            PostProcessID(m_stringIds, str.UID, XlateString.Prefix, str, true);
         }
 
         #endregion
@@ -262,7 +262,7 @@ namespace Autodesk.AutoCAD.Customization
         public string IssueStringID(Object xlateString)
         {
             // String ids are always generated and never taken from a proposed value.
-            return GenerateNewID(m_stringIds, "XLS", xlateString);
+            return GenerateNewID(m_stringIds, XlateString.Prefix, xlateString);
         }
     }
 }

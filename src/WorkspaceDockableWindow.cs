@@ -606,7 +606,7 @@ namespace Autodesk.AutoCAD.Customization
     {
       // This compares against one fixed class-name string by exact, case-sensitive string
       // equality.
-      if ("{D5CF410D-3E11-4D0C-AE69-A75C9B788C47}" == ClassName)
+      if (ClassNames.kCommandLine == ClassName)
         return true;
       else
         return false;
@@ -657,7 +657,7 @@ namespace Autodesk.AutoCAD.Customization
             PropertyConverters.EnumDescConverter); //ref type
 
       // if class names are either of the following "Tool Palettes", "Properties", "Sheet Set Manager", reset transparency
-      Boolean bReadOnly = (ClassName == "{6D32A2D9-832E-11D2-A83C-0060B0872C0B}") || (ClassName == "{B371F8AA-7FF7-11D2-BA58-0060B0B5E151}") || (ClassName == "{B6BCB9F4-84B2-11D2-A127-0060B0CE2DA0}") || (ClassName == "{BEBBB318-2898-4C03-ADA2-360DC6B7AA69}");
+      Boolean bReadOnly = (ClassName == ClassNames.kProperties) || (ClassName == ClassNames.kDesignCenter) || (ClassName == ClassNames.kDbConnect) || (ClassName == ClassNames.kSheetSet);
       if (bReadOnly)
       {
         this.UseTransparency = YesNoIgnoreToggle.no;
@@ -704,7 +704,7 @@ namespace Autodesk.AutoCAD.Customization
 
       // We only want to enable the "Default Group" when we are looking at the 
       // Design Center.
-      if ("{B17B40A6-2761-4BCC-BC48-2B8A465AA5EB}" == ClassName)
+      if (ClassNames.kToolPalettes == ClassName)
       {
         bag.AddProperty(this, @"DefaultGroup",
                         LocalAPIResources.GetString("PROP_Name_DefaultGroup"),
